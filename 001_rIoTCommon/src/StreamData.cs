@@ -35,7 +35,7 @@ namespace rIoTCommon
 
         }
 
-        public StreamData( DateTime _timestamp, object _value, Quality _quality, bool _forced = false ) {
+        public StreamData( DateTime _timestamp, object _value, Quality _quality = Quality.Ok, bool _forced = false ) {
             this.Timestamp = _timestamp;
             this.Value = _value;
             this.Quality = _quality;

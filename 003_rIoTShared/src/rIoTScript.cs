@@ -11,7 +11,7 @@ namespace rIoTShared
         /// <summary>
         /// Starts as not connected until a run reports otherwise.
         /// </summary>
-        public Quality Quality { get; set; } = Quality.Bad_NotConnected;
+        public Quality Quality { get; set; } = Quality.Unset;
         public bool ShouldSerializeQuality()
         {
             return rIoTConfig.GRef.ShouldSerializeDynamicFields;

@@ -17,9 +17,9 @@ namespace rIoTShared.Config
     {
         public string Name = "Unassigned";
 
-        public EnvironmentType EnvironmentType = EnvironmentType.GATEWAY;
+        public EnvironmentType EnvironmentType = EnvironmentType.Unassigned;
 
-        public HardwareType HardwareType = HardwareType.PICO;
+        public HardwareType HardwareType = HardwareType.Unassigned;
 
         public bool LoggingMode = true;
     }

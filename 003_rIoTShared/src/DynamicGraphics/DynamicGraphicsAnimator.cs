@@ -264,6 +264,22 @@ namespace rIoTShared.DynamicGraphics
         /// Enum.ToObject accepts. A default other than Visible hides the element. An event value
         /// other than Hidden shows it.
         /// </summary>
+        private SvgElement UpdateTextGraphic(string _value, SvgElement _svgElementToUpdate)
+        {
+            // A text element shows the value; any other element gets it as its only text content.
+            var textElement = _svgElementToUpdate as SvgTextBase;
+            if (textElement != null)
+            {
+                textElement.Text = _value;
+            }
+            else
+            {
+                _svgElementToUpdate.Content = _value;
+            }
+
+            return _svgElementToUpdate;
+        }
+
         private SvgElement UpdateVisibilityGraphic(DynamicGraphicBase _dynamicGraphic, object _value, SvgElement _svgElementToUpdate)
         {
             var defaultVisibility = (Visibility)Enum.ToObject(typeof(Visibility), _dynamicGraphic.DefaultEffect);

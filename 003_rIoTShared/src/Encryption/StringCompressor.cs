@@ -5,7 +5,7 @@ using System.Text;
 
 namespace rIoTShared.Encryption {
     public static class StringCompressor {
-        public static string CompressString (string TheStringToCompress) {
+        public static string CompressString (this string TheStringToCompress) {
             byte[] TheStringToCompressArray = Encoding.UTF8.GetBytes (TheStringToCompress);
             MemoryStream TheTemporaryStream = new MemoryStream ();
             byte[] TheCompressedByteArray, TheOutputByteArray;
@@ -23,7 +23,7 @@ namespace rIoTShared.Encryption {
 
             return Convert.ToBase64String (TheOutputByteArray);
         }
-        public static string DecompressString (string TheCompressedString) {
+        public static string DecompressString (this string TheCompressedString) {
             byte[] TheCompressedByteArray = Convert.FromBase64String (TheCompressedString);
             using (MemoryStream TheTemporaryStream = new MemoryStream ()) {
                 int TheUncompressedDataLength = BitConverter.ToInt32 (TheCompressedByteArray, 0);

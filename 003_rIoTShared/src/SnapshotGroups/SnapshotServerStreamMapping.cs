@@ -1,5 +1,4 @@
 using System;
-using rIoTCommon.Drawing;
 using Svg;
 
 namespace rIoTShared.SnapshotGroups

@@ -1,5 +1,4 @@
 using System;
-using rIoTCommon.Logging;
 using rIoTShared.EventCriteria;
 using rIoTShared.RestApi;
 

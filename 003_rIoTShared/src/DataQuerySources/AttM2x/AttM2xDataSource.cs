@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using rIoTCommon;
-using rIoTCommon.Logging;
 using rIoTShared;
 using rIoTShared.Config;
 using rIoTShared.DataQuerySources;

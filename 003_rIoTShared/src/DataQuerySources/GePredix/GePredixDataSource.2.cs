@@ -100,7 +100,7 @@ namespace rIoTShared.DataQuerySources.GePredix
                                     // 1970-01-01 UTC.
                                     DateTime tsDT = dto.UtcDateTime;
 
-                                    singleData.Data = new StreamData(tsDT, latestValue, Quality.Good, false);
+                                    singleData.Data = new StreamData(tsDT, latestValue, Quality.Ok, false);
                                 }
                             }
                         }

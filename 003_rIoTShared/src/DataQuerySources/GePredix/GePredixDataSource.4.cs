@@ -3,8 +3,6 @@ using Newtonsoft.Json.Linq;
 using rIoTCommon;
 using System;
 using System.Threading.Tasks;
-using rIoTSharedCommon;
-using Helper;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Collections.Concurrent;
@@ -28,7 +26,7 @@ namespace rIoTShared.DataQuerySources.GePredix
         /// retrieved.</param>
         /// <returns>A Task returning a SingleStreamData object, which returns the best data available to fill
         /// the request, or Success = false if no data exists for the stream or its associated device.</returns>
-        public async Task<SingleStreamData> GetSingleStreamHistoryAsync(Stream _stream, DateTime _startTime, DateTime _endTime)
+        public async Task<SingleStreamData> GetSingleStreamHistoryAsync(DeviceStream _stream, DateTime _startTime, DateTime _endTime)
         {
             SingleStreamData returnValue = new SingleStreamData();
             Device device = _stream.ParentDevice;
@@ -144,7 +142,7 @@ namespace rIoTShared.DataQuerySources.GePredix
 
                         // Quality is always reported as Good; the quality element of the sample is
                         // ignored.
-                        returnValue.Data = new StreamData(utcDateTime, fifth, Quality.Good, false);
+                        returnValue.Data = new StreamData(utcDateTime, fifth, Quality.Ok, false);
                     }
                 }
             }

@@ -1,8 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using rIoT2.Interface.Alarms;
-using rIoT2.Interface.Messages;
-using rIoT2.Interface.Serialization;
 using rIoTCommon;
 using System;
 using System.Collections.Concurrent;
@@ -12,7 +9,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using System.Web;
-using AlarmInstance = rIoT2.Interface.Alarms.AlarmInstance;
 
 namespace rIoTShared.DataQuerySources.GePredix {
   public partial class GePredixDataSource : IDataQuerySource {
@@ -21,7 +17,7 @@ namespace rIoTShared.DataQuerySources.GePredix {
     /// Never throws; failures come back as Success false with an ErrorMessage.
     /// </summary>
     public async Task<StreamDataList> QueryHistoricTagValues(
-      Stream _stream,
+      DeviceStream _stream,
       DateTime _startTime, DateTime _endTime) {
 
       StreamDataList returnValues = new StreamDataList();
@@ -89,7 +85,7 @@ namespace rIoTShared.DataQuerySources.GePredix {
                 Double.TryParse(timeAndValue[1].ToString(), out doubleVal)) {
                 returnValues.DataList.Add(new StreamData(
                   DateTimeOffset.FromUnixTimeMilliseconds(time).UtcDateTime,
-                  doubleVal, Quality.Good));
+                  doubleVal, Quality.Ok));
               }
             }
             // Returns after the first tag that has any results, even if none of its pairs parsed,

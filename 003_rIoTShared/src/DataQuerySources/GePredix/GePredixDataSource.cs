@@ -1,13 +1,10 @@
 using Newtonsoft.Json;
 using rIoTCommon;
-using rIoTShared.DataQuerySources.ThingWorxPlatformWebSocket;
-using rIoTShared.DataQuerySources.WebSockets;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using static rIoTShared.DataQuerySources.ThingWorxPlatformWebSocket.ThingWorxWebSocketDataSource;
 
 namespace rIoTShared.DataQuerySources.GePredix
 {

@@ -1,0 +1,13 @@
+namespace rIoTCommon.Enums
+{
+    /// <summary>
+    /// The four Modbus data tables.
+    /// </summary>
+    public enum ModbusInputType
+    {
+        Coil,
+        DiscreteInput,
+        HoldingRegister,
+        InputRegister
+    }
+}
