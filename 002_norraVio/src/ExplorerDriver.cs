@@ -11,7 +11,6 @@ using System.Resources;
 using rIoTShared;
 using rIoTShared.Config;
 using rIoTShared.DynamicGraphics;
-using norraVio.TaggedMessages;
 using norraVio.Utility;
 using norraVio.ServerInterfaces;
 
@@ -299,7 +298,7 @@ namespace norraVio
             {
                 string dest = Path.Combine(targetDir, Path.GetFileName(file));
                 File.Copy(file, dest, overWriteAllFiles);
-                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Info, file + @" copied to " + dest), false); 
+                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, file + @" copied to " + dest), false); 
             }
 
             // Each subdirectory is copied recursively with the same ignore list.

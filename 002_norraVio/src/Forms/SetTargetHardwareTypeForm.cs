@@ -34,7 +34,7 @@ namespace norraVio.Forms
             {
                 // Unsupported is filtered out so it can never be offered, even if the helper
                 // returns it.
-                if (h == HardwareType.Unsupported)
+                if (h == HardwareType.Unassigned)
                     continue;
 
                 ComboBoxItem<HardwareType> item = new ComboBoxItem<HardwareType>();

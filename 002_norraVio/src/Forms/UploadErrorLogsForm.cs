@@ -80,7 +80,7 @@ namespace norraVio.Forms
                         {
                             if (reader == null)
                             {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Failure, "No response stream was returned from the connected target."), false);
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "No response stream was returned from the connected target."), false);
                                 return;
                             }
 
@@ -89,7 +89,7 @@ namespace norraVio.Forms
                             rIoTErrorLogFile[] errorLogFilesArray = Newtonsoft.Json.JsonConvert.DeserializeObject<rIoTErrorLogFile[]>(reader.ReadLine().Trim());
                             if (errorLogFilesArray == null)
                             {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Failure, "The error log files JSON that was sent from the target was malformed, error log files array object corrupted."), false);
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The error log files JSON that was sent from the target was malformed, error log files array object corrupted."), false);
                                 return;
                             }
 
@@ -105,7 +105,7 @@ namespace norraVio.Forms
                                 string filePath = Path.GetFullPath(Path.Combine(downloadFolder, file.FileName));
                                 if (!filePath.StartsWith(downloadFolderRoot, StringComparison.OrdinalIgnoreCase))
                                 {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Failure, "The error log file name \"" + file.FileName + "\" sent from the target does not resolve to a location inside the chosen folder and was not saved."), false);
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The error log file name \"" + file.FileName + "\" sent from the target does not resolve to a location inside the chosen folder and was not saved."), false);
                                     continue;
                                 }
                                 // Overwrites any existing file with the same name.
@@ -121,7 +121,7 @@ namespace norraVio.Forms
                             }
                             else
                             {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Failure, "Error uploading the error logs from the connected target."), false);
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Error uploading the error logs from the connected target."), false);
                             }
                         }
                     }

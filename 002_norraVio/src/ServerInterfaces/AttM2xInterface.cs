@@ -370,7 +370,7 @@ namespace norraVio.ServerInterfaces {
 
                         // Only "numeric" maps to Continuous. Every other server type, for example
                         // "alphanumeric", becomes Discrete.
-                        var type = stream.type == "numeric" ? StreamType.Continuous : StreamType.Discrete;
+                        var type = stream.type == "numeric" ? StreamType.Numeric : StreamType.String;
 
                         var newStreamDevice = new DeviceStream(stream.name, _device, type, stream.unit.label);
 
@@ -387,10 +387,10 @@ namespace norraVio.ServerInterfaces {
                         // gives a Good sample of 21.5, while a value of "on" gives a Bad sample of
                         // 0. Every new stream gets exactly one queued sample either way.
                         if(DateTime.TryParse(stream.updated, out dt) && double.TryParse(stream.value, out value)) {
-                            _device.EnqueueStreamData(stream.name, new StreamData(dt, value, Quality.Good));
+                            _device.EnqueueStreamData(stream.name, new StreamData(dt, value, Quality.Ok));
                         }
                         else {
-                            _device.EnqueueStreamData(stream.name, new StreamData(dt, 0, Quality.Bad));
+                            _device.EnqueueStreamData(stream.name, new StreamData(dt, 0, Quality.Error));
                         }
                     }
 
@@ -412,13 +412,13 @@ namespace norraVio.ServerInterfaces {
                         StreamData streamData = null;
 
                         if (DateTime.TryParse(stream.updated, out dt) && double.TryParse(stream.value, out value)) {
-                            streamData = new StreamData(dt, value, Quality.Good);
+                            streamData = new StreamData(dt, value, Quality.Ok);
                         }
                         else {
-                            streamData = new StreamData(dt, 0, Quality.Bad);
+                            streamData = new StreamData(dt, 0, Quality.Error);
                         }
 
-                        var type = stream.type == "numeric" ? StreamType.Continuous : StreamType.Discrete;
+                        var type = stream.type == "numeric" ? StreamType.Numeric : StreamType.String;
 
                         // Streams are matched by name only. Local streams that the server no
                         // longer reports are left untouched, because this loop only adds or
@@ -499,7 +499,7 @@ namespace norraVio.ServerInterfaces {
                 // Discrete and String map to "alphanumeric", and every other stream type maps to
                 // "numeric". UpdateExistingStreamOnDevice uses the opposite test, so the two agree
                 // only for these four types.
-                var attType = _stream.Type == StreamType.Discrete || _stream.Type == StreamType.String
+                var attType = _stream.Type == StreamType.String
                     ? "alphanumeric" : "numeric";
 
                 // A null unit is sent as an empty label and symbol.
@@ -556,7 +556,7 @@ namespace norraVio.ServerInterfaces {
 
                 // Only Continuous and Enum map to "numeric", and every other stream type maps to
                 // "alphanumeric".
-                var type = _stream.Type == StreamType.Continuous || _stream.Type == StreamType.Enum ?
+                var type = _stream.Type == StreamType.Numeric || _stream.Type == StreamType.CriticalNumeric ?
                     "numeric" : "alphanumeric";              
 
                 // Unlike AddStreamToDevice, a null Unit is serialized as a null label and symbol,

@@ -191,7 +191,7 @@ namespace norraVio.ServerInterfaces
                                     StreamData sdPair = null;
                                     if (dqValues.Count > 0 && dqValues[0].Count > 1)
                                         if (double.TryParse(dqValues[0][1].ToString(), out dVal))
-                                            sdPair = new StreamData(DateTime.Now, dVal, Quality.Good, false);
+                                            sdPair = new StreamData(DateTime.Now, dVal, Quality.Ok, false);
                                     // An existing tag only receives the latest value
                                     if (sdPair != null && _device.Streams.ContainsKey(sTagName))
                                     {
@@ -199,7 +199,7 @@ namespace norraVio.ServerInterfaces
                                         break;
                                     }
                                     // Create a stream that will contain this current tag's data
-                                    DeviceStream dsTag = new DeviceStream(sTagName, _device, StreamType.Analog, string.Empty);
+                                    DeviceStream dsTag = new DeviceStream(sTagName, _device, StreamType.Numeric, string.Empty);
                                     // Set the default stream data value and quality
                                     if (sdPair != null) dsTag.LastStreamData = sdPair;
                                     tags.Add(dsTag);

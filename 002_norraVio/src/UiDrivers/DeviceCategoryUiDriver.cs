@@ -104,7 +104,7 @@ namespace norraVio.UiDrivers
             // Exceptions are the add menu item.
             List<MenuOption> enableExceptions = new List<MenuOption>()
             {
-                MenuOption.AddAndDelete,
+                MenuOption.DeleteAll,
                 MenuOption.Add,
             };
 
@@ -114,21 +114,21 @@ namespace norraVio.UiDrivers
             {
                 // Cannot cut, copy, or paste ATT M2X
                 enableExceptions.Add(MenuOption.ConfigureServer);
-                enableExceptions.Add(MenuOption.Refresh);
+                enableExceptions.Add(MenuOption.ReloadDevices);
                 
                 if (!AttM2xInterface.GRef.Connected)
                 {
-                    hideExceptions.Add(MenuOption.Refresh);
+                    hideExceptions.Add(MenuOption.ReloadDevices);
                 }
             }
             else if (_deviceCategory == DeviceCategories.GePredix)
             {
-                enableExceptions.Add(MenuOption.Refresh);
+                enableExceptions.Add(MenuOption.ReloadDevices);
                 // ServerDeviceProperties must hold a GePredix entry, otherwise the indexer fails
                 // while the menu is being built.
                 if (rIoTConfig.GRef.ServerDeviceProperties[DeviceCategories.GePredix].Devices.Count == 0)
                 {
-                    hideExceptions.Add(MenuOption.Refresh);
+                    hideExceptions.Add(MenuOption.ReloadDevices);
                 }
             }
             
@@ -136,14 +136,14 @@ namespace norraVio.UiDrivers
             {
                 if (!rIoTConfig.GRef.ClientDeviceList.Any(cd => cd.Category == _deviceCategory))
                 {
-                    hideExceptions.Add(MenuOption.Add);
+                    hideExceptions.Add(MenuOption.DeleteAll);
                 }
             }
             else
             {
                 if (!rIoTConfig.GRef.ServerDeviceList.Any(cd => cd.Category == _deviceCategory))
                 {
-                    hideExceptions.Add(MenuOption.Add);
+                    hideExceptions.Add(MenuOption.DeleteAll);
                 }
             }
 
@@ -636,7 +636,7 @@ namespace norraVio.UiDrivers
                     List<rIoTEvent> evts = new List<rIoTEvent>();
                     foreach (string successMessage in successMessages)
                     {
-                        evts.Add(new rIoTEvent(EventType.Message, successMessage));
+                        evts.Add(new rIoTEvent(EventType.Information, successMessage));
                     }
 
                     ExplorerForm.EventsHelper.NewEvents(evts);
@@ -1309,7 +1309,7 @@ namespace norraVio.UiDrivers
             {
                 try
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Message, "Attempting to read the defined devices off of the ATT M2X server."));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Attempting to read the defined devices off of the ATT M2X server."));
 
                     // Call on API to get all devices.
                     object[] devices;
@@ -1404,7 +1404,7 @@ namespace norraVio.UiDrivers
                     }
                     else
                     {
-                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Message, "No defined devices found on the ATT M2X server."));
+                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "No defined devices found on the ATT M2X server."));
                     }
                 }
                 catch (Exception ex)
@@ -1777,7 +1777,7 @@ namespace norraVio.UiDrivers
                         Device newDevice = new Device(name, description, attributes, DeviceCategories.ModbusTcp);
                         // Modbus TCP and OPC devices get the "__commStatus" status stream. The
                         // other parsers add no streams.
-                        newDevice.Streams["__commStatus"] = new DeviceStream("__commStatus", newDevice, StreamType.Status);
+                        newDevice.Streams["__commStatus"] = new DeviceStream("__commStatus", newDevice, StreamType.System);
 
                         // Add coils.
                         for (int i = 0; i < numCoils; i++)
@@ -1787,28 +1787,28 @@ namespace norraVio.UiDrivers
                             // streams including __commStatus. At the 1000 limit the last coil is
                             // Coil00999.
                             string innerName = "Coil" + i.ToString("00000");
-                            newDevice.Streams[innerName] = new DeviceStream(innerName, newDevice, StreamType.RealTime, string.Empty, null);
+                            newDevice.Streams[innerName] = new DeviceStream(innerName, newDevice, StreamType.Numeric, string.Empty, null);
                         }
 
                         // Add discrete inputs.
                         for (int i = 0; i < numDiscreteInputs; i++)
                         {
                             string innerName = "DiscreteInput" + i.ToString("00000");
-                            newDevice.Streams[innerName] = new DeviceStream(innerName, newDevice, StreamType.RealTime, string.Empty, null);
+                            newDevice.Streams[innerName] = new DeviceStream(innerName, newDevice, StreamType.Numeric, string.Empty, null);
                         }
 
                         // Add holding registers.
                         for (int i = 0; i < numHoldingRegisters; i++)
                         {
                             string innerName = "HoldingRegister" + i.ToString("00000");
-                            newDevice.Streams[innerName] = new DeviceStream(innerName, newDevice, StreamType.RealTime, string.Empty, null);
+                            newDevice.Streams[innerName] = new DeviceStream(innerName, newDevice, StreamType.Numeric, string.Empty, null);
                         }
 
                         // Add input registers.
                         for (int i = 0; i < numInputRegisters; i++)
                         {
                             string innerName = "InputRegister" + i.ToString("00000");
-                            newDevice.Streams[innerName] = new DeviceStream(innerName, newDevice, StreamType.RealTime, string.Empty, null);
+                            newDevice.Streams[innerName] = new DeviceStream(innerName, newDevice, StreamType.Numeric, string.Empty, null);
                         }
 
                         deviceList.Add(newDevice);
@@ -1918,7 +1918,7 @@ namespace norraVio.UiDrivers
 
                         // Create device.
                         Device newDevice = new Device(name, description, attributes, DeviceCategories.Opc);
-                        newDevice.Streams["__commStatus"] = new DeviceStream("__commStatus", newDevice, StreamType.Status);
+                        newDevice.Streams["__commStatus"] = new DeviceStream("__commStatus", newDevice, StreamType.System);
 
                         deviceList.Add(newDevice);
                     }
@@ -2532,7 +2532,7 @@ namespace norraVio.UiDrivers
             List<rIoTEvent> evts = new List<rIoTEvent>();
             foreach (string successMessage in successMessages)
             {
-                evts.Add(new rIoTEvent(EventType.Message, successMessage));
+                evts.Add(new rIoTEvent(EventType.Information, successMessage));
             }
 
             // Success messages go to the event log as one batch. Errors are logged one by one and

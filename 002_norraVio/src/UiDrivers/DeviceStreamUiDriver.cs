@@ -62,18 +62,18 @@ namespace norraVio.UiDrivers
 
             List<MenuOption> menuOptionWhiteList = new List<MenuOption>
             {
-                MenuOption.Add,
-                MenuOption.Copy,
-                MenuOption.Refresh,
-                MenuOption.Search
+                MenuOption.Edit,
+                MenuOption.Delete,
+                MenuOption.ForceStreamValue,
+                MenuOption.UnforceStreamValue
             };
 
             List<MenuOption> menuOptionsToIgnore = new List<MenuOption>();
-            // Refresh and Search need a live session, so they are ignored when not connected.
+            // Forcing and unforcing need a live session, so they are disabled when not connected.
             if (SessionHandler.State != SessionState.SessionInProgress)
             {
-                menuOptionsToIgnore.Add(MenuOption.Refresh);
-                menuOptionsToIgnore.Add(MenuOption.Search);
+                menuOptionsToIgnore.Add(MenuOption.ForceStreamValue);
+                menuOptionsToIgnore.Add(MenuOption.UnforceStreamValue);
             }
 
             const String TYPE = "stream";
@@ -218,7 +218,7 @@ namespace norraVio.UiDrivers
                 // A stream with no data gets a placeholder: value 0, quality NoDataFromAdapter,
                 // not forced. This assigns into the stream itself, so it no longer has null data
                 // afterwards.
-                _stream.LastStreamData = new StreamData(DateTime.Now, 0, Quality.NoDataFromAdapter, false);
+                _stream.LastStreamData = new StreamData(DateTime.Now, 0, Quality.Unset, false);
             }
             
             //get the stream information part of the LVI
@@ -252,7 +252,7 @@ namespace norraVio.UiDrivers
             
             // Highlight a row only for live data whose quality is not Good. Rows built while
             // disconnected are never coloured.
-            if (SessionHandler.State == SessionState.SessionInProgress && _stream.LastStreamData.Quality != Quality.Good)
+            if (SessionHandler.State == SessionState.SessionInProgress && _stream.LastStreamData.Quality != Quality.Ok)
             {
                 lviStream.BackColor = Color.Yellow;
             }

@@ -69,8 +69,8 @@ namespace norraVio.UiDrivers
 
             List<MenuOption> _enableMenuOptions = new List<MenuOption>()
             {
-                MenuOption.mAddTreeViewSelection,
-                MenuOption.mDeleteAll
+                MenuOption.Add,
+                MenuOption.DeleteAll
             };
 
             List<MenuOption> _hideMenuOptions = new List<MenuOption>();
@@ -79,7 +79,7 @@ namespace norraVio.UiDrivers
             // stays available.
             if (_dstw.IsClient ? rIoTConfig.GRef.GenericClientDeviceCategories.Count == 0 : rIoTConfig.GRef.GenericServerDeviceCategories.Count == 0)
             {
-                _hideMenuOptions.Add(MenuOption.mDeleteAll);
+                _hideMenuOptions.Add(MenuOption.DeleteAll);
             }
 
             string deviceTypeDescMenuString = _dstw.IsClient ? "generic client category" : "generic server category";

@@ -120,7 +120,7 @@ namespace norraVio.UiDrivers
             // MakeConnection is offered only for non-client devices.
             if (!_device.Category.IsClient)
             {
-                menuOptions.Add(MenuOption.MakeConnection);
+                menuOptions.Add(MenuOption.Clone);
             }
 
             List<MenuOption> menuOptionsIfEmpty = new List<MenuOption>();
@@ -281,7 +281,7 @@ namespace norraVio.UiDrivers
             {
                 // A stream with no data yet gets a placeholder with Bad quality. The placeholder
                 // is stored on the stream, not just used for display.
-                _stream.LastStreamData = new StreamData(DateTime.Now, 0, Quality.Bad, false);
+                _stream.LastStreamData = new StreamData(DateTime.Now, 0, Quality.Error, false);
             }
 
             lvi.SubItems.Add(_stream.LastStreamData.Timestamp.ToString("MM/dd/yyyy HH:mm:ss.fff"));
@@ -1416,7 +1416,7 @@ namespace norraVio.UiDrivers
 
                         // Pasted simulation streams are always Double with no unit; the Type
                         // column in the pasted row is not read.
-                        DeviceStream deviceStream = new DeviceStream(name, _device, StreamType.Double, String.Empty, simAttributes);
+                        DeviceStream deviceStream = new DeviceStream(name, _device, StreamType.Numeric, String.Empty, simAttributes);
                         streamsList.Add(deviceStream);
                     }
                     catch (MalformedLineException malformedLine)

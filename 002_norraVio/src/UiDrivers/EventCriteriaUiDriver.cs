@@ -1,10 +1,10 @@
 using norraVio.UiDrivers.Wrappers;
 using norraVio.Utility;
-using velviRelShared;
-using velviRelShared.EventCriteria;
-using velviRelUi;
-using velviRelUi.Helpers;
-using velviRelUi.Wizard;
+using rIoTShared;
+using rIoTShared.EventCriteria;
+using rIoTUi;
+using rIoTUi.Helpers;
+using rIoTUi.Wizard;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -126,7 +126,7 @@ namespace norraVio.UiDrivers
                 // shown to the user.
                 if (SessionHandler.State == SessionState.SessionInProgress)
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new velviRelEvent(EventType.Error, "Unable to edit event criteria while session is in progress. Please disconnect from target, then try again."), false);
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Unable to edit event criteria while session is in progress. Please disconnect from target, then try again."), false);
 
                     MessageBox.Show(ExplorerForm.GRef, "Unable to edit event criteria while session is in progress. Please disconnect from target, then try again.", "Session In Progress", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -192,7 +192,7 @@ namespace norraVio.UiDrivers
                 // Deletes are refused while a session is in progress, in the same way as edits.
                 if (SessionHandler.State == SessionState.SessionInProgress)
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new velviRelEvent(EventType.Error, "Unable to delete event criteria while session is in progress. Please disconnect from target, then try again."), false);
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Unable to delete event criteria while session is in progress. Please disconnect from target, then try again."), false);
 
                     MessageBox.Show(ExplorerForm.GRef, "Unable to delete event criteria while session is in progress. Please disconnect from target, then try again.", "Session In Progress", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -290,13 +290,13 @@ namespace norraVio.UiDrivers
 
                 // If the old name is not in the dictionary, eventCriteriaBase stays null and
                 // UpdateTreeView gets a null old tag.
-                if (velviRelConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type].ContainsKey(_nameBeforeEdit))
+                if (rIoTConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type].ContainsKey(_nameBeforeEdit))
                 {
-                    velviRelConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type].TryRemove(_nameBeforeEdit, out eventCriteriaBase);
+                    rIoTConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type].TryRemove(_nameBeforeEdit, out eventCriteriaBase);
                 }
 
                 // add new dictionary entry
-                velviRelConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type][_eventCriteria.Name] = _eventCriteria;
+                rIoTConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type][_eventCriteria.Name] = _eventCriteria;
 
                 // update tree view proper node
                 EventCriteriaSubTypeUiDriver.GRef.UpdateTreeView(_eventCriteria, eventCriteriaBase, _eventCriteria.Name);
@@ -325,7 +325,7 @@ namespace norraVio.UiDrivers
                     return false;
                 }
 
-                if (!velviRelConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type].ContainsKey(_eventCriteria.Name))
+                if (!rIoTConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type].ContainsKey(_eventCriteria.Name))
                 {
                     _errorMessage = "Could not find the event criteria named " + _eventCriteria.GetNameWithType() + " in it's event criteria type dictionary.";
                     return false;
@@ -334,7 +334,7 @@ namespace norraVio.UiDrivers
                 // remove entry from dictionary
                 EventCriteriaBase eventCriteriaBase;
                 // The removed value is not used; the tree node is removed by the caller's object.
-                velviRelConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type].TryRemove(_eventCriteria.Name, out eventCriteriaBase);
+                rIoTConfig.GRef.EventCriteriaTypeDictionaries[_eventCriteria.Type].TryRemove(_eventCriteria.Name, out eventCriteriaBase);
 
                 // remove the appropriate tree view item
                 EventCriteriaSubTypeUiDriver.GRef.RemoveFromTreeView(_eventCriteria);

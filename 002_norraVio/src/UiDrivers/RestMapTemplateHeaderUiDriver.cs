@@ -1,8 +1,8 @@
 using norraVio.UiDrivers.Wrappers;
 using norraVio.Utility;
-using velviRelShared;
-using velviRelShared.RestApi;
-using velviRelUi.Helpers;
+using rIoTShared;
+using rIoTShared.RestApi;
+using rIoTUi.Helpers;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

@@ -1,6 +1,6 @@
 using norraVio.UiDrivers.Wrappers;
 using norraVio.Utility;
-using velviRelUi.Helpers;
+using rIoTUi.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -59,38 +59,35 @@ namespace norraVio.UiDrivers
 
             List<MenuOption> cmiOptions = new List<MenuOption>
             {
-                MenuOption.AddGatewayId,
-                MenuOption.AddObjectTemplate,
-                MenuOption.AddEventCriteria,
-                MenuOption.AddRestEndpoint,
-                MenuOption.AddRestMapTemplate,
-                MenuOption.AddRestDevice,
-                MenuOption.AddRestGroup
+                MenuOption.ScanNetworkForTargets,
+                MenuOption.ConnectToSpecificTarget,
+                MenuOption.DisconnectFromTarget,
+                MenuOption.DownloadrIoTConfigToTarget,
+                MenuOption.UploadrIoTConfigFromTarget,
+                MenuOption.DownloadAssetsToTarget,
+                MenuOption.UploadAssetsFromTarget
             };
 
             List<MenuOption> emiOptions = new List<MenuOption>();
 
-            // Scanning enables the gateway, object template, event and REST items.
-            // SessionInProgress enables only the gateway and object template items. Every other
-            // state enables only the event and REST items.
+            // While scanning or in a session, scanning and connecting are disabled; outside a
+            // session, disconnecting and the config and asset transfers are disabled.
             if (SessionHandler.State == SessionState.Scanning ||
                 SessionHandler.State == SessionState.SessionInProgress)
             {
                 // allow multi-select
-                emiOptions.Add(MenuOption.AddGatewayId);
-                emiOptions.Add(MenuOption.AddObjectTemplate);
+                emiOptions.Add(MenuOption.ScanNetworkForTargets);
+                emiOptions.Add(MenuOption.ConnectToSpecificTarget);
             }
 
-            // Event criteria and REST items are available in every state except SessionInProgress.
-            // This matches edit and delete refusing to run during a session.
             if (SessionHandler.State != SessionState.SessionInProgress)
             {
                 // no multi-select
-                emiOptions.Add(MenuOption.AddEventCriteria);
-                emiOptions.Add(MenuOption.AddRestEndpoint);
-                emiOptions.Add(MenuOption.AddRestMapTemplate);
-                emiOptions.Add(MenuOption.AddRestDevice);
-                emiOptions.Add(MenuOption.AddRestGroup);
+                emiOptions.Add(MenuOption.DisconnectFromTarget);
+                emiOptions.Add(MenuOption.DownloadrIoTConfigToTarget);
+                emiOptions.Add(MenuOption.UploadrIoTConfigFromTarget);
+                emiOptions.Add(MenuOption.DownloadAssetsToTarget);
+                emiOptions.Add(MenuOption.UploadAssetsFromTarget);
             }
 
             menuItemHelper.FilterMenuItems(cmiOptions, emiOptions, _isLeft);

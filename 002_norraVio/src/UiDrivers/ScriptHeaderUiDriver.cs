@@ -239,7 +239,7 @@ namespace norraVio.UiDrivers
 				// target would otherwise diverge.
 				if (SessionHandler.State == SessionState.SessionInProgress)
 				{
-					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.UserErrorNotification,
+					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error,
 						"Unable to add script while session is in progress. Please disconnect from target, then try again."));
 
 					MessageBox.Show(ExplorerForm.GRef,
@@ -299,7 +299,7 @@ namespace norraVio.UiDrivers
 			{
 				if (SessionHandler.State == SessionState.SessionInProgress)
 				{
-					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.UserErrorNotification,
+					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error,
 						"Unable to delete scripts while session is in progress. Please disconnect from target, then try again."));
 
 					MessageBox.Show(ExplorerForm.GRef,
@@ -332,7 +332,7 @@ namespace norraVio.UiDrivers
 
 				foreach (var message in successfulMessages)
 				{
-					events.Add(new rIoTEvent(EventType.SavedProject, message));
+					events.Add(new rIoTEvent(EventType.Information, message));
 				}
 
 				ExplorerForm.EventsHelper.NewEvents(events);
@@ -342,7 +342,7 @@ namespace norraVio.UiDrivers
 					var errorMessage2 = "There was an error with deleting these scripts: \r\n";
 					foreach (var message in errorMessages)
 					{
-						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.SystemError, message));
+						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, message));
 						errorMessage2 += message + "\r\n";
 					}
 
@@ -666,7 +666,7 @@ namespace norraVio.UiDrivers
 
 			foreach (var message in successMessages)
 			{
-				events.Add(new rIoTEvent(EventType.SavedProject, message));
+				events.Add(new rIoTEvent(EventType.Information, message));
 			}
 
 			ExplorerForm.EventsHelper.NewEvents(events);
@@ -676,7 +676,7 @@ namespace norraVio.UiDrivers
 				var errorMessage2 = "There was an error with adding these scripts: \r\n";
 				foreach (var message in errorMessages)
 				{
-					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.SystemError, message));
+					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, message));
 					errorMessage2 += message + "\r\n";
 				}
 

@@ -98,7 +98,7 @@ namespace norraVio.UiDrivers
                 if (SessionHandler.State == SessionState.SessionInProgress)
                 {
                     ExplorerForm.EventsHelper.NewEvent(
-                    new rIoTEvent(EventType.ERROR,
+                    new rIoTEvent(EventType.Error,
                         "Unable to edit snapshot group while session is in progress. Please disconnect from target, then try again."), false);
                     MessageBox.Show(ExplorerForm.GRef, "Unable to edit snapshot group while session is in progress. Please disconnect from target, then try again.", "Session In Progress", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -135,7 +135,7 @@ namespace norraVio.UiDrivers
                 if (SessionHandler.State == SessionState.SessionInProgress)
                 {
                     ExplorerForm.EventsHelper.NewEvent(
-                    new rIoTEvent(EventType.ERROR,
+                    new rIoTEvent(EventType.Error,
                         "Unable to delete snapshot group while session is in progress. Please disconnect from target, then try again."), false);
                     MessageBox.Show(ExplorerForm.GRef, "Unable to delete snapshot group while session is in progress. Please disconnect from target, then try again.", "Session In Progress", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using rIoTUi.Wizard;
 using norraVio.WizardTemplates.AddOrEditStreamMappingGroup;
 using rIoTUi;
-using rIoTUi.DialogForms;
 using norraVio.UiDrivers.Wrappers;
 using rIoTUi.Helpers;
 using norraVio.Utility;

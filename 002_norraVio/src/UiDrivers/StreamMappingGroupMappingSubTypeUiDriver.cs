@@ -247,7 +247,7 @@ namespace norraVio.UiDrivers
                 // confirm.
                 if (SessionHandler.State == SessionState.SessionInProgress)
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.WARNING, "Unable to delete stream mappings while session is in progress. Please disconnect from target, then try again."), false);
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Warning, "Unable to delete stream mappings while session is in progress. Please disconnect from target, then try again."), false);
                     MessageBox.Show(ExplorerForm.GRef, "Unable to delete stream mappingss while session is in progress. Please disconnect from target, then try again.", "Session In Progress", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -280,7 +280,7 @@ namespace norraVio.UiDrivers
                     List<rIoTEvent> rioEvents = new List<rIoTEvent>();
                     foreach (string successMessage in successMessages)
                     {
-                        rioEvents.Add(new rIoTEvent(EventType.INFO, successMessage));
+                        rioEvents.Add(new rIoTEvent(EventType.Information, successMessage));
                     }
 
                     ExplorerForm.EventsHelper.NewEvents(rioEvents, false);
@@ -290,7 +290,7 @@ namespace norraVio.UiDrivers
                         string displayMessage = "There was an error with deleting these stream mappingss: \r\n";
                         foreach (string theErrorMessage in errorMessages)
                         {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, theErrorMessage), false);
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, theErrorMessage), false);
                             displayMessage += theErrorMessage + "\r\n";
                         }
 
@@ -879,7 +879,7 @@ namespace norraVio.UiDrivers
             List<rIoTEvent> rioEvents = new List<rIoTEvent>();
             foreach (string successMessage in successMessages)
             {
-                rioEvents.Add(new rIoTEvent(EventType.INFO, successMessage));
+                rioEvents.Add(new rIoTEvent(EventType.Information, successMessage));
             }
 
             // Success events are logged before any failure events.
@@ -890,7 +890,7 @@ namespace norraVio.UiDrivers
                 string displayMessage = "There was an error with adding these stream mappings: \r\n";
                 foreach (string errorMessage in errorMessages)
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, errorMessage), false);
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, errorMessage), false);
                     displayMessage += errorMessage + "\r\n";
                 }
 

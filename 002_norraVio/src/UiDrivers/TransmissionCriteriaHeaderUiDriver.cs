@@ -226,7 +226,7 @@ namespace norraVio.UiDrivers
                 // deletions first.
                 foreach (string sucDelMessage in sucDelMessages)
                 {
-                    events.Add(new rIoTEvent(EventType.Status, sucDelMessage));
+                    events.Add(new rIoTEvent(EventType.Information, sucDelMessage));
                 }
                 ExplorerForm.EventsHelper.NewEvents(events);
                 if (errMessages.Count > 0)
@@ -234,7 +234,7 @@ namespace norraVio.UiDrivers
                     string errMess2 = "There was an error with deleting these transmission criteria: \r\n";
                     foreach (string errMessage2 in errMessages)
                     {
-                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ErrorCritical, errMessage2));
+                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, errMessage2));
                         errMess2 += errMessage2 + "\r\n";
                     }
                     ExtendedErrorForm eef = new ExtendedErrorForm(errMess2, false);
@@ -669,7 +669,7 @@ namespace norraVio.UiDrivers
             List<rIoTEvent> events = new List<rIoTEvent>();
             foreach (string sucAddMessage in sucAddMessages)
             {
-                events.Add(new rIoTEvent(EventType.Status, sucAddMessage));
+                events.Add(new rIoTEvent(EventType.Information, sucAddMessage));
             }
             ExplorerForm.EventsHelper.NewEvents(events);
             if (errMessages.Count > 0)
@@ -677,7 +677,7 @@ namespace norraVio.UiDrivers
                 string errMess2 = "There was an error with adding these transmission criteria: \r\n";
                 foreach (string errMessage2 in errMessages)
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ErrorCritical, errMessage2));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, errMessage2));
                     errMess2 += errMessage2 + "\r\n";
                 }
                 ExtendedErrorForm eef = new ExtendedErrorForm(errMess2, false);

@@ -69,7 +69,7 @@ namespace norraVio.Utility
 				string newConfigSha256Hash = string.Empty;
 				if ((bool)_parentForm.EndInvoke(_parentForm.BeginInvoke(new Func<bool>(() => AskGetTargetConfig(_targetInfo.IpAddress, _targetInfo.Properties.Name, _parentForm, out newConfigSha256Hash)))))
 				{
-					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Success, "Loaded the config file from target named \"" + _targetInfo.Properties.Name + "\" with IP address " + _targetInfo.IpAddress + "."));
+					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Loaded the config file from target named \"" + _targetInfo.Properties.Name + "\" with IP address " + _targetInfo.IpAddress + "."));
 					// Keeps the previous hash when no new hash was produced.
 					_targetInfo.ConfigSha256Hash = newConfigSha256Hash ?? _targetInfo.ConfigSha256Hash;
 				}
@@ -152,7 +152,7 @@ namespace norraVio.Utility
 				// If the target to connect to was the one running locally just return true for success
 				if (ipAddress.ToString() == "127.0.0.1")
 				{
-					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Success, "Automatically connecting to target engine because it is running locally."), true);
+					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Automatically connecting to target engine because it is running locally."), true);
 					return true;
 				}
 				// Else, if this user is logged onto the machine that the explorer running that the target is attempting to connect to
@@ -162,7 +162,7 @@ namespace norraVio.Utility
 					if (localGroups.Select(x => x.SamAccountName).ToList().Any((g) => g == "rIoTEngineUser"))
 					{
 						// Exact, case-sensitive match on the group's SamAccountName.
-						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Success, "Automatically connecting to target engine because it is running locally on a user that is a member of \"rIoTEngineUser\" group."), true);
+						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Automatically connecting to target engine because it is running locally on a user that is a member of \"rIoTEngineUser\" group."), true);
 						return true;
 					}
 				}
@@ -175,7 +175,7 @@ namespace norraVio.Utility
 			{
 				// Any failure, including unfinished initialization, is reported as a hint to
 				// retry.
-				ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Success, "Try to connect to the target again momentarily."), true);
+				ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Try to connect to the target again momentarily."), true);
 				return false;
 			}
 		}
@@ -219,7 +219,7 @@ namespace norraVio.Utility
 						return false;
 					}
 					else
-						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Success, "Stopped the connected target's engine."));
+						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Stopped the connected target's engine."));
 				}
 
 				// Send default configuration assets
@@ -232,7 +232,7 @@ namespace norraVio.Utility
 						return false;
 					}
 					else
-						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Success, "Downloaded default configuration to connected target named " + _targetName + " with IP address " + _ipAddress + "."));
+						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Downloaded default configuration to connected target named " + _targetName + " with IP address " + _ipAddress + "."));
 				}
 
 				// Restart the engine on the target
@@ -243,7 +243,7 @@ namespace norraVio.Utility
 						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with restarting connected target's engine."));
 					}
 					else
-						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Success, "Restarting the connected target's engine."));
+						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Restarting the connected target's engine."));
 				}
 
 				return (bool)_parentForm.EndInvoke(_parentForm.BeginInvoke(new Func<bool>(() => ShowSetCredentialsWindow(_ipAddress, _parentForm))));
@@ -317,7 +317,7 @@ namespace norraVio.Utility
 			Properties.Settings.Default.PreviousTargetIPAddress = _targetInfo.IpAddress;
 			Properties.Settings.Default.Save();
 
-			ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Success, "Successfully connected to the target named \"" + _targetInfo.Properties.Name + "\" with IP address " + _targetInfo.IpAddress + "."));
+			ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Successfully connected to the target named \"" + _targetInfo.Properties.Name + "\" with IP address " + _targetInfo.IpAddress + "."));
 			SessionHandler.StartSession(_targetInfo);
 			return true;
 		}

@@ -29,7 +29,7 @@ namespace norraVio.Utility
                     // The session is checked before any request is built, so nothing is sent
                     // without a session. This case is logged as a warning, while the other methods
                     // log it as an error.
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.WARNING, "Cannot load the device from the connected target because no session in progress."), false);
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Warning, "Cannot load the device from the connected target because no session in progress."), false);
                     return null;
                 }
                 //get parameters
@@ -49,14 +49,14 @@ namespace norraVio.Utility
                     {
                         if (responseStream == null)
                         {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target did not respond to the get device request that was sent."), false);
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target did not respond to the get device request that was sent."), false);
                             return null;
                         }
                         using (StreamReader reader = new StreamReader(responseStream))
                         {
                             if (reader == null)
                             {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target's response to the get device request that was sent did not have a valid stream."), false);
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target's response to the get device request that was sent did not have a valid stream."), false);
                                 return null;
                             }
                             // An empty body skips the block below and reaches the final return
@@ -69,7 +69,7 @@ namespace norraVio.Utility
                                 Device newDevice = JsonConvert.DeserializeObject<Device>(json);
                                 if (newDevice == null)
                                 {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target did not respond with a valid device to the get device request."), false);
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target did not respond with a valid device to the get device request."), false);
                                     return null;
                                 }
                                 return newDevice;
@@ -82,7 +82,7 @@ namespace norraVio.Utility
             }
             catch
             {
-                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The request to the connected target to get device failed, there was an error."), false);
+                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The request to the connected target to get device failed, there was an error."), false);
                 return null;
             }
         }
@@ -101,7 +101,7 @@ namespace norraVio.Utility
                 //if no session in progress fail
                 if (SessionHandler.State != SessionState.SessionInProgress)
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "Cannot load the device stream from the connected target because no session in progress."), false);
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Cannot load the device stream from the connected target because no session in progress."), false);
                     return null;
                 }
                 // The stream is found through its ParentDevice's category, client flag and name,
@@ -124,7 +124,7 @@ namespace norraVio.Utility
                         {
                             if (reader == null)
                             {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target's response to the get device stream request that was sent did not have a valid stream."), false);
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target's response to the get device stream request that was sent did not have a valid stream."), false);
                                 return null;
                             }
                             string json = reader.ReadToEnd();
@@ -133,7 +133,7 @@ namespace norraVio.Utility
                                 DeviceStream newStream = JsonConvert.DeserializeObject<DeviceStream>(json);
                                 if (newStream == null)
                                 {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target did not respond with a valid device stream to the get device stream request."), false);
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target did not respond with a valid device stream to the get device stream request."), false);
                                     return null;
                                 }
                                 return newStream;
@@ -163,7 +163,7 @@ namespace norraVio.Utility
                 //if no session in progress fail
                 if (SessionHandler.State != SessionState.SessionInProgress)
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "Cannot load the device streams from the connected target because no session in progress."), false);
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Cannot load the device streams from the connected target because no session in progress."), false);
                     return null;
                 }
                 using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/getdevicestreams", "GET", new Dictionary<string, string>()
@@ -180,7 +180,7 @@ namespace norraVio.Utility
                         {
                             if (reader == null)
                             {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target's response to the get device streams request that was sent did not have a valid stream."), false);
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target's response to the get device streams request that was sent did not have a valid stream."), false);
                                 return null;
                             }
                             string json = reader.ReadToEnd();
@@ -192,7 +192,7 @@ namespace norraVio.Utility
                                 DeviceStream[] newStreams = JsonConvert.DeserializeObject<DeviceStream[]>(json);
                                 if (newStreams == null)
                                 {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target did not respond with valid device streams to the get device streams request."), false);
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target did not respond with valid device streams to the get device streams request."), false);
                                     return null;
                                 }
                                 return newStreams;
@@ -203,7 +203,7 @@ namespace norraVio.Utility
             }
             catch
             {
-                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The request to the connected target to get device streams failed, there was an error."), false);
+                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The request to the connected target to get device streams failed, there was an error."), false);
             }
             return null;
         }
@@ -221,7 +221,7 @@ namespace norraVio.Utility
                 //if no session in progress fail
                 if (SessionHandler.State != SessionState.SessionInProgress)
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "Cannot load the script from the connected target because no session in progress."), false);
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Cannot load the script from the connected target because no session in progress."), false);
                     return null;
                 }
                 //send to connected target
@@ -237,7 +237,7 @@ namespace norraVio.Utility
                         {
                             if (reader == null)
                             {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target's response to the get script request that was sent did not have a valid stream."), false);
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target's response to the get script request that was sent did not have a valid stream."), false);
                                 return null;
                             }
                             string json = reader.ReadToEnd();
@@ -246,7 +246,7 @@ namespace norraVio.Utility
                                 rIoTScript script = JsonConvert.DeserializeObject<rIoTScript>(json);
                                 if (script == null)
                                 {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target did not respond with a valid script to the get scripts request."), false);
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target did not respond with a valid script to the get scripts request."), false);
                                     return null;
                                 }
                                 return script;
@@ -257,7 +257,7 @@ namespace norraVio.Utility
             }
             catch
             {
-                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The request to the connected target to get script failed, there was an error."), false);
+                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The request to the connected target to get script failed, there was an error."), false);
             }
             return null;
         }
@@ -274,7 +274,7 @@ namespace norraVio.Utility
                 //if no session in progress fail
                 if (SessionHandler.State != SessionState.SessionInProgress)
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "Cannot load the scripts from the connected target because no session in progress."), false);
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Cannot load the scripts from the connected target because no session in progress."), false);
                     return null;
                 }
                 //send to connected target
@@ -287,7 +287,7 @@ namespace norraVio.Utility
                         {
                             if (reader == null)
                             {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target's response to the get scripts request that was sent did not have a valid stream."), false);
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target's response to the get scripts request that was sent did not have a valid stream."), false);
                                 return null;
                             }
                             string json = reader.ReadToEnd();
@@ -298,7 +298,7 @@ namespace norraVio.Utility
                                 rIoTScript[] allScripts = JsonConvert.DeserializeObject<rIoTScript[]>(json);
                                 if (allScripts == null)
                                 {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The connected target did not respond with valid scripts to the get scripts request."), false);
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The connected target did not respond with valid scripts to the get scripts request."), false);
                                     return null;
                                 }
                                 return allScripts;
@@ -309,7 +309,7 @@ namespace norraVio.Utility
             }
             catch
             {
-                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The request to the connected target to get scripts failed, there was an error."), false);
+                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The request to the connected target to get scripts failed, there was an error."), false);
             }
             return null;
         }

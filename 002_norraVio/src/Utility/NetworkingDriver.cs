@@ -47,7 +47,7 @@ namespace norraVio.Utility {
                 try {
                     List<IPAddress> selectedBroadcastIpAddresses = SelectBroadcastIpAddresses();
                     if (selectedBroadcastIpAddresses.Count == 0) {
-                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "No network interface was selected to broadcast on, scan cancelled."));
+                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "No network interface was selected to broadcast on, scan cancelled."));
                         return;
                     }
 
@@ -55,12 +55,12 @@ namespace norraVio.Utility {
                     ProcessFoundTargets();
 
                     if (ChooseTargetProps.FoundTargets.Count == 0) {
-                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Scan completed. No available rIoT targets were found on the local network."));
+                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Scan completed. No available rIoT targets were found on the local network."));
                         return;
                     }
 
                     string msg = (ChooseTargetProps.FoundTargets.Count > 1) ? "Scan completed. " + ChooseTargetProps.FoundTargets.Count + " available rIoT targets were found on the local network." : "Scan completed. " + ChooseTargetProps.FoundTargets.Count + " available rIoT target was found on the local network.";
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, msg));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, msg));
 
                     UtilityMethods.InvokeIfRequired(ExplorerForm.GRef, () => {
                         ExplorerForm.Wizard = new WizardForm {
@@ -140,7 +140,7 @@ namespace norraVio.Utility {
         }
 
         private static void UdpBroadcastToDiscoverTargets(List<IPAddress> _selectedBroadcastIpAddresses) {
-            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Scanning the network for rIoT targets. This may take a few seconds."));
+            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Scanning the network for rIoT targets. This may take a few seconds."));
 
             discoveredTargets = new ConcurrentQueue<IPAddress>();
 
@@ -189,36 +189,36 @@ namespace norraVio.Utility {
                 try {
                     using (HttpWebResponse response = SessionHandler.SendMessageToTarget(discoveredTarget.ToString(), "/getinfo", "GET", null, null, 15000)) {
                         if (response == null) {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.WARNING, "Target with IP address " + discoveredTarget.ToString() + " did not respond to the initialization request."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Warning, "Target with IP address " + discoveredTarget.ToString() + " did not respond to the initialization request."));
                             continue;
                         }
 
                         using (StreamReader streamReader = new StreamReader(response.GetResponseStream())) {
                             if (streamReader == null) {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "No response stream was returned from the target with IP address " + discoveredTarget.ToString() + "."));
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "No response stream was returned from the target with IP address " + discoveredTarget.ToString() + "."));
                                 continue;
                             }
 
                             TargetInfo ti = JsonConvert.DeserializeObject<TargetInfo>(streamReader.ReadToEnd());
                             if (ti == null) {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "Target info JSON was malformed, target info object corrupted, try connecting again."));
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Target info JSON was malformed, target info object corrupted, try connecting again."));
                                 continue;
                             }
 
                             if (ti.Properties == null) {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "There was an error with communicating with the target with IP address " + discoveredTarget.ToString() + ", could not parse initialization message, ensure that the target is running the latest version."));
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with communicating with the target with IP address " + discoveredTarget.ToString() + ", could not parse initialization message, ensure that the target is running the latest version."));
                                 continue;
                             }
 
                             if (string.IsNullOrEmpty(ti.ConfigSha256Hash)) {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.WARNING, "The target did not respond with its SHA-256 equality check hash, this could be an indication that the configuration is corrupt and must be overwritten."));
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Warning, "The target did not respond with its SHA-256 equality check hash, this could be an indication that the configuration is corrupt and must be overwritten."));
                             }
                             else if (string.IsNullOrEmpty(ti.Version)) {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.WARNING, "The target did not communicate its version, this could be an indication that the configuration is corrupt and must be overwritten."));
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Warning, "The target did not communicate its version, this could be an indication that the configuration is corrupt and must be overwritten."));
                             }
 
                             if (!ExplorerDriver.CheckVersionCompatibility(ti.Version)) {
-                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, string.Format("Target is running a different version ({0}) than the local version. This may cause some incompatibility.", ti.Version)));
+                                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, string.Format("Target is running a different version ({0}) than the local version. This may cause some incompatibility.", ti.Version)));
                             }
 
                             ChooseTargetProps.FoundTargets.Add(discoveredTarget, ti);
@@ -226,7 +226,7 @@ namespace norraVio.Utility {
                     }
                 }
                 catch {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "Error trying to communicate with the target with IP address " + discoveredTarget.ToString() + ", could not parse initialization message, ensure that the target is running the latest version."));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Error trying to communicate with the target with IP address " + discoveredTarget.ToString() + ", could not parse initialization message, ensure that the target is running the latest version."));
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace norraVio.Utility {
                     });
                 }
                 catch (Exception ex) {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "Error connecting to target: " + ex.ToString()));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Error connecting to target: " + ex.ToString()));
                 }
             });
         }
@@ -253,7 +253,7 @@ namespace norraVio.Utility {
                     SessionHandler.EndSession(false);
                 }
                 catch (Exception ex) {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "Error disconnecting from target: " + ex.ToString()));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Error disconnecting from target: " + ex.ToString()));
                 }
             });
         }
@@ -263,11 +263,11 @@ namespace norraVio.Utility {
                 try {
                     using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putstopengine", "PUT", null, null, 15000)) {
                         if (response == null || response.StatusCode != HttpStatusCode.OK) {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "There was an error with stopping the connected target's engine, cannot continue to download rIoTConfig."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with stopping the connected target's engine, cannot continue to download rIoTConfig."));
                             return;
                         }
                         else {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Stopped the connected target's engine."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Stopped the connected target's engine."));
                         }
                     }
 
@@ -279,10 +279,10 @@ namespace norraVio.Utility {
 
                     using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putrestartengine", "PUT", null, null, 15000)) {
                         if (response == null || response.StatusCode != HttpStatusCode.OK) {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "There was an error with restarting connected target's engine."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with restarting connected target's engine."));
                         }
                         else {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Restarting the connected target's engine."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Restarting the connected target's engine."));
                         }
                     }
                 }
@@ -338,11 +338,11 @@ namespace norraVio.Utility {
             try {
                 using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putstopengine", "PUT", null, null, 15000)) {
                     if (response == null || response.StatusCode != HttpStatusCode.OK) {
-                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "There was an error with stopping the connected target's engine, cannot continue to download assets."));
+                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with stopping the connected target's engine, cannot continue to download assets."));
                         return;
                     }
                     else {
-                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Stopped the connected target's engine."));
+                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Stopped the connected target's engine."));
                     }
                 }
 
@@ -374,10 +374,10 @@ namespace norraVio.Utility {
                     string extensionsDirectorySerialized = JsonConvert.SerializeObject(new ExtensionsDirectory(runtimeLibFiles, auxLibFiles, genericRuntimeConfigFiles, genericDeviceConfigFiles));
                     using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putextensions", "PUT", null, Encoding.UTF8.GetBytes(extensionsDirectorySerialized), 15000)) {
                         if (response == null || response.StatusCode != HttpStatusCode.OK) {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "There was an error with downloading the current extensions to the connected target."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with downloading the current extensions to the connected target."));
                         }
                         else {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Downloaded the current extensions to the connected target."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Downloaded the current extensions to the connected target."));
                         }
                     }
                 }
@@ -396,11 +396,11 @@ namespace norraVio.Utility {
                             string firmwareDirectorySerialized = JsonConvert.SerializeObject(new FirmwareDirectory(firmwareFiles));
                             using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putfirmware", "PUT", null, Encoding.UTF8.GetBytes(firmwareDirectorySerialized), 15000)) {
                                 if (response == null || response.StatusCode != HttpStatusCode.OK) {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "There was an error with downloading the firmware to the connected target."));
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with downloading the firmware to the connected target."));
                                     return;
                                 }
                                 else {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Downloaded the selected fimware to the connected target."));
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Downloaded the selected fimware to the connected target."));
                                 }
                             }
                         }
@@ -416,10 +416,10 @@ namespace norraVio.Utility {
                     string graphicsDirectorySerialized = JsonConvert.SerializeObject(new GraphicsDirectory(graphicsFiles));
                     using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putgraphics", "PUT", null, Encoding.UTF8.GetBytes(graphicsDirectorySerialized), 15000)) {
                         if (response == null || response.StatusCode != HttpStatusCode.OK) {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "There was an error with downloading the graphics files to the connected target."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with downloading the graphics files to the connected target."));
                         }
                         else {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Downloaded the current graphics files to the connected target."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Downloaded the current graphics files to the connected target."));
                         }
                     }
                 }
@@ -427,14 +427,14 @@ namespace norraVio.Utility {
                 bool restartIsHard = DownloadOrUploadAssetsProps.ExtensionFiles || DownloadOrUploadAssetsProps.FirmwareFiles;
                 using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putrestartengine", "PUT", null, null, 15000)) {
                     if (response == null || response.StatusCode != HttpStatusCode.OK) {
-                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "There was an error with restarting connected target's engine."));
+                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with restarting connected target's engine."));
                     }
                     else {
-                        if (restartIsHard && SessionHandler.ConnectedTargetInfo.Properties.EnvironmentType == EnvironmentType.BARE_METAL) {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "The connected target's engine will undergo a hard restart in the next few seconds."));
+                        if (restartIsHard && SessionHandler.ConnectedTargetInfo.Properties.EnvironmentType == EnvironmentType.Linux) {
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "The connected target's engine will undergo a hard restart in the next few seconds."));
                         }
                         else {
-                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Restarting the connected target's engine."));
+                            ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Restarting the connected target's engine."));
                         }
                     }
                 }
@@ -489,7 +489,7 @@ namespace norraVio.Utility {
                             using (StreamReader streamReader = new StreamReader(response.GetResponseStream())) {
                                 ExtensionsDirectory ed = JsonConvert.DeserializeObject<ExtensionsDirectory>(streamReader.ReadToEnd());
                                 if (ed == null) {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The sent JSON was malformed and the uploaded extension files object was corrupted."));
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The sent JSON was malformed and the uploaded extension files object was corrupted."));
                                 }
                                 else {
                                     foreach (string filename in Directory.GetFiles(ProjectConfig.GRef.RuntimeLibsDirectory)) {
@@ -524,7 +524,7 @@ namespace norraVio.Utility {
                                         File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.GenericDeviceConfigsDirectory, file.Key), file.Value);
                                     }
 
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Uploaded the extension files from the connected target."));
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Uploaded the extension files from the connected target."));
                                 }
                             }
                         }
@@ -537,7 +537,7 @@ namespace norraVio.Utility {
                             using (StreamReader streamReader = new StreamReader(response.GetResponseStream())) {
                                 FirmwareDirectory fd = JsonConvert.DeserializeObject<FirmwareDirectory>(streamReader.ReadToEnd());
                                 if (fd == null) {
-                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The sent JSON was malformed and the uploaded firmware was corrupted."));
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The sent JSON was malformed and the uploaded firmware was corrupted."));
                                 }
                                 else {
                                     FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog {
@@ -548,7 +548,7 @@ namespace norraVio.Utility {
                                             File.WriteAllBytes(Path.Combine(folderBrowserDialog.SelectedPath, file.Key), file.Value);
                                         }
 
-                                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Uploaded the firmware from the connected target to \"" + folderBrowserDialog.SelectedPath + "\"."));
+                                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Uploaded the firmware from the connected target to \"" + folderBrowserDialog.SelectedPath + "\"."));
                                     }
                                 }
                             }
@@ -569,7 +569,7 @@ namespace norraVio.Utility {
 
             using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putconfig", "PUT", null, Encoding.UTF8.GetBytes(sRIoTConfig), 15000)) {
                 if (response == null || response.StatusCode != HttpStatusCode.OK) {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "There was an error with downloading the current rIoTConfig to the connected target."));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "There was an error with downloading the current rIoTConfig to the connected target."));
                     return false;
                 }
                 else {
@@ -581,7 +581,7 @@ namespace norraVio.Utility {
 
                     SessionHandler.ConnectedTargetInfo.ConfigSha256Hash = currentrIoTConfigHash;
 
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Downloaded the current rIoTConfig to the connected target."));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Downloaded the current rIoTConfig to the connected target."));
                     return true;
                 }
             }
@@ -590,12 +590,12 @@ namespace norraVio.Utility {
         private static bool GetrIoTConfig() {
             using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/getconfig", "GET", null, null, 15000)) {
                 if (response == null) {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.WARNING, "The connected target did not respond to the upload rIoTConfig request."));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Warning, "The connected target did not respond to the upload rIoTConfig request."));
                     return false;
                 }
 
                 if (response.GetResponseStream() == null) {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "No response stream was returned from the connected target."));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "No response stream was returned from the connected target."));
                     return false;
                 }
 
@@ -603,7 +603,7 @@ namespace norraVio.Utility {
                     response.GetResponseStream().CopyTo(ms);
                     rIoTConfig tempRIoTConfig = JsonConvert.DeserializeObject<rIoTConfig>(Encoding.UTF8.GetString(ms.ToArray()), defaultSettings);
                     if (tempRIoTConfig == null) {
-                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.ERROR, "The sent data was malformed and the uploaded rIoTConfig object was corrupted."));
+                        ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The sent data was malformed and the uploaded rIoTConfig object was corrupted."));
                         return false;
                     }
 
@@ -618,7 +618,7 @@ namespace norraVio.Utility {
 
                     SessionHandler.ConnectedTargetInfo.ConfigSha256Hash = currentrIoTConfigHash;
 
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.INFO, "Uploaded the rIoTConfig sent from the connected target."));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Uploaded the rIoTConfig sent from the connected target."));
                     return true;
                 }
             }

@@ -363,7 +363,7 @@ namespace norraVio.Utility
                 }
                 else
                 {
-                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Info, "Disconnecting from the connected target, ending session."));
+                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Disconnecting from the connected target, ending session."));
 
                     rIoTUi.UtilityMethods.BeginInvokeIfRequired(ExplorerForm.GRef, delegate
                     {

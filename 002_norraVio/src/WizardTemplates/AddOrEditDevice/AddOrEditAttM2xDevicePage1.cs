@@ -1,7 +1,7 @@
 using norraVio.Utility;
 using rIoTUi.Wizard;
 using rIoTShared;
-using rIoTShared.ServerDeviceAttributes;
+using static rIoTShared.ServerDeviceAttributes;
 using System.Windows.Forms;
 
 namespace norraVio.WizardTemplates.AddOrEditDevice

@@ -148,14 +148,14 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
                 // may be client categories.
                 if (deviceCategory.IsClient && deviceCategory != DeviceCategories.Scripting && deviceCategory != DeviceCategories.Simulation)
                 {
-                    DeviceProps.Device.Streams["__commStatus"] = new DeviceStream("__commStatus", DeviceProps.Device, StreamType.DerivedStream);     // Add the build in comm status stream on client endpoints, with an empty conf that doesn't process telemetry as it stands.
+                    DeviceProps.Device.Streams["__commStatus"] = new DeviceStream("__commStatus", DeviceProps.Device, StreamType.System);     // Add the build in comm status stream on client endpoints, with an empty conf that doesn't process telemetry as it stands.
                 }
                 // A DNP3 client gets both counters as well as the comm status stream from the
                 // check above when its category is a client.
                 if(deviceCategory == rIoTShared.Generic.InternalGenericDeviceCategories.Dnp3Client.Category)
                 {
-                    DeviceProps.Device.Streams["__rxCounter"] = new DeviceStream("__rxCounter", DeviceProps.Device, StreamType.DerivedStream);      // Add build in counter streams.
-                    DeviceProps.Device.Streams["__txCounter"] = new DeviceStream("__txCounter", DeviceProps.Device, StreamType.DerivedStream);
+                    DeviceProps.Device.Streams["__rxCounter"] = new DeviceStream("__rxCounter", DeviceProps.Device, StreamType.SystemCalculated);      // Add build in counter streams.
+                    DeviceProps.Device.Streams["__txCounter"] = new DeviceStream("__txCounter", DeviceProps.Device, StreamType.SystemCalculated);
                 }
             }
 

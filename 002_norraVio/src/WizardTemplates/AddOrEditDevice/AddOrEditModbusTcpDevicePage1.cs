@@ -244,32 +244,32 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
 			DeviceProps.Device.Streams = new System.Collections.Concurrent.ConcurrentDictionary<string, DeviceStream>();
 			// Every device gets this state stream whatever the counts are, so a device with all
 			// four counts at zero still has exactly one stream.
-			DeviceProps.Device.Streams["__commStatus"] = new DeviceStream("__commStatus", DeviceProps.Device, StreamType.State, string.Empty, null);
+			DeviceProps.Device.Streams["__commStatus"] = new DeviceStream("__commStatus", DeviceProps.Device, StreamType.System, string.Empty, null);
 
 			string streamName;
 
 			for (int i = 0; i < numCoils; i++)
 			{
 				streamName = ClientDeviceAttributes.ModbusTcp.CreateCoilStreamName(i);
-				DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Discrete, string.Empty, null);
+				DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Numeric, string.Empty, null);
 			}
 
 			for (int i = 0; i < numDiscreteInputs; i++)
 			{
 				streamName = ClientDeviceAttributes.ModbusTcp.CreateDiscreteInputStreamName(i);
-				DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Discrete, string.Empty, null);
+				DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Numeric, string.Empty, null);
 			}
 
 			for (int i = 0; i < numHoldingRegisters; i++)
 			{
 				streamName = ClientDeviceAttributes.ModbusTcp.CreateHoldingRegisterStreamName(i);
-				DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Discrete, string.Empty, null);
+				DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Numeric, string.Empty, null);
 			}
 
 			for (int i = 0; i < numInputRegisters; i++)
 			{
 				streamName = ClientDeviceAttributes.ModbusTcp.CreateInputRegisterStreamName(i);
-				DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Discrete, string.Empty, null);
+				DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Numeric, string.Empty, null);
 			}
 
 			return true;

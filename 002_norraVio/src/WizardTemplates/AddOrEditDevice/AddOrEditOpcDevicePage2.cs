@@ -122,10 +122,10 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
 
             // The indexer replaces entries with the same key, so saving again does not duplicate
             // this stream or the named ones.
-            DeviceProps.Device.Streams["__commStatus"] = new DeviceStream("__commStatus", DeviceProps.Device, StreamType.CommunicationsStatus, "", null);
+            DeviceProps.Device.Streams["__commStatus"] = new DeviceStream("__commStatus", DeviceProps.Device, StreamType.System, "", null);
 
             foreach (string streamName in opcStreamNames)
-                DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Protocol, "", null); 
+                DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Numeric, "", null); 
             
             return true;
         }

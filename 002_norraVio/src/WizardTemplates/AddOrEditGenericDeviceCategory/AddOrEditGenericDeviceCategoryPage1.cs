@@ -1,7 +1,6 @@
 using norraVio.Properties;
 using rIoTShared;
 using rIoTShared.Generic;
-using rIoTUi.Utility;
 using rIoTUi.Wizard;
 using System;
 using System.Collections.Generic;
@@ -260,7 +259,7 @@ namespace norraVio.WizardTemplates.AddOrEditGenericDeviceCategory
             // The duplicate-name check runs only when adding. When editing, the name starts as the
             // category's own name, which would otherwise match itself.
             if (   genericDeviceCategoryToEdit == null 
-                && rIoTConfig.GRef.GetDeviceCategory(deviceCategoryDisplay, true, out DeviceCategory _))
+                && rIoTConfig.GRef.GetDeviceCategory(deviceCategoryDisplay, isClient, out DeviceCategory _))
             {
                 ValidationMessage = $"A device category already exists which has this name \"{deviceCategoryDisplay}\" please use a different name.";
                 return false;
@@ -290,7 +289,7 @@ namespace norraVio.WizardTemplates.AddOrEditGenericDeviceCategory
                 // deviceCategoryDisplay is only filled in by ControlsCompleted, so that method
                 // must have passed before Save runs. The numeric-only choice is read only here,
                 // when a new category is created.
-                deviceCategory = new DeviceCategory(deviceCategoryDisplay, yesNumericOnlyRadioButton.Checked, isClient);
+                deviceCategory = new DeviceCategory(deviceCategoryDisplay, isClient, yesNumericOnlyRadioButton.Checked);
             }
 
             // Set the runtime lib in the side panel

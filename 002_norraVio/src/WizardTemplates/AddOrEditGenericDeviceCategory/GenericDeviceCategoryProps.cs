@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using rIoTUi.Wizard;
 using norraVio.Utility;
-using norraVio.ModalForms;
 using rIoTShared;
 using rIoTShared.Generic;
 using System.Windows.Forms;

@@ -110,7 +110,7 @@ namespace norraVio.WizardTemplates.AddOrEditStream
                 // Update properties.
                 StreamProps.NameBeforeEdit = streamToEdit.Name;
                 streamToEdit.Name = streamNameSelected;
-                streamToEdit.Type = StreamType.SimulationStream;
+                streamToEdit.Type = StreamType.Numeric;
                 streamToEdit.SpecialAttributes = simStreamAttributes;
                 // This is the same object the page was given, so the edit applies in place.
                 StreamProps.Stream = streamToEdit;
@@ -119,7 +119,7 @@ namespace norraVio.WizardTemplates.AddOrEditStream
             {
                 // From completely new stream and add it to the point of view
                 StreamProps.Stream = new DeviceStream(streamNameSelected, StreamProps.ParentDevice,
-                    StreamType.SimulationStream, string.Empty, simStreamAttributes);
+                    StreamType.Numeric, string.Empty, simStreamAttributes);
             }
             // Validation happens in ControlsCompleted, so saving never reports failure.
             return true;

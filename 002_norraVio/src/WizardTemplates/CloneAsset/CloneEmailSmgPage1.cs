@@ -160,7 +160,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 var events = new List<rIoTEvent>();
                 foreach (var success in successes)
                 {
-                    events.Add(new rIoTEvent(EventType.Generic, success));
+                    events.Add(new rIoTEvent(EventType.Information, success));
                 }
                 ExplorerForm.EventsHelper.NewEvents(events, false);
 

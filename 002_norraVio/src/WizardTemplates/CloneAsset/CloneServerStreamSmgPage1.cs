@@ -155,7 +155,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 List<rIoTEvent> events = new List<rIoTEvent>();
 
                 foreach (string success in successMessages)                
-                    events.Add(new rIoTEvent(EventType.Success, success));
+                    events.Add(new rIoTEvent(EventType.Information, success));
 
                 ExplorerForm.EventsHelper.NewEvents(events, false);
 

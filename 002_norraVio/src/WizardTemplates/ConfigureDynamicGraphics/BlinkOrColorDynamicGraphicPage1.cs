@@ -128,7 +128,7 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
             }
             catch (Exception ex)
             {
-                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Exception, "Error selecting the base color for dynamic graphics definition: " + ex.ToString()), false);
+                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Error selecting the base color for dynamic graphics definition: " + ex.ToString()), false);
             }
         } // end selectBaseColorButton_Click
 
@@ -144,7 +144,7 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
             }
             catch (Exception ex)
             {
-                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Exception, "Error selecting the trigger color for dynamic graphics definition: " + ex.ToString()), false);
+                ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "Error selecting the trigger color for dynamic graphics definition: " + ex.ToString()), false);
             }
         } // end selectTriggerColorButton_Click
 
