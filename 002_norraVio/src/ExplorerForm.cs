@@ -1,3 +1,4 @@
+using norraVio.Extensions;
 using norraVio.Forms;
 using norraVio.UiDrivers;
 using norraVio.Utility;

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Net;
+using System.Text;
 using System.Windows.Forms;
 
 namespace norraVio.Forms
@@ -45,10 +46,9 @@ namespace norraVio.Forms
 				{ "deviceCategory", stream.ParentDevice.Category.Display },
 				{ "isClient", stream.ParentDevice.Category.IsClient.ToString() },
 				{ "deviceName", stream.ParentDevice.Name },
-				{ "streamName", stream.Name },
-				{ "value", valueTextBox.Text }
+				{ "streamName", stream.Name }
 			};
-			using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putforcedstreamvalue", "PUT", parameters, null, 15000))
+			using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/putforcedstreamvalue", "PUT", parameters, Encoding.UTF8.GetBytes(valueTextBox.Text), 15000))
 			{
 				if (response == null || response.StatusCode != HttpStatusCode.OK)
 				{

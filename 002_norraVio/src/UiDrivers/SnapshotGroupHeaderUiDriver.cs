@@ -137,17 +137,17 @@ namespace norraVio.UiDrivers
                 SnapshotGroupSubTypeWrapper sgstPrewrapper = null;
 
                 if (_snapshotGroup.Snapshots.Values.Any(
-                        m => m.MappingType == MappingType.Server))
+                        m => m.MappingType == MappingType.ServerStream))
                 {
-                    sgstPrewrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.Server);
+                    sgstPrewrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.ServerStream);
 
                     treeViewHelper.AddTreeNode(snapshotGroupTreeNode, SnapshotGroupSubTypeWrapper.UiNodeName, sgstPrewrapper.UiNodeText, sgstPrewrapper, snapshotGroupTreeNode.ImageIndex);
                 }
 
                 if (_snapshotGroup.Snapshots.Values.Any(
-                    m => m.MappingType == MappingType.REST))
+                    m => m.MappingType == MappingType.RestEndpoint))
                 {
-                    sgstPrewrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.REST);
+                    sgstPrewrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.RestEndpoint);
 
                     treeViewHelper.AddTreeNode(snapshotGroupTreeNode, SnapshotGroupSubTypeWrapper.UiNodeName, sgstPrewrapper.UiNodeText, sgstPrewrapper, snapshotGroupTreeNode.ImageIndex);
                 }
@@ -201,9 +201,9 @@ namespace norraVio.UiDrivers
             //but may not have all supported child tree nodes
 
             if (_snapshotGroup.Snapshots.Values.Any(
-                s => s.MappingType == MappingType.Server))
+                s => s.MappingType == MappingType.ServerStream))
             {
-                sgstWrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.Server);
+                sgstWrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.ServerStream);
 
                 // The search is limited to this group's children, so a sub-type node of another
                 // group is never matched.
@@ -216,9 +216,9 @@ namespace norraVio.UiDrivers
             }
 
             if (_snapshotGroup.Snapshots.Values.Any(
-                s => s.MappingType == MappingType.REST))
+                s => s.MappingType == MappingType.RestEndpoint))
             {
-                sgstWrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.REST);
+                sgstWrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.RestEndpoint);
 
                 restTreeNode = treeViewHelper.GetTreeNodeByTag(sgstWrapper, rootTreeNode.Nodes);
 
@@ -254,7 +254,7 @@ namespace norraVio.UiDrivers
                 {
                     jjNode = emailTreeNode;
                 }
-                else if (jj.MappingType == MappingType.REST)
+                else if (jj.MappingType == MappingType.RestEndpoint)
                 {
                     jjNode = restTreeNode;
                 }

@@ -77,7 +77,7 @@ namespace norraVio.UiDrivers
             // column.
             switch (_snapshot.MappingType)
             {
-                case MappingType.SERVER_STREAM:
+                case MappingType.ServerStream:
                     {
                         return new List<string> { "Name",
                             "Server Device",
@@ -85,14 +85,14 @@ namespace norraVio.UiDrivers
                             "Event Criteria",
                             "Transmission Criteria" };
                     }
-                case MappingType.REST_ENDPOINT:
+                case MappingType.RestEndpoint:
                     {
                         return new List<string> { "Name",
                             "REST Endpoint",
                             "Event Criteria",
                             "Transmission Criteria" };
                     }
-                case MappingType.EMAIL:
+                case MappingType.Email:
                     {
                         return new List<string> { "Name",
                             "Email Address",
@@ -119,7 +119,7 @@ namespace norraVio.UiDrivers
             retval.SubItems.Add(_snapshotMapping.InputClientStream.Name);
             switch (_snapshotMapping.Type)
             {
-                case MappingType.SERVER_STREAM:
+                case MappingType.ServerStream:
                     {
                         // The cast relies on Type matching the concrete mapping class. A mismatch
                         // throws InvalidCastException, and nothing in this method catches it.
@@ -128,13 +128,13 @@ namespace norraVio.UiDrivers
                         retval.SubItems.Add(mapping.ServerStream.Name);
                         break;
                     }
-                case MappingType.REST_ENDPOINT:
+                case MappingType.RestEndpoint:
                     {
                         var mapping = (SnapshotRestEndpointMapping)_snapshotMapping;
                         retval.SubItems.Add(mapping.RestEndpoint.GetNameWithTemplate());
                         break;
                     }
-                case MappingType.EMAIL:
+                case MappingType.Email:
                     {
                         var mapping = (SnapshotEmailMapping) _snapshotMapping;
                         retval.SubItems.Add((mapping.EmailAddress));

@@ -149,21 +149,21 @@ namespace norraVio.UiDrivers
                 // order real-time, time series, action. The mapping nodes themselves are not added
                 // here.
                 StreamMappingGroupSubTypeWrapper smgstw = null;
-                if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.RealTime))
+                if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.ServerStream))
                 {
-                    smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.RealTime);
+                    smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.ServerStream);
                     treeViewHelper.AddTreeNode(smgtnode, StreamMappingGroupSubTypeWrapper.UiNodeName, smgstw.UiNodeText, smgstw, smgtnode.ImageIndex);
                 }
 
-                if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.TimeSeries))
+                if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.RestEndpoint))
                 {
-                    smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.TimeSeries);
+                    smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.RestEndpoint);
                     treeViewHelper.AddTreeNode(smgtnode, StreamMappingGroupSubTypeWrapper.UiNodeName, smgstw.UiNodeText, smgstw, smgtnode.ImageIndex);
                 }
 
-                if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.Action))
+                if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.Email))
                 {
-                    smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.Action);
+                    smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.Email);
                     treeViewHelper.AddTreeNode(smgtnode, StreamMappingGroupSubTypeWrapper.UiNodeName, smgstw.UiNodeText, smgstw, smgtnode.ImageIndex);
                 }
 
@@ -210,9 +210,9 @@ namespace norraVio.UiDrivers
             TreeNode actitn = null;
 
             #region add any subtypes and mapping
-            if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.RealTime))
+            if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.ServerStream))
             {
-                smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.RealTime);
+                smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.ServerStream);
                 // Searches only the direct children of this group's node, and reuses an existing
                 // subtype node instead of adding a duplicate.
                 rltn = treeViewHelper.GetTreeNodeByTag(smgstw, close.Nodes);
@@ -223,9 +223,9 @@ namespace norraVio.UiDrivers
                 }
             }
 
-            if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.TimeSeries))
+            if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.RestEndpoint))
             {
-                smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.TimeSeries);
+                smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.RestEndpoint);
                 tstn = treeViewHelper.GetTreeNodeByTag(smgstw, close.Nodes);
 
                 if(tstn == null)
@@ -234,9 +234,9 @@ namespace norraVio.UiDrivers
                 }
             }
 
-            if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.Action))
+            if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.Email))
             {
-                smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.Action);
+                smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.Email);
                 actitn = treeViewHelper.GetTreeNodeByTag(smgstw, close.Nodes);
 
                 if (actitn == null)
@@ -252,11 +252,11 @@ namespace norraVio.UiDrivers
             foreach (StreamMappingBase smb in _streamMappingGroup.Mappings.Values)
             {
                 TreeNode tn = null;
-                if (smb.Type == MappingType.Action)
+                if (smb.Type == MappingType.Email)
                 {
                     tn = actitn;
                 }
-                else if (smb.Type == MappingType.TimeSeries)
+                else if (smb.Type == MappingType.RestEndpoint)
                 {
                     tn = tstn;
                 }

@@ -101,11 +101,11 @@ namespace norraVio.UiDrivers
         {
             switch (_smgstw.MappingType)
             {
-                case MappingType.SERVER_STREAM:
+                case MappingType.ServerStream:
                     return new List<string>() { "Name", "Server Device Category", "Server Device", "Server Stream", "Event Criteria Type", "Event Criteria" };
-                case MappingType.REST_ENDPOINT:
+                case MappingType.RestEndpoint:
                     return new List<string>() { "Name", "REST Map Template", "REST Endpoint", "Event Criteria Type", "Event Criteria" };
-                case MappingType.EMAIL:
+                case MappingType.Email:
                     return new List<string>() { "Name", "Email Address", "Description", "Custom Message", "Event Criteria Type", "Event Criteria" };
                 default:
                     return new List<string> { "Name" };
@@ -121,18 +121,18 @@ namespace norraVio.UiDrivers
 
             switch (_mapping.Type)
             {
-                case MappingType.SERVER_STREAM:
+                case MappingType.ServerStream:
                     // The casts follow Type, so a mapping whose Type disagrees with its class
                     // throws InvalidCastException here.
                     lvi.SubItems.Add(((ServerStreamMapping)_mapping).ServerDevice.Category.Display);
                     lvi.SubItems.Add(((ServerStreamMapping)_mapping).ServerDevice.Name);
                     lvi.SubItems.Add(((ServerStreamMapping)_mapping).ServerStream.Name);
                     break;
-                case MappingType.REST_ENDPOINT:
+                case MappingType.RestEndpoint:
                     lvi.SubItems.Add(((RestEndpointMapping)_mapping).RestEndpoint.RestMapTemplate.Description);
                     lvi.SubItems.Add(((RestEndpointMapping)_mapping).RestEndpoint.Name);
                     break;
-                case MappingType.EMAIL:
+                case MappingType.Email:
                     lvi.SubItems.Add(((EmailMapping)_mapping).EmailAddress);
                     lvi.SubItems.Add(((EmailMapping)_mapping).Description);
                     lvi.SubItems.Add(((EmailMapping)_mapping).CustomMessage);
@@ -469,11 +469,11 @@ namespace norraVio.UiDrivers
         {
             switch (_subTypeSelected.MappingType)
             {
-                case MappingType.EMAIL:
+                case MappingType.Email:
                     return c_email_mappings;
-                case MappingType.REST_ENDPOINT:
+                case MappingType.RestEndpoint:
                     return c_rest_endpoint_mappings;
-                case MappingType.SERVER_STREAM:
+                case MappingType.ServerStream:
                     return c_server_str_mappings;
                 default:
                     return string.Empty;

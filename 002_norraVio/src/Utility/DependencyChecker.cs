@@ -73,7 +73,7 @@ namespace norraVio.Utility
 					{
 						foreach (var mapping in stmg.Mappings.Values)
 						{
-							if (mapping.Type == MappingType.Server)
+							if (mapping.Type == MappingType.ServerStream)
 							{
 								if (((ServerStreamMapping)mapping).ServerDevice == _device)
 									streamMappingGroupsList.Add(stmg.Name);
@@ -159,7 +159,7 @@ namespace norraVio.Utility
 					{
 						foreach (var mapping in stmg.Mappings.Values)
 						{
-							if (mapping.Type == MappingType.Server)
+							if (mapping.Type == MappingType.ServerStream)
 							{
 								if (((ServerStreamMapping)mapping).ServerStream == _stream)
 									streamMappingGroupsList.Add(stmg.Name);
@@ -350,7 +350,7 @@ namespace norraVio.Utility
 				{
 					foreach (var mapping in stmg.Mappings.Values)
 					{
-						if (mapping.Type == MappingType.RestApi)
+						if (mapping.Type == MappingType.RestEndpoint)
 						{
 							if (((RestEndpointMapping)mapping).RestEndpoint == _restEndpoint)
 								streamMappingGroupsList.Add(stmg.Name);
@@ -364,7 +364,7 @@ namespace norraVio.Utility
 				{
 					foreach (var snapshot in sg.Snapshots.Values)
 					{
-						if (snapshot.MappingType == MappingType.RestApi)
+						if (snapshot.MappingType == MappingType.RestEndpoint)
 						{
 							// The cast is only reached for snapshots whose MappingType is RestApi.
 							if (snapshot.Mappings.Any(m => ((SnapshotRestEndpointMapping)m.Value).RestEndpoint == _restEndpoint))

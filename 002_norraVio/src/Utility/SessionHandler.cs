@@ -88,7 +88,7 @@ namespace norraVio.Utility
         {
             ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) => true; // allow for me to see my request
 
-            string requestString = string.Format("https://{0}:{1}", _ipAddress, Config.WebProperties.WebServerPort) + _endPoint;
+            string requestString = string.Format("https://{0}:{1}", _ipAddress, rIoTShared.Config.WebProperties.WebServerPort) + _endPoint;
 
             if (_parameters != null)
             {
@@ -124,7 +124,7 @@ namespace norraVio.Utility
 
         public static void AbortCurrentRequest()
         {
-            if (currentRequest != null && !Endpoints.rIoTEndpoints.DoNotAbortGetEndpoints.Contains(currentRequestEndpoint) && !Endpoints.rIoTEndpoints.DoNotAbortPutEndpoints.Contains(currentRequestEndpoint))
+            if (currentRequest != null && !rIoTShared.Endpoints.rIoTEndpoints.DoNotAbortGetEndpoints.Contains(currentRequestEndpoint) && !rIoTShared.Endpoints.rIoTEndpoints.DoNotAbortPutEndpoints.Contains(currentRequestEndpoint))
             {
                 currentRequest.Abort();
             }

@@ -25,10 +25,10 @@ namespace norraVio.UiDrivers.Wrappers
                 case MappingType.Email:
                     UiNodeText = "Email";
                     break;
-                case MappingType.Rest:
+                case MappingType.RestEndpoint:
                     UiNodeText = "REST Endpoint";
                     break;
-                case MappingType.Stream:
+                case MappingType.ServerStream:
                     UiNodeText = "Server Stream";
                     break;
             }

@@ -155,7 +155,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
 
             // A fresh snapshot with an empty mapping dictionary is built on every call, so
             // repeated Finish attempts do not accumulate mappings.
-            newSnapshot = new Snapshot(Snapshot.CreateSnapshotName(snapshotIndex, MappingType.REST), SnapshotGroupProps.SnapshotGroup, windowType, int.Parse(windowSecondsTextBox.Text), MappingType.REST, new ConcurrentDictionary<string, SnapshotMappingBase>());
+            newSnapshot = new Snapshot(Snapshot.CreateSnapshotName(snapshotIndex, MappingType.RestEndpoint), SnapshotGroupProps.SnapshotGroup, windowType, int.Parse(windowSecondsTextBox.Text), MappingType.RestEndpoint, new ConcurrentDictionary<string, SnapshotMappingBase>());
 
             //look through the mappings and make sure at least one is completed, or else bail
             Device clientDevice = null;

@@ -186,9 +186,9 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
                 windowToUse = SnapshotWindowType.After;
             }
             // Rebuilt on every validation; Save stores whichever snapshot the last call built.
-            newSnapshot = new Snapshot(Snapshot.CreateSnapshotName(snapshotIndex, MappingType.Server),
+            newSnapshot = new Snapshot(Snapshot.CreateSnapshotName(snapshotIndex, MappingType.ServerStream),
                 SnapshotGroupProps.SnapshotGroup, windowToUse,
-                int.Parse(windowSecondsTextBox.Text), MappingType.Server, serverStreamMappings);
+                int.Parse(windowSecondsTextBox.Text), MappingType.ServerStream, serverStreamMappings);
 
             // Add all of the mappings to a SnapshotGroup Mappings if valid
             Device clientDevice = null;

@@ -32,7 +32,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
             // and delete use to tell the modes apart.
             if (_streamMappingGroupToEdit != null)
                 _remToEdit =
-                    _streamMappingGroupToEdit.GetMappings(MappingType.RestMapping)
+                    _streamMappingGroupToEdit.GetMappings(MappingType.RestEndpoint)
                         .ConvertAll(m => (RestEndpointMapping)m);
 
             // The page reads StreamMappingGroupProps.StreamMappingGroup here, so it must be set
@@ -155,7 +155,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
         {
             // Every REST mapping is removed from the edited group first, so rows the user dropped
             // do not survive. Mappings of other types are left alone.
-            foreach (var mapping in StreamMappingGroupProps.StreamMappingGroup.GetMappings(MappingType.RestMapping))
+            foreach (var mapping in StreamMappingGroupProps.StreamMappingGroup.GetMappings(MappingType.RestEndpoint))
             {
                 StreamMappingBase removed;
                 StreamMappingGroupProps.StreamMappingGroup.Mappings.TryRemove(mapping.Name, out removed);

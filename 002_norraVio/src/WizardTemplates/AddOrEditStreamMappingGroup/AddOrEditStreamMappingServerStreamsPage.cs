@@ -28,7 +28,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
 
             if (_streamMappingGroupToEdit != null)
             {
-                ssmToEdit = _streamMappingGroupToEdit.GetMappings(MappingType.Server).ConvertAll(m => (ServerStreamMapping)m);
+                ssmToEdit = _streamMappingGroupToEdit.GetMappings(MappingType.ServerStream).ConvertAll(m => (ServerStreamMapping)m);
             }
 
             // StreamMappingGroupProps.StreamMappingGroup must already be set when the page is
@@ -157,7 +157,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
         public override bool Save()
         {
             // remove the existing server mappings
-            foreach (var existingMapping in StreamMappingGroupProps.StreamMappingGroup.GetMappings(MappingType.Server))
+            foreach (var existingMapping in StreamMappingGroupProps.StreamMappingGroup.GetMappings(MappingType.ServerStream))
             {
                 StreamMappingBase smb;
                 StreamMappingGroupProps.StreamMappingGroup.Mappings.TryRemove(existingMapping.Name, out smb);

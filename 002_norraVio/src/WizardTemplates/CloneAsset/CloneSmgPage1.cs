@@ -58,13 +58,13 @@ namespace norraVio.WizardTemplates.CloneAsset
             // and Email replace wizard page 2 with a page for that type each time this check runs.
             switch (cloneMappingTypeSelected)
             {
-                case MappingType.Server:
+                case MappingType.ServerStream:
                     ExplorerForm.Wizard.WizardPages[2] = new CloneServerStreamSmgPage1(originalSmg);
                     break;
                 case MappingType.Email:
                     ExplorerForm.Wizard.WizardPages[2] = new CloneEmailSmgPage1(originalSmg);
                     break;
-                case MappingType.Rest:
+                case MappingType.RestEndpoint:
                     ValidationMessage = "REST endpoint mappings does not have cloning supported yet.";
                     isComplete = false;
                     break;
