@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using rIoT2.Interface.Selection;
 
 using rIoT2.UI.Shared.Extensions;
 

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using rIoT2.UI.Shared.Extensions;
+using Forms = rIoTUi;
 
 #endregion
 

@@ -109,8 +109,8 @@ namespace rIoTUi.Helpers
                 // Copy and Paste are offered only when _isLeft is false.
                 if (!_isLeft)
                 {
-                    contextMenuStrip.Items[(int)MenuOption.Copy].Visible = true;
-                    contextMenuStrip.Items[(int)MenuOption.Paste].Visible = true;
+                    contextMenuStrip.Items[(int)MenuOption.CopyToClipboard].Visible = true;
+                    contextMenuStrip.Items[(int)MenuOption.PasteFromClipboard].Visible = true;
 
                     // Paste keeps its previous enabled state until the clipboard check calls back.
                     // The update is then posted back to the form's thread.
@@ -118,7 +118,7 @@ namespace rIoTUi.Helpers
                     {
                         UtilityMethods.BeginInvokeIfRequired(parentForm, new MethodInvoker(() =>
                         {
-                            contextMenuStrip.Items[(int)MenuOption.Paste].Enabled = containsCsvData;
+                            contextMenuStrip.Items[(int)MenuOption.PasteFromClipboard].Enabled = containsCsvData;
                         }));
                     });
                 }

@@ -1,5 +1,4 @@
 using rIoTShared;
-using rIoTShared.Enums;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -208,9 +207,7 @@ namespace rIoTUi.Helpers
                     else if (nodeToDelete.Parent != null)
                         treeView.SelectedNode = nodeToDelete.Parent;
 
-                    // Removal from treeView.Nodes only finds root-level nodes, so a deeper match
-                    // may stay in the tree.
-                    treeView.Nodes.Remove(nodeToDelete);
+                    nodeToDelete.Remove();
                 }
             }));
         }
