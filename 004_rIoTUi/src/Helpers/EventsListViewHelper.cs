@@ -16,7 +16,7 @@ namespace rIoTUi.Helpers
         /// <summary>
         /// Changes take effect on the next FilterEvents call. All three types are shown by default.
         /// </summary>
-        public List<EventType> FilterEventTypes = new List<EventType>() { EventType.information, EventType.warning, EventType.error };
+        public List<EventType> FilterEventTypes = new List<EventType>() { EventType.Information, EventType.Warning, EventType.Error };
         private List<ListViewItem> eventsListViewItems = new List<ListViewItem>();
 
         public EventsListViewHelper(ListView _listView, Form _parentForm)
@@ -52,15 +52,15 @@ namespace rIoTUi.Helpers
             // Types other than these three get no color and no icon.
             switch (_event.Type)
             {
-                case EventType.information:
+                case EventType.Information:
                     eventLVI.BackColor = System.Drawing.Color.Green;
                     eventLVI.ImageIndex = 0;
                     break;
-                case EventType.warning:
+                case EventType.Warning:
                     eventLVI.BackColor = System.Drawing.Color.Yellow;
                     eventLVI.ImageIndex = 1;
                     break;
-                case EventType.error:
+                case EventType.Error:
                     eventLVI.BackColor = System.Drawing.Color.Red;
                     eventLVI.ImageIndex = 2;
                     break;
@@ -86,15 +86,15 @@ namespace rIoTUi.Helpers
                 eventLVI.Tag = _event;
                 switch (_event.Type)
                 {
-                    case EventType.information:
+                    case EventType.Information:
                         eventLVI.BackColor = System.Drawing.Color.Green;
                         eventLVI.ImageIndex = 0;
                         break;
-                    case EventType.warning:
+                    case EventType.Warning:
                         eventLVI.BackColor = System.Drawing.Color.Yellow;
                         eventLVI.ImageIndex = 1;
                         break;
-                    case EventType.error:
+                    case EventType.Error:
                         eventLVI.BackColor = System.Drawing.Color.Red;
                         eventLVI.ImageIndex = 2;
                         break;
