@@ -107,6 +107,10 @@ namespace norraVio.Tests
             Assert.Matches("^[0-9a-f]{64}$", hash);
             Assert.True(backward.VerifySha256Hash(hash.ToUpperInvariant()));
             Assert.True(backward.ShouldSerializeDynamicFields);
+            AddStream(backward.ClientDeviceDictionaries[DeviceCategories.Simulation]["dev7"], "flow", StreamType.Numeric).LastStreamData = new StreamData(DateTime.Now, 3);
+            Assert.True(backward.GetSha256Hash(out string withStream, out error), error);
+            backward.ClientDeviceDictionaries[DeviceCategories.Simulation]["dev7"].Streams["flow"].LastStreamData = new StreamData(DateTime.Now, 4);
+            Assert.True(backward.VerifySha256Hash(withStream)); // live data is not part of the hash
             backward.ClientDeviceDictionaries[DeviceCategories.Simulation]["dev7"].Description = "changed";
             Assert.False(backward.VerifySha256Hash(hash));
         }

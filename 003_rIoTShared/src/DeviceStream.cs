@@ -27,6 +27,14 @@ namespace rIoTShared
 
         public StreamData LastStreamData { get; set; }
 
+        /// <summary>
+        /// Live data, left out where the config's dynamic fields are (as for its hash).
+        /// </summary>
+        public bool ShouldSerializeLastStreamData()
+        {
+            return rIoTConfig.GRef.ShouldSerializeDynamicFields;
+        }
+
         [JsonIgnore]
         public DeviceStreamDataQueues DataQueues { get; set; } = new DeviceStreamDataQueues();
 
