@@ -315,10 +315,10 @@ namespace norraVio
             licenseStatusLabel = new ToolStripStatusLabel();
             statusStrip.Items.Add(licenseStatusLabel);
 
-            SplitContainer rightSplit = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 450 };
+            SplitContainer rightSplit = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
             rightSplit.Panel1.Controls.Add(detailsListView);
             rightSplit.Panel2.Controls.Add(eventsListView);
-            SplitContainer mainSplit = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 350 };
+            SplitContainer mainSplit = new SplitContainer { Dock = DockStyle.Fill };
             mainSplit.Panel1.Controls.Add(treeView);
             mainSplit.Panel2.Controls.Add(rightSplit);
 
@@ -327,6 +327,11 @@ namespace norraVio
             Controls.Add(menuStrip);
             Controls.Add(statusStrip);
             MainMenuStrip = menuStrip;
+            Load += (s, e) =>
+            {
+                mainSplit.SplitterDistance = 350;
+                rightSplit.SplitterDistance = ClientSize.Height / 2;
+            };
         }
 
         #endregion
