@@ -110,6 +110,16 @@ namespace norraVio
                 new DeviceCategoryUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
                 new DeviceUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
                 new DeviceStreamUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new EventCriteriaHeaderUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi, 3);
+                new EventCriteriaSubTypeUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new EventCriteriaUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new TransmissionCriteriaHeaderUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi, 9);
+                new TransmissionCriteriaUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new RestMapTemplateHeaderUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi, 10);
+                new RestMapTemplateUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new RestEndpointUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new ScriptHeaderUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi, 11);
+                new ScriptUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
                 treeViewHelper.EndUpdate();
                 RootUiDriver.RootNode.Expand();
                 treeView.SelectedNode = RootUiDriver.RootNode;

@@ -106,18 +106,18 @@ namespace norraVio.UiDrivers
 
             List<MenuOption> enabledMenuOptions = new List<MenuOption>()
             {
-                MenuOption.AddContextual,
-                MenuOption.DeleteAllContextual,
+                MenuOption.Add,
+                MenuOption.DeleteAll,
             };
 
             List<MenuOption> visibleMenuOptions = new List<MenuOption>();
 
-            // DeleteAllContextual goes into the visible list only when no criteria of this type
+            // DeleteAll goes into the visible list only when no criteria of this type
             // exist. How the helper treats the visible list, as against the enabled list, is
             // decided inside FilterMenuItems.
             if (rIoTConfig.GRef.EventCriteriaTypeDictionaries[_ecstw.EventCriteriaType].Count == 0)
             {
-                visibleMenuOptions.Add(MenuOption.DeleteAllContextual);
+                visibleMenuOptions.Add(MenuOption.DeleteAll);
             }
 
             // The enum member name, such as GreaterThan, is passed through SplitCamelCase before "
@@ -208,7 +208,7 @@ namespace norraVio.UiDrivers
                             computed = ParseDeadbandEventCriterias(columnPrefix, _inputText, out _errorMessage);
                         }
                         break;
-                    case EventCriteriaType.EqualTo:
+                    case EventCriteriaType.EqualToValue:
                         {
                             computed = ParseEqualToValueEventCriterias(columnPrefix, _inputText, out _errorMessage);
                         }
@@ -284,7 +284,7 @@ namespace norraVio.UiDrivers
                 // created.
                 string name = String.Empty;
                 EventCriteriaType type = EventCriteriaType.ChangeInValue;
-                EventCriteriaBehavior behavior = EventCriteriaBehavior.OnChangeInValue;
+                EventCriteriaBehavior behavior = EventCriteriaBehavior.TriggerOnAny;
                 int rowNum = 0;
 
                 List<EventCriteriaBase> eventCriteriaList = new List<EventCriteriaBase>();
@@ -426,7 +426,7 @@ namespace norraVio.UiDrivers
 
                 string name = String.Empty;
                 EventCriteriaType type = EventCriteriaType.Deadband;
-                EventCriteriaBehavior behavior = EventCriteriaBehavior.OnChangeInValue;
+                EventCriteriaBehavior behavior = EventCriteriaBehavior.TriggerOnAny;
                 // Column 3 always overwrites this for data rows, so the 0 default is never used
                 // for a created criterion.
                 double deadbandValue = 0;
@@ -558,8 +558,8 @@ namespace norraVio.UiDrivers
                 bool skipHeaderRow = true;
 
                 string name = String.Empty;
-                EventCriteriaType type = EventCriteriaType.EqualTo;
-                EventCriteriaBehavior behavior = EventCriteriaBehavior.OnChangeInValue;
+                EventCriteriaType type = EventCriteriaType.EqualToValue;
+                EventCriteriaBehavior behavior = EventCriteriaBehavior.TriggerOnAny;
                 string triggerValue = String.Empty;
                 int rowNum = 0;
 
@@ -688,7 +688,7 @@ namespace norraVio.UiDrivers
 
                 string name = String.Empty;
                 EventCriteriaType type = EventCriteriaType.GreaterThan;
-                EventCriteriaBehavior behavior = EventCriteriaBehavior.OnChangeInValue;
+                EventCriteriaBehavior behavior = EventCriteriaBehavior.TriggerOnAny;
                 double deadbandValue = 0;
                 double thresholdValue = 0;
                 int rowNum = 0;
@@ -828,7 +828,7 @@ namespace norraVio.UiDrivers
 
                 string name = String.Empty;
                 EventCriteriaType type = EventCriteriaType.LessThan;
-                EventCriteriaBehavior behavior = EventCriteriaBehavior.OnChangeInValue;
+                EventCriteriaBehavior behavior = EventCriteriaBehavior.TriggerOnAny;
                 double deadbandValue = 0;
                 double thresholdValue = 0;
                 int rowNum = 0;
@@ -966,7 +966,7 @@ namespace norraVio.UiDrivers
 
                 string name = String.Empty;
                 EventCriteriaType type = EventCriteriaType.Periodic;
-                EventCriteriaBehavior behavior = EventCriteriaBehavior.OnChangeInValue;
+                EventCriteriaBehavior behavior = EventCriteriaBehavior.TriggerOnAny;
                 uint periodMs = 0;
                 int rowNum = 0;
 
@@ -1161,7 +1161,7 @@ namespace norraVio.UiDrivers
                             ExplorerForm.Wizard.Text = "Add Change In Value Event Criteria";
                         }
                         break;
-                    case rIoTShared.EventCriteria.EventCriteriaType.EqualTo:
+                    case rIoTShared.EventCriteria.EventCriteriaType.EqualToValue:
                         {
                             ExplorerForm.Wizard.Text = "Add Equal To Value Event Criteria";
                             ExplorerForm.Wizard.WizardPages.Add(2, new AddOrEditEventCriteriaPage2(null));
@@ -1614,7 +1614,7 @@ namespace norraVio.UiDrivers
                     {
                         return new List<string> { "Name", "Type", "Behavior", "Deadband Value" };
                     }
-                case EventCriteriaType.EqualTo:
+                case EventCriteriaType.EqualToValue:
                     {
                         return new List<string> { "Name", "Type", "Behavior", "Equal To Trigger Value" };
                     }
@@ -1659,7 +1659,7 @@ namespace norraVio.UiDrivers
                         eventCriteriaListViewItem.SubItems.Add((_eventCriteria as DeadbandEventCriteria).DeadbandValue.ToString());
                     }
                     break;
-                case EventCriteriaType.EqualTo:
+                case EventCriteriaType.EqualToValue:
                     {
                         eventCriteriaListViewItem.SubItems.Add((_eventCriteria as EqualToValueEventCriteria).TriggerValue.ToString());
                     }

@@ -54,8 +54,8 @@ namespace norraVio.UiDrivers
 
             List<MenuOption> cmiOptions = new List<MenuOption>
             {
-                MenuOption.Copy,
-                MenuOption.Paste
+                MenuOption.Edit,
+                MenuOption.Delete
             };
 
             List<MenuOption> emiOptions = new List<MenuOption>();

@@ -98,7 +98,6 @@ namespace norraVio.UiDrivers {
                 // Add Pages
                 ExplorerForm.Wizard.WizardPages.Add(1, new WizardTemplates.AddOrEditRestEndpoint.AddOrEditRestEndpointPage1(_restEndpoint.RestMapTemplate, _restEndpoint));
                 ExplorerForm.Wizard.WizardPages.Add(2, new WizardTemplates.AddOrEditRestEndpoint.AddOrEditRestEndpointPage2(_restEndpoint));
-                ExplorerForm.Wizard.WizardPages.Add(3, new WizardTemplates.AddOrEditRestEndpoint.AddOrEditRestEndpointPage2(_restEndpoint));
 
                 // Start the Wizard
                 ExplorerForm.Wizard.LoadWizard();

@@ -79,7 +79,7 @@ namespace norraVio.UiDrivers
                 removeAddItems.Add(MenuOption.DeleteAll);
             }
 
-            string itemToAddAndDelete = "REST endpoit";
+            string itemToAddAndDelete = "REST endpoint";
             menuItemHelper.FilterMenuItems(itemToAddAndDelete, string.Empty, showEditItems, removeAddItems, _isLeft);
         }
 

@@ -48,14 +48,14 @@ namespace norraVio.UiDrivers
 			menuItemHelper.DisableAndHideAllMenuItems();
 
 			var enabledMenuOptions = new List<MenuOption>
-				{MenuOption.CanDoActionOnSelection, MenuOption.CanAddOrDeleteAllToSelection};
+				{MenuOption.Add, MenuOption.DeleteAll};
 
 			var hiddenMenuOptions = new List<MenuOption>();
 
-			// With no scripts, the add/delete-all option stays enabled but hidden.
+			// With no scripts, the delete-all option is shown but disabled.
 			if (rIoTConfig.GRef.Scripts.Count == 0)
 			{
-				hiddenMenuOptions.Add(MenuOption.CanAddOrDeleteAllToSelection);
+				hiddenMenuOptions.Add(MenuOption.DeleteAll);
 			}
 
 			var name = scriptUiNodeName;

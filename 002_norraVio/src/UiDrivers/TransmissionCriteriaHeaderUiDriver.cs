@@ -51,13 +51,13 @@ namespace norraVio.UiDrivers
         {
             menuItemHelper.DisableAndHideAllMenuItems();
 
-            List<MenuOption> items = new List<MenuOption> { MenuOption.Add, MenuOption.Help };
+            List<MenuOption> items = new List<MenuOption> { MenuOption.Add, MenuOption.DeleteAll };
             List<MenuOption> disabledOptions = new List<MenuOption>();
 
-            // Help stays visible but is disabled when there are no snapshot groups.
-            if (rIoTConfig.GRef.SnapshotGroups.Count == 0)
+            // Delete all stays visible but is disabled when there are no transmission criteria.
+            if (rIoTConfig.GRef.TransmissionCriterias.Count == 0)
             {
-                disabledOptions.Add(MenuOption.Help);
+                disabledOptions.Add(MenuOption.DeleteAll);
             }
 
             string typeString = "transmission criteria";
@@ -315,7 +315,7 @@ namespace norraVio.UiDrivers
                     return false;
                 }
 
-                RemoveFromTreeView(_transmissionCriteria);
+                RemoveFromTreeView(rIoTConfig.GRef.TransmissionCriterias[_transmissionCriteria.Name]);
             }
 
             return true;

@@ -53,12 +53,12 @@ namespace norraVio.UiDrivers
 
         public void FilterMenuItems(TransmissionCriteria _transmissionCriteria, bool _isLeft)
         {
-            // All menu items are hidden first, so only New and Edit remain for this node.
+            // All menu items are hidden first, so only Delete and Edit remain for this node.
             menuItemHelper.DisableAndHideAllMenuItems();
 
             List<MenuOption> menuOptions = new List<MenuOption>()
             {
-                MenuOption.New,
+                MenuOption.Delete,
                 MenuOption.Edit
             };
             List<MenuOption> shownMenuOptions = new List<MenuOption>();
@@ -270,6 +270,12 @@ namespace norraVio.UiDrivers
             _errorMessage = null;
             try
             {
+                // "default" stays, as delete all and the paste parser also keep it.
+                if (_transmissionCriteria.Name == "default")
+                {
+                    _errorMessage = "Cannot delete the default transmission criteria definition.";
+                    return false;
+                }
                 // Dependencies are checked before anything is removed, so a refused delete leaves
                 // both the config and the tree view untouched.
                 if (DependencyChecker.TransmissionCriteriaDependencyExists(_transmissionCriteria, out _errorMessage))

@@ -47,7 +47,7 @@ namespace norraVio.WizardTemplates.AddOrEditEventCriteria
 
             switch (EventCriteriaProps.Type)
             {
-                case EventCriteriaType.Change:
+                case EventCriteriaType.ChangeInValue:
                     // Change has no properties to set, so no panel is shown and the wizard is told
                     // it can finish here.
                     ExplorerForm.Wizard.NotifyWizardCompleted();
@@ -77,7 +77,7 @@ namespace norraVio.WizardTemplates.AddOrEditEventCriteria
                         equalToTriggerValueTextBox.ForeColor = Color.Gray;
                     }
                     break;
-                case EventCriteriaType.GreaterThanAThreshold:
+                case EventCriteriaType.GreaterThan:
                     greaterThanTableLayoutPanel.Visible = true;
                     if (isEditWizard)
                     {
@@ -92,7 +92,7 @@ namespace norraVio.WizardTemplates.AddOrEditEventCriteria
                         greaterThanDeadbandValueTextBox.ForeColor = Color.Gray;
                     }
                     break;
-                case EventCriteriaType.LessThanAThreshold:
+                case EventCriteriaType.LessThan:
                     lessThanTableLayoutPanel.Visible = true;
                     if (isEditWizard)
                     {
@@ -154,7 +154,7 @@ namespace norraVio.WizardTemplates.AddOrEditEventCriteria
                         ValidationMessage = "Please enter a valid alphanumeric value for the equal to trigger value.";
                     }
                     break;
-                case EventCriteriaType.LessThanAThreshold:
+                case EventCriteriaType.LessThan:
                     // The threshold is checked before the deadband, and only the first failure is
                     // reported.
                     if (!double.TryParse(lessThanThresholdValueTextBox.Text, out threshold))
@@ -168,7 +168,7 @@ namespace norraVio.WizardTemplates.AddOrEditEventCriteria
                         ValidationMessage = "Please enter a valid numeric value for deadband value.";
                     }
                     break;
-                case EventCriteriaType.GreaterThanAThreshold:
+                case EventCriteriaType.GreaterThan:
                     if (!double.TryParse(greaterThanThresholdValueTextBox.Text, out threshold))
                     {
                         retVal = false;
@@ -215,14 +215,14 @@ namespace norraVio.WizardTemplates.AddOrEditEventCriteria
                       EventCriteriaProps.Behavior,
                       equalToTriggerValueTextBox.Text);
                     break;
-                case EventCriteriaType.LessThanAThreshold:
+                case EventCriteriaType.LessThan:
                     EventCriteriaProps.EventCriteria = new LessThanEventCriteria(
                       EventCriteriaProps.Name,
                       EventCriteriaProps.Behavior,
                       double.Parse(lessThanThresholdValueTextBox.Text),
                       double.Parse(lessThanDeadbandValueTextBox.Text));
                     break;
-                case EventCriteriaType.GreaterThanAThreshold:
+                case EventCriteriaType.GreaterThan:
                     EventCriteriaProps.EventCriteria = new GreaterThanEventCriteria(
                        EventCriteriaProps.Name,
                        EventCriteriaProps.Behavior,

@@ -52,6 +52,8 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
                 endpointUrlTextBox.Text = endpointToEdit.EndpointUrl;
 
                 endpointApiKeyTextBox.Text = endpointToEdit.EndpointApiKey;
+
+                utcTimeRadioButton.Checked = endpointToEdit.UseUtcTime;
             }
             else
             {

@@ -143,6 +143,8 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
             // Rows map to endpoint tags by position (ElementAt), so each removal shifts later tags
             // down one index. For example, with rows 1 and 2 checked, row 1 removes index 1, then
             // row 2 maps to index 2 - 1 = 1.
+            // The rows are the endpoint's whole tag set, so edited values and removed rows count.
+            RestEndpointProps.RestEndpoint.Tags.Clear();
             foreach (KeyValuePair<string, string> pair in endpointTagDefs)
                 RestEndpointProps.RestEndpoint.Tags.TryAdd(pair.Key, pair.Value);
             
