@@ -1,16 +1,16 @@
 // Stand-in for the rIoT target device: keeps in memory what the client sends (name, hardware type,
 // logging mode, config, extensions, firmware, graphics, forced values, credentials) and returns it.
-// Configs are handled as plain JSON; there is no engine, and licensing is always refused.
+// Configs are kept as plain JSON, typed only for their hash; there is no engine, and licensing is always refused.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using rIoTShared;
 
 namespace rIoTTarget
 {
@@ -33,6 +33,7 @@ namespace rIoTTarget
         private bool loggingMode = true;
         private JToken credentials;
         private string configJson = "{}";
+        private string configHash;
         private string extensionsJson = "{\"RuntimeLibFiles\":{},\"AuxLibFiles\":{},\"GenericRuntimeConfigFiles\":{},\"GenericDeviceConfigFiles\":{}}";
         private string firmwareJson = "{\"ExecutableFiles\":{}}";
         private string graphicsJson = "{}";
@@ -83,7 +84,7 @@ namespace rIoTTarget
                         ["Properties"] = new JObject { ["Name"] = name, ["EnvironmentType"] = environmentType, ["HardwareType"] = hardwareType, ["LoggingMode"] = loggingMode },
                         ["IpAddress"] = _request.LocalAddress.ToString(),
                         ["Version"] = version,
-                        ["ConfigSha256Hash"] = Sha256(configJson),
+                        ["ConfigSha256Hash"] = configHash,
                         ["HasCredentials"] = credentials != null,
                         ["LicenseStatus"] = licenseStatus
                     }.ToString(Formatting.None));
@@ -214,11 +215,29 @@ namespace rIoTTarget
             }
         }
 
-        private static string Sha256(string _text)
+        /// <summary>
+        /// The hash the client computes: the config read with NetworkingDriver.Initialize's settings,
+        /// set as rIoTConfig.GRef (which makes it whole), then GetSha256Hash; null when it can't be read.
+        /// </summary>
+        private static string ConfigHash(string _json)
         {
-            using (SHA256 sha = SHA256.Create())
+            try
             {
-                return string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(_text)).Select(b => b.ToString("x2")));
+                rIoTConfig typed = JsonConvert.DeserializeObject<rIoTConfig>(_json, new JsonSerializerSettings
+                {
+                    ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
+                    PreserveReferencesHandling = PreserveReferencesHandling.Objects,
+                    TypeNameHandling = TypeNameHandling.Auto,
+                    TypeNameAssemblyFormatHandling = TypeNameAssemblyFormatHandling.Simple
+                });
+                if (typed == null) return null;
+                // The config's members read rIoTConfig.GRef while they are hashed, as on the client.
+                rIoTConfig.GRef = typed;
+                return typed.GetSha256Hash(out string hash, out string error) ? hash : null;
+            }
+            catch (JsonException)
+            {
+                return null;
             }
         }
 
@@ -228,6 +247,7 @@ namespace rIoTTarget
         private void LoadConfig()
         {
             config = Parse(configJson) as JObject ?? new JObject();
+            configHash = ConfigHash(configJson);
             ids = new Dictionary<string, JToken>();
             foreach (JObject o in config.DescendantsAndSelf().OfType<JObject>().Where(o => o["$id"] is JValue))
             {

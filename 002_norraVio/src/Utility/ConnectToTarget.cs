@@ -42,12 +42,12 @@ namespace norraVio.Utility
 			// Show set target credentials form only if this target doesn't already have set credentials
 			if (!_targetInfo.HasCredentials)
 			{
-				// BeginInvoke followed by EndInvoke runs the dialog on the form's thread and
-				// blocks here until it returns its result.
-				if (!(bool)_parentForm.EndInvoke(_parentForm.BeginInvoke(new Func<bool>(() => ShowSetCredentialsWindow(_targetInfo.IpAddress, _parentForm)))))
+				// Invoke runs the dialog on the form's thread and blocks here until it returns its
+				// result; on that thread itself it runs the dialog directly.
+				if (!(bool)_parentForm.Invoke(new Func<bool>(() => ShowSetCredentialsWindow(_targetInfo.IpAddress, _parentForm))))
 					return false;
 			}
-			else if (!(bool)_parentForm.EndInvoke(_parentForm.BeginInvoke(new Func<bool>(() => ShowLoginWindow(_targetInfo.IpAddress, _targetInfo.Properties.Name, _targetInfo.Properties.EnvironmentType, _parentForm))))) // If the login was unsuccessfull
+			else if (!(bool)_parentForm.Invoke(new Func<bool>(() => ShowLoginWindow(_targetInfo.IpAddress, _targetInfo.Properties.Name, _targetInfo.Properties.EnvironmentType, _parentForm)))) // If the login was unsuccessfull
 			{
 				// A failed login ends the connection, except on Linux, where resetting the device
 				// config and then setting new credentials can still let it succeed.
@@ -67,9 +67,10 @@ namespace norraVio.Utility
 				// Assigned up front because the compiler cannot see the lambda run before the
 				// value is read below.
 				string newConfigSha256Hash = string.Empty;
-				if ((bool)_parentForm.EndInvoke(_parentForm.BeginInvoke(new Func<bool>(() => AskGetTargetConfig(_targetInfo.IpAddress, _targetInfo.Properties.Name, _parentForm, out newConfigSha256Hash)))))
+				if ((bool)_parentForm.Invoke(new Func<bool>(() => AskGetTargetConfig(_targetInfo.IpAddress, _targetInfo.Properties.Name, _parentForm, out newConfigSha256Hash))))
 				{
 					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Loaded the config file from target named \"" + _targetInfo.Properties.Name + "\" with IP address " + _targetInfo.IpAddress + "."));
+					ExplorerForm.GRef.LoadUi();
 					// Keeps the previous hash when no new hash was produced.
 					_targetInfo.ConfigSha256Hash = newConfigSha256Hash ?? _targetInfo.ConfigSha256Hash;
 				}
@@ -83,7 +84,7 @@ namespace norraVio.Utility
 				setTargetNameForm.StartPosition = FormStartPosition.CenterParent;
 
 				// If for some reason the user closes the set target name window, return false to end connection
-				if ((DialogResult)_parentForm.EndInvoke(_parentForm.BeginInvoke(new Func<DialogResult>(() => setTargetNameForm.ShowDialog(_parentForm)))) != DialogResult.OK)
+				if ((DialogResult)_parentForm.Invoke(new Func<DialogResult>(() => setTargetNameForm.ShowDialog(_parentForm))) != DialogResult.OK)
 				{
 					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Warning, "You must set the target's name to a value other than \"Unassigned\" in order to complete connection. Please reconnect and do this to continue."));
 					return false;
@@ -108,7 +109,7 @@ namespace norraVio.Utility
 				setTargetHardwareTypeForm.StartPosition = FormStartPosition.CenterParent;
 
 				// If for some reason the user closes the set target hardware type form without setting a valid hardware type, return false to end connection
-				if ((DialogResult)_parentForm.EndInvoke(_parentForm.BeginInvoke(new Func<DialogResult>(() => setTargetHardwareTypeForm.ShowDialog(_parentForm)))) != DialogResult.OK)
+				if ((DialogResult)_parentForm.Invoke(new Func<DialogResult>(() => setTargetHardwareTypeForm.ShowDialog(_parentForm))) != DialogResult.OK)
 				{
 					ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Warning, "You must set the target's hardware type to a value other than \"Unassigned\" in order to complete connection. Please reconnect and do this to continue."));
 					return false;
@@ -246,7 +247,7 @@ namespace norraVio.Utility
 						ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Restarting the connected target's engine."));
 				}
 
-				return (bool)_parentForm.EndInvoke(_parentForm.BeginInvoke(new Func<bool>(() => ShowSetCredentialsWindow(_ipAddress, _parentForm))));
+				return (bool)_parentForm.Invoke(new Func<bool>(() => ShowSetCredentialsWindow(_ipAddress, _parentForm)));
 			}
 
 			return false;

@@ -299,6 +299,7 @@ namespace norraVio.Utility {
                     if (GetrIoTConfig()) {
                         UtilityMethods.BeginInvokeIfRequired(ExplorerForm.GRef, () => {
                             MessageBox.Show(ExplorerForm.GRef, "Uploaded the current rIoTConfig from the connected target.", "Upload rIoTConfig Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            ExplorerForm.GRef.LoadUi();
                         });
                     }
                 }

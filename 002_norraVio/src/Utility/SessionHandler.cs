@@ -410,6 +410,7 @@ namespace norraVio.Utility
             {
                 ConnectedTargetInfo = null;
                 ExplorerForm.GRef.RefreshUi(null);
+                ExplorerForm.GRef.RefreshConnectedTargetLicenseStatus();
             }
         }
     }
