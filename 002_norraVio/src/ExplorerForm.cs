@@ -96,13 +96,14 @@ namespace norraVio
         /// <summary>
         /// Builds the tree anew from rIoTConfig.GRef. Each driver hangs its nodes under those of the
         /// drivers before it, so the order matters; the image indexes are those of the tree's
-        /// image list.
+        /// image list. Extensions come first, as they register categories the tree shows.
         /// </summary>
         public void LoadUi()
         {
             UtilityMethods.InvokeIfRequired(this, new MethodInvoker(() =>
             {
                 CancelRefreshLoops();
+                this.LoadExtensions(extensionProcesses, extensionsMenuItem);
                 treeViewHelper.BeginUpdate();
                 treeViewHelper.ClearTreeView();
                 new RootUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi, 0);
@@ -114,7 +115,6 @@ namespace norraVio
                 RootUiDriver.RootNode.Expand();
                 treeView.SelectedNode = RootUiDriver.RootNode;
                 Text = "norraVio - " + ProjectConfig.GRef.FullFilePath;
-                this.LoadExtensions(extensionProcesses, extensionsMenuItem);
             }));
         }
 
@@ -229,6 +229,7 @@ namespace norraVio
                     new ExtendedErrorForm(errorMessage).ShowDialog(this);
                     return;
                 }
+                ProjectConfig.GRef.Name = System.IO.Path.GetFileName(sfd.FileName);
             }
             LoadUi();
             SaveProject();

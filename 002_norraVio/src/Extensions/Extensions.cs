@@ -53,12 +53,13 @@ namespace norraVio.Extensions
                     var bootDir = s.GetValue(bootDirKey)?.ToString();
                     if (!string.IsNullOrEmpty(bootDir) && Directory.Exists(bootDir))
                     {
-                        // The subkey name must equal a category's Display text exactly, or no
+                        // The subkey name must equal a category's Display text, ignoring case as
+                        // registry key names do (Mono's registry keeps them in lower case), or no
                         // categories are registered for that extension.
-                        if (InternalGenericDeviceCategories.InternalGenericDeviceCategoriesList.Any(gdc => gdc.Category.Display == keyName))
+                        if (InternalGenericDeviceCategories.InternalGenericDeviceCategoriesList.Any(gdc => string.Equals(gdc.Category.Display, keyName, StringComparison.OrdinalIgnoreCase)))
                         {
                             //handle categories
-                            foreach (var gdc in InternalGenericDeviceCategories.InternalGenericDeviceCategoriesList.Where(gdc => gdc.Category.Display == keyName))
+                            foreach (var gdc in InternalGenericDeviceCategories.InternalGenericDeviceCategoriesList.Where(gdc => string.Equals(gdc.Category.Display, keyName, StringComparison.OrdinalIgnoreCase)))
                             {
                                 var projectConfigFile = gdc.GetConfigFileName();
                                 var projectRuntimeLib = gdc.GetRuntimeLibName();

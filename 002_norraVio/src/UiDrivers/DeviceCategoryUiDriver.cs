@@ -192,8 +192,9 @@ namespace norraVio.UiDrivers
         /// <returns></returns>
         public List<string> GetColumnHeaders(DeviceCategory _deviceCategory)
         {
-            // Add the UI column headers for the specific device.
-            return _deviceCategory.UiColumnHeaders;
+            // Add the UI column headers for the specific device. Categories without their own
+            // (Scripting, Simulation, generic) show the name and description CreateLvi gives all.
+            return _deviceCategory.UiColumnHeaders ?? new List<string> { "Name", "Description" };
         }
 
         /// <summary>
@@ -965,6 +966,10 @@ namespace norraVio.UiDrivers
                     // The as cast yields null if the edited object is not a GenericClient, and
                     // null would then be stored under the key.
                     rIoTConfig.GRef.GenericClientDeviceCategories[_genericDeviceCategory.Category] = (_genericDeviceCategory as GenericClient);
+                    if (rIoTConfig.GRef.ClientDeviceDictionaries.TryRemove(_categoryBeforeEdit, out ConcurrentDictionary<string, Device> clientDevices))
+                    {
+                        rIoTConfig.GRef.ClientDeviceDictionaries[_genericDeviceCategory.Category] = clientDevices;
+                    }
                 }
                 else
                 {
@@ -976,6 +981,10 @@ namespace norraVio.UiDrivers
                     }
 
                     rIoTConfig.GRef.GenericServerDeviceCategories[_genericDeviceCategory.Category] = (_genericDeviceCategory as GenericServer);
+                    if (rIoTConfig.GRef.ServerDeviceProperties.TryRemove(_categoryBeforeEdit, out ServerProperties serverProperties))
+                    {
+                        rIoTConfig.GRef.ServerDeviceProperties[_genericDeviceCategory.Category] = serverProperties;
+                    }
                 }
 
                 // Update the tree node.
@@ -1767,7 +1776,7 @@ namespace norraVio.UiDrivers
                         attributes["numDiscreteInputs"] = numDiscreteInputs;
                         attributes["numHoldingRegisters"] = numHoldingRegisters;
                         attributes["numInputRegisters"] = numInputRegisters;
-                        attributes["ipAddress"] = ipAddress;
+                        attributes["ipAddress"] = ipAddress.ToString();
                         attributes["ipPort"] = ipPort;
                         attributes["pollingRate"] = pollingRate;
                         attributes["timeoutRate"] = timeoutRate;

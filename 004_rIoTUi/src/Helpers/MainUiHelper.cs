@@ -140,6 +140,8 @@ namespace rIoTUi.Helpers
                 // a new selection.
                 bool userChangedSelection = TagSelected != previouslySelectedTag;
                 previouslySelectedTag = TagSelected;
+                // Taken now: the task may run after later selections have changed TagSelected.
+                object tagSelected = TagSelected;
 
                 if (userChangedSelection && cancelDynamicRefresh != null)
                 {
@@ -156,7 +158,7 @@ namespace rIoTUi.Helpers
                             // driver calls at the same time.
                             lock (refreshUiLock)
                             {
-                                var selectionUiDriver = TypeToDriverHelper.GetSelectionUiDriver(TypeOfTagSelected);
+                                var selectionUiDriver = TypeToDriverHelper.GetSelectionUiDriver(tagSelected?.GetType());
 
                                 if (selectionUiDriver == null) { return; }
 
@@ -167,7 +169,7 @@ namespace rIoTUi.Helpers
                                 // Tree selections pass true and list selections pass false for
                                 // this flag, so the driver can show a different menu set for each.
                                 var acceptHiddenKeywords = true;
-                                filterMenuItemsMethodInfo.Invoke(selectionUiDriver, new object[] { TagSelected, acceptHiddenKeywords });
+                                filterMenuItemsMethodInfo.Invoke(selectionUiDriver, new object[] { tagSelected, acceptHiddenKeywords });
 
                                 var selectedMethodInfo = selectionUiDriver.GetType().GetMethod(TypeToDriverHelper.SelectedFunc);
                                 if (selectedMethodInfo == null) { return; }
@@ -176,7 +178,7 @@ namespace rIoTUi.Helpers
                                 // driver shows no error dialog here.
                                 try
                                 {
-                                    selectedMethodInfo.Invoke(selectionUiDriver, new object[] { TagSelected });
+                                    selectedMethodInfo.Invoke(selectionUiDriver, new object[] { tagSelected });
                                 }
                                 catch { }
                             }

@@ -120,12 +120,12 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
         {
             if (forceSave) return true;
 
-            // The indexer replaces entries with the same key, so saving again does not duplicate
-            // this stream or the named ones.
-            DeviceProps.Device.Streams["__commStatus"] = new DeviceStream("__commStatus", DeviceProps.Device, StreamType.System, "", null);
-
             foreach (string streamName in opcStreamNames)
                 DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Numeric, "", null); 
+
+            // The indexer replaces entries with the same key, so saving again does not duplicate
+            // this stream or the named ones. Set last, as an edit lists it among the named ones.
+            DeviceProps.Device.Streams["__commStatus"] = new DeviceStream("__commStatus", DeviceProps.Device, StreamType.System, "", null);
             
             return true;
         }

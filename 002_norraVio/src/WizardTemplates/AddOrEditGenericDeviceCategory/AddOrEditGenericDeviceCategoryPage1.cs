@@ -278,11 +278,10 @@ namespace norraVio.WizardTemplates.AddOrEditGenericDeviceCategory
             DeviceCategory deviceCategory = null;
             if (genericDeviceCategoryToEdit != null)
             {
-                // This changes the category object that was passed in, not a copy. Its
-                // numeric-only setting is kept because the radio buttons are not read when
-                // editing.
-                genericDeviceCategoryToEdit.Category.Display = deviceCategoryDisplay;
-                deviceCategory = genericDeviceCategoryToEdit.Category;
+                // A new category object, since the old one is a key in the config's dictionaries
+                // until the edit re-keys them. Its numeric-only setting is kept because the radio
+                // buttons are not read when editing.
+                deviceCategory = new DeviceCategory(deviceCategoryDisplay, genericDeviceCategoryToEdit.Category.IsClient, genericDeviceCategoryToEdit.Category.NumericOnly, genericDeviceCategoryToEdit.Category.UiColumnHeaders);
             }
             else // Otherwise we are creating a new generic device category
             {

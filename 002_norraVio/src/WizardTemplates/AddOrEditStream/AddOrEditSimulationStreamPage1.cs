@@ -178,10 +178,10 @@ namespace norraVio.WizardTemplates.AddOrEditStream
 
         private void simulationTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            simTypeSelected = (simulationTypeComboBox.SelectedItem as ComboBoxItem<SimType>).Value;
             if (streamToEdit == null)
             {
                 // Names are generated only for new streams.
-                simTypeSelected = (simulationTypeComboBox.SelectedItem as ComboBoxItem<SimType>).Value;
                 int rampCount = 0;
                 int stepCount = 0;
                 int randomCount = 0;

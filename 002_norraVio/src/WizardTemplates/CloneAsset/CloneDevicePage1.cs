@@ -112,10 +112,10 @@ namespace norraVio.WizardTemplates.CloneAsset
                     Device newClonedDevice = new Device(cloneName, originalDevice.Description, new ConcurrentDictionary<string, object>(), originalDevice.Category);
                       
                     // Streams are keyed by name, so the clone ends up with the same stream set as
-                    // the original.
+                    // the original, each a new stream of the clone.
                     foreach (DeviceStream ds in originalDevice.Streams.Values)
                     {
-                        newClonedDevice.Streams[ds.Name] = ds; 
+                        newClonedDevice.Streams[ds.Name] = new DeviceStream(ds.Name, newClonedDevice, ds.Type, ds.Unit, ds.SpecialAttributes); 
                     }
 
                     newClonedDevices.Add(newClonedDevice);                    
