@@ -310,6 +310,9 @@ namespace norraVio
             targetMenu.DropDownItems.Add("Upload error logs", null, (s, e) => new UploadErrorLogsForm { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this));
             extensionsMenuItem = new ToolStripMenuItem("Extensions") { Visible = false };
             menuStrip.Items.AddRange(new ToolStripItem[] { fileMenu, targetMenu, extensionsMenuItem });
+            ToolStripMenuItem graphicsMenu = new ToolStripMenuItem("Graphics");
+            graphicsMenu.DropDownItems.Add("Configure dynamic graphics", null, (s, e) => new ConfigureDynamicGraphicsForm { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this));
+            menuStrip.Items.Add(graphicsMenu);
 
             StatusStrip statusStrip = new StatusStrip();
             licenseStatusLabel = new ToolStripStatusLabel();

@@ -372,7 +372,7 @@ namespace norraVio.ServerInterfaces {
                         // "alphanumeric", becomes Discrete.
                         var type = stream.type == "numeric" ? StreamType.Numeric : StreamType.String;
 
-                        var newStreamDevice = new DeviceStream(stream.name, _device, type, stream.unit.label);
+                        var newStreamDevice = new DeviceStream((string)stream.name, _device, type, (string)stream.unit.label);
 
                         if (!DeviceUiDriver.GRef.AddStreamToDevice(newStreamDevice, out _errorMessage, false, false)) {
                             return false;
@@ -386,11 +386,11 @@ namespace norraVio.ServerInterfaces {
                         // parse. For example, updated "2016-05-01T10:00:00Z" with value "21.5"
                         // gives a Good sample of 21.5, while a value of "on" gives a Bad sample of
                         // 0. Every new stream gets exactly one queued sample either way.
-                        if(DateTime.TryParse(stream.updated, out dt) && double.TryParse(stream.value, out value)) {
-                            _device.EnqueueStreamData(stream.name, new StreamData(dt, value, Quality.Ok));
+                        if(DateTime.TryParse((string)stream.updated, out dt) && double.TryParse((string)stream.value, out value)) {
+                            _device.EnqueueStreamData((string)stream.name, new StreamData(dt, value, Quality.Ok));
                         }
                         else {
-                            _device.EnqueueStreamData(stream.name, new StreamData(dt, 0, Quality.Error));
+                            _device.EnqueueStreamData((string)stream.name, new StreamData(dt, 0, Quality.Error));
                         }
                     }
 
@@ -411,7 +411,7 @@ namespace norraVio.ServerInterfaces {
 
                         StreamData streamData = null;
 
-                        if (DateTime.TryParse(stream.updated, out dt) && double.TryParse(stream.value, out value)) {
+                        if (DateTime.TryParse((string)stream.updated, out dt) && double.TryParse((string)stream.value, out value)) {
                             streamData = new StreamData(dt, value, Quality.Ok);
                         }
                         else {
@@ -423,11 +423,11 @@ namespace norraVio.ServerInterfaces {
                         // Streams are matched by name only. Local streams that the server no
                         // longer reports are left untouched, because this loop only adds or
                         // updates.
-                        if (!existingDevice.Streams.ContainsKey(stream.name)) {
+                        if (!existingDevice.Streams.ContainsKey((string)stream.name)) {
 
                             // Unlike the new-device branch, the latest sample is set as
                             // LastStreamData here rather than queued with EnqueueStreamData.
-                            var newStreamDevice = new DeviceStream(stream.name, existingDevice, type, stream.unit.label) {
+                            var newStreamDevice = new DeviceStream((string)stream.name, existingDevice, type, (string)stream.unit.label) {
                                 LastStreamData = streamData
                             };
 
@@ -438,7 +438,7 @@ namespace norraVio.ServerInterfaces {
                         else {
                             // For a stream that already exists, the server's type, unit and latest
                             // sample overwrite the local values.
-                            DeviceStream existingStream = existingDevice.Streams[stream.name];
+                            DeviceStream existingStream = existingDevice.Streams[(string)stream.name];
                             existingStream.Type = type;
                             existingStream.Unit = stream.unit.label;
                             existingStream.LastStreamData = streamData;
@@ -639,7 +639,7 @@ namespace norraVio.ServerInterfaces {
                 // exception caught below.
                 dynamic data = JsonConvert.DeserializeObject(response.Raw, defaultSettings);
 
-                _streamDetails = (object[])data.streams.ToArray();
+                _streamDetails = ((Newtonsoft.Json.Linq.JArray)data.streams).ToArray<object>();
 
                 return true;
 

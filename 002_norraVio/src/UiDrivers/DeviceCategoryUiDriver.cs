@@ -715,7 +715,7 @@ namespace norraVio.UiDrivers
                 }
                 else if (_deviceCategory == DeviceCategories.GePredix)
                 {
-                    GetGePredixDevicesAsync();
+                    await GetGePredixDevicesAsync();
                 }
 
                 // Save project.
@@ -1469,9 +1469,9 @@ namespace norraVio.UiDrivers
         /// <summary>
         /// Gets all devices from GE Predix.
         /// </summary>
-        private void GetGePredixDevicesAsync()
+        private Task GetGePredixDevicesAsync()
         {
-            Task.Run(() => 
+            return Task.Run(() => 
             {
                 // The list is a snapshot of the GePredix devices, filtered again by category.
                 List<Device> serverDevices = rIoTConfig.GRef.ServerDeviceProperties[DeviceCategories.GePredix].Devices.Values.

@@ -434,6 +434,11 @@ namespace norraVio.Utility
                 // null while the method still returns true.
                 rIoTConfig.GRef = loadedConfig as rIoTConfig;
 
+                // the project's dynamic graphics config, null when it has none saved yet
+                object loadedGraphicsConfig = null;
+                Serializer.DecryptAndDeserializeObject(Path.Combine(GraphicsDirectory, new DynamicGraphicsConfig().ConfigFileName), out loadedGraphicsConfig, out string graphicsError);
+                DynamicGraphicsConfig.GRef = loadedGraphicsConfig as DynamicGraphicsConfig;
+
                 return true;
             }
             catch (Exception e)

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 
 namespace rIoTShared.DynamicGraphics
 {
@@ -19,6 +20,15 @@ namespace rIoTShared.DynamicGraphics
         public string ServerDeviceName { get; set; }
         public string ServerStreamName { get; set; }
         public string MappedSvgElementName { get; set; }
+
+        /// <summary>
+        /// A colour effect: a Color, or its text ("Red", "10, 200, 30") once the config has been
+        /// saved and read back.
+        /// </summary>
+        public static Color EffectColor(object _effect)
+        {
+            return _effect is Color color ? color : (Color)new ColorConverter().ConvertFromInvariantString(_effect.ToString());
+        }
 
         /// <summary>
         /// Resolves the mapped device and stream by category and name. Problems are reported

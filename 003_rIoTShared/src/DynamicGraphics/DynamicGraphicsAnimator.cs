@@ -165,13 +165,13 @@ namespace rIoTShared.DynamicGraphics
         /// The event colour is used only when the value matches the trigger and the fill is not
         /// already the event colour. While the trigger keeps matching, successive renders therefore
         /// alternate between the two colours, which makes the blink. The current fill must be a
-        /// plain colour, and EventEffect must hold a Color.
+        /// plain colour.
         /// </summary>
         private SvgElement UpdateBlinkGraphic(DynamicGraphicBase _dynamicGraphic, object _value, SvgElement _svgElementToUpdate)
         {
-            var defaultColor = new SvgColourServer(Color.FromName(_dynamicGraphic.DefaultEffect.ToString()));
-            var eventColor = new SvgColourServer(Color.FromName(_dynamicGraphic.EventEffect.ToString()));
-            if((_svgElementToUpdate.Fill as SvgColourServer).Colour == (Color)_dynamicGraphic.EventEffect || _value.ToString() != _dynamicGraphic.Trigger.ToString())
+            var defaultColor = new SvgColourServer(DynamicGraphicBase.EffectColor(_dynamicGraphic.DefaultEffect));
+            var eventColor = new SvgColourServer(DynamicGraphicBase.EffectColor(_dynamicGraphic.EventEffect));
+            if((_svgElementToUpdate.Fill as SvgColourServer).Colour == eventColor.Colour || _value.ToString() != _dynamicGraphic.Trigger.ToString())
             {
                 _svgElementToUpdate.Fill = defaultColor;
             }
@@ -184,8 +184,8 @@ namespace rIoTShared.DynamicGraphics
 
         private SvgElement UpdateColorGraphic(DynamicGraphicBase _dynamicGraphic, object _value, SvgElement _svgElementToUpdate)
         {
-            var defaultColor = new SvgColourServer(Color.FromName(_dynamicGraphic.DefaultEffect.ToString()));
-            var eventColor = new SvgColourServer(Color.FromName(_dynamicGraphic.EventEffect.ToString()));
+            var defaultColor = new SvgColourServer(DynamicGraphicBase.EffectColor(_dynamicGraphic.DefaultEffect));
+            var eventColor = new SvgColourServer(DynamicGraphicBase.EffectColor(_dynamicGraphic.EventEffect));
             // The match is on text, so a value of 1 matches a trigger of "1".
             if (_value.ToString() != _dynamicGraphic.Trigger.ToString())
             {
@@ -229,30 +229,30 @@ namespace rIoTShared.DynamicGraphics
             var fillGradientStop0 = new SvgGradientStop(new SvgUnit(SvgUnitType.Percentage,0), fillColor)
             {
                 StopColor = new SvgColourServer(fillColor),
-                Opacity = 1.0f
+                StopOpacity = 1.0f
             };
 
             var fillGradientStop1 = new SvgGradientStop(new SvgUnit(SvgUnitType.Percentage, fillPercentage), fillColor)
             {
                 StopColor = new SvgColourServer(fillColor),
-                Opacity = 1.0f
+                StopOpacity = 1.0f
             };
-            linearGradient.Stops.Add(fillGradientStop0);
-            linearGradient.Stops.Add(fillGradientStop1);
+            linearGradient.Children.Add(fillGradientStop0);
+            linearGradient.Children.Add(fillGradientStop1);
 
             // This stop shares its offset with the last coloured stop, so the edge between colour
             // and transparency is hard rather than blended.
             var transparentGradientStop0 = new SvgGradientStop(new SvgUnit(SvgUnitType.Percentage, fillPercentage), Color.Transparent)
             {
-                Opacity = 0.0f
+                StopOpacity = 0.0f
             };
 
             var transparentGradientStop1 = new SvgGradientStop(new SvgUnit(SvgUnitType.Percentage, 100), Color.Transparent)
             {
-                Opacity = 0.0f
+                StopOpacity = 0.0f
             };
-            linearGradient.Stops.Add(transparentGradientStop0);
-            linearGradient.Stops.Add(transparentGradientStop1);
+            linearGradient.Children.Add(transparentGradientStop0);
+            linearGradient.Children.Add(transparentGradientStop1);
 
             _svgElementToUpdate.Fill = linearGradient;
             return _svgElementToUpdate;

@@ -98,7 +98,7 @@ namespace norraVio.WizardTemplates.AddOrEditStream
             if (this.streamToEdit != null)
             {
                 this.streamNameTextBox.Text = this.streamToEdit.Name;
-                this.streamTypeComboBox.SelectedIndex = (this.streamToEdit.Type == StreamType.String) ? numericSelectionIndex : stringSelectionIndex;
+                this.streamTypeComboBox.SelectedIndex = (this.streamToEdit.Type == StreamType.String) ? stringSelectionIndex : numericSelectionIndex;
                 // A null unit shows the grey placeholder, the same as a new stream.
                 if (this.streamToEdit.Unit == null)
                 {

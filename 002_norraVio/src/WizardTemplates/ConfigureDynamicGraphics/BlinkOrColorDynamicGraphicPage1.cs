@@ -41,9 +41,9 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
         {
             if (dynamicGraphicToEdit != null)
             {
-                // In edit mode, both effects must hold colours, because the casts require them.
-                baseColorSelected = (Color)dynamicGraphicToEdit.DefaultEffect;
-                triggerColorSelected = (Color)dynamicGraphicToEdit.EventEffect;
+                // In edit mode, both effects hold colours (as text once saved and read back).
+                baseColorSelected = DynamicGraphicBase.EffectColor(dynamicGraphicToEdit.DefaultEffect);
+                triggerColorSelected = DynamicGraphicBase.EffectColor(dynamicGraphicToEdit.EventEffect);
                 baseColorPictureBox.BackColor = baseColorSelected;
                 triggerColorPictureBox.BackColor = triggerColorSelected;
                 // The trigger is shown as text and saved back as text, whatever type it had

@@ -240,12 +240,12 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
                 foreach (var stream in serverDeviceStreams)
                 {
                     //If the stream is blob, do not allow it to be edited
-                    if (stream.Type == StreamType.Blob) {
+                    if (stream.Type == StreamType.Packet) {
                         continue;
                     }
 
                     //Only add numeric streams if numeric only
-                    if (stream.Type == StreamType.NonNumeric && numericOnlyGraphicTypes.Contains(this.graphicType))
+                    if (stream.Type == StreamType.String && numericOnlyGraphicTypes.Contains(this.graphicType))
                     {
                         // Gauge and Thermometer accept only numeric streams, so non-numeric
                         // streams are hidden for them. Blob streams are hidden for every graphic

@@ -42,9 +42,8 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
                 // Set the trigger value.
                 triggerValueTextBox.Text = dynamicGraphicToEdit.Trigger.ToString();
 
-                // The match is on the enum's text, so any default other than the one named Visible
-                // selects the hidden button.
-                if (dynamicGraphicToEdit.DefaultEffect.ToString() == Visibility.Visible.ToString())
+                // The effect is the enum, or its number once saved and read back.
+                if ((Visibility)Enum.ToObject(typeof(Visibility), dynamicGraphicToEdit.DefaultEffect) == Visibility.Visible)
                 {
                     visibleRadioButton.Checked = true;
                 }

@@ -13,7 +13,7 @@ namespace rIoTShared.DataQuerySources.GePredix
     {
         /// <summary>
         /// Returns a result with Success false and an ErrorMessage on any failure; a request that
-        /// succeeds but yields no parsable reading leaves Data unset.
+        /// succeeds but yields no parsable reading is a success with Data unset.
         /// </summary>
         public async Task<SingleStreamData> GetStreamLatestValue(DeviceStream _stream)
         {
@@ -23,8 +23,9 @@ namespace rIoTShared.DataQuerySources.GePredix
 
             try
             {
-                // Get the client
-                if (!predixDeviceToHttpClient.ContainsKey(device))
+                // Get the client, made anew once the shared token it carries has expired or been renewed
+                if (!predixDeviceToHttpClient.ContainsKey(device) || DateTime.Now > uaaBearerTokenExpirationTime
+                    || predixDeviceToHttpClient[device].DefaultRequestHeaders.Authorization.Parameter != uaaBearerToken)
                 {
                     System.Net.Http.HttpClient client;
                     string errMsg;
@@ -36,9 +37,7 @@ namespace rIoTShared.DataQuerySources.GePredix
                         return singleData;
                     }
 
-                    // TryAdd keeps whichever client was stored first if another call added one for
-                    // this device in the meantime, so the indexer below still finds a client.
-                    predixDeviceToHttpClient.TryAdd(device, client);
+                    predixDeviceToHttpClient[device] = client;
                 }
 
 
@@ -107,6 +106,7 @@ namespace rIoTShared.DataQuerySources.GePredix
                     }
                 }
 
+                singleData.Success = true;
                 return singleData;
             }
             catch (Exception ex)

@@ -65,8 +65,7 @@ namespace rIoTShared.DataQuerySources.GePredix
             // The query base address comes from the device's ingest URI rather than being
             // configured separately.
             _httpClient.BaseAddress = new Uri(ServerDeviceAttributes.GePredix.ConvertIngestToQueryUri(timeSeriesIngestUri));
-            // The header takes the shared token as it is at this moment; a client built here keeps
-            // that token even after it expires.
+            // The header takes the shared token as it is at this moment.
             _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", uaaBearerToken);
             _httpClient.DefaultRequestHeaders.Add("Predix-Zone-Id", timeSeriesZone);
             _httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -79,8 +78,8 @@ namespace rIoTShared.DataQuerySources.GePredix
             _errorMessage = null;
             try
             {
-                // Add "https://" to the uaa url if needed.
-                uaaUri = uaaUri.Contains("https://") ? uaaUri : "https://" + uaaUri;
+                // Add "https://" to the uaa url if it names no scheme.
+                uaaUri = uaaUri.Contains("://") ? uaaUri : "https://" + uaaUri;
 
                 // Regenerate bearer token if needed.
                 if (string.IsNullOrEmpty(uaaBearerToken) || DateTime.Now > uaaBearerTokenExpirationTime)
