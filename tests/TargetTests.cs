@@ -36,6 +36,7 @@ namespace norraVio.Tests
         public Process Target;
         public List<string> TargetLog = new List<string>();
         public ExplorerForm Form;
+        Thread ui;
 
         public TargetFixture()
         {
@@ -48,7 +49,7 @@ namespace norraVio.Tests
             Assert.True(ProjectConfig.GRef.Initialize(true, dir, out string error), error);
             Assert.True(Serializer.EncryptAndSerializeObject(ProjectConfig.GRef, ProjectConfig.GRef.FullFilePath, out error), error);
             var shown = new ManualResetEventSlim();
-            var ui = new Thread(() =>
+            ui = new Thread(() =>
             {
                 Form = new ExplorerForm(new[] { Path.Combine(dir, "I7Test.rproj") });
                 var dialogs = new System.Windows.Forms.Timer { Interval = 200 };
@@ -119,7 +120,10 @@ namespace norraVio.Tests
         {
             if (SessionHandler.State == SessionState.SessionInProgress) SessionHandler.EndSession(false);
             try { Target.Kill(); } catch (InvalidOperationException) { }
-            Form.Invoke(new MethodInvoker(Form.Close));
+            // Ends this fixture's UI thread with every form it holds, so the next program-level
+            // tests have the only message loop.
+            Form.Invoke(new MethodInvoker(Application.ExitThread));
+            ui.Join(10000);
             JsonConvert.DefaultSettings = null;
         }
     }
