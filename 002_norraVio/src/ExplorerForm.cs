@@ -296,7 +296,7 @@ namespace norraVio
             foreach (MenuOption menuOption in Enum.GetValues(typeof(MenuOption)))
             {
                 MenuOption option = menuOption;
-                string text = UtilityMethods.SplitCamelCase(Enum.GetName(typeof(MenuOption), option), false);
+                string text = UtilityMethods.SplitCamelCase(Enum.GetName(typeof(MenuOption), option).Replace("rIoT", "Riot"), false).Replace("Riot", "rIoT");
                 contextMenuStrip.Items.Add(new ToolStripMenuItem(text, null, (s, e) => MenuOptionClicked(option)) { Visible = false });
                 toolStrip.Items.Add(new ToolStripButton(text, null, (s, e) => MenuOptionClicked(option)) { Enabled = false, DisplayStyle = ToolStripItemDisplayStyle.Text });
             }
