@@ -2,6 +2,7 @@ using norraVio.Extensions;
 using norraVio.Forms;
 using norraVio.UiDrivers;
 using norraVio.Utility;
+using norraVio.WizardTemplates.OutboundEmailSettings;
 using rIoTShared;
 using rIoTUi;
 using rIoTUi.Helpers;
@@ -121,6 +122,15 @@ namespace norraVio
                 new RestEndpointUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
                 new ScriptHeaderUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi, 11);
                 new ScriptUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new StreamMappingGroupHeaderUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi, 12);
+                new StreamMappingGroupUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new StreamMappingGroupMappingSubTypeUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new StreamMappingGroupMappingUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new SnapshotGroupHeaderUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi, 13);
+                new SnapshotGroupUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new SnapshotGroupSnapshotSubTypeUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new SnapshotGroupSnapshotUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
+                new SnapshotGroupSnapshotMappingUiDriver(menuItemHelper, treeViewHelper, listViewHelper, RefreshUi);
                 treeViewHelper.EndUpdate();
                 RootUiDriver.RootNode.Expand();
                 treeView.SelectedNode = RootUiDriver.RootNode;
@@ -223,6 +233,19 @@ namespace norraVio
         }
 
         /// <summary>
+        /// Opens the outbound email settings in a wizard; its page writes them into the config,
+        /// which is saved when the wizard completes.
+        /// </summary>
+        private void ConfigureOutboundEmailSettings()
+        {
+            Wizard = new WizardForm { StartPosition = FormStartPosition.CenterParent, Text = "Outbound Email Settings" };
+            Wizard.WizardCompleted += SaveProject;
+            Wizard.WizardPages.Add(1, new OutboundEmailSettingsPage1());
+            Wizard.LoadWizard();
+            Wizard.ShowDialog(this);
+        }
+
+        /// <summary>
         /// Saves the project, copies it under the new name and goes on with the copy.
         /// </summary>
         private void SaveProjectAs()
@@ -319,8 +342,10 @@ namespace norraVio
             targetMenu.DropDownItems.Add("Download assets to target", null, (s, e) => MenuOptionClicked(MenuOption.DownloadAssetsToTarget));
             targetMenu.DropDownItems.Add("Upload assets from target", null, (s, e) => MenuOptionClicked(MenuOption.UploadAssetsFromTarget));
             targetMenu.DropDownItems.Add("Upload error logs", null, (s, e) => new UploadErrorLogsForm { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this));
+            ToolStripMenuItem settingsMenu = new ToolStripMenuItem("Settings");
+            settingsMenu.DropDownItems.Add("Outbound email settings", null, (s, e) => ConfigureOutboundEmailSettings());
             extensionsMenuItem = new ToolStripMenuItem("Extensions") { Visible = false };
-            menuStrip.Items.AddRange(new ToolStripItem[] { fileMenu, targetMenu, extensionsMenuItem });
+            menuStrip.Items.AddRange(new ToolStripItem[] { fileMenu, targetMenu, settingsMenu, extensionsMenuItem });
             ToolStripMenuItem graphicsMenu = new ToolStripMenuItem("Graphics");
             graphicsMenu.DropDownItems.Add("Configure dynamic graphics", null, (s, e) => new ConfigureDynamicGraphicsForm { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this));
             menuStrip.Items.Add(graphicsMenu);

@@ -696,14 +696,15 @@ namespace norraVio.UiDrivers
                 ExplorerForm.Wizard.WizardPages.Add(1, new CloneDevicePage1(_originalDevice));
 
                 ExplorerForm.Wizard.LoadWizard();
+                // Created before the wizard shows, because its completion handler may set it before
+                // ShowDialog returns. It completes when cloneDeviceWizard_WizardCompleted has added
+                // every cloned device and saved the project. Only true is ever set on it.
+                this.cloneWizardCompleted = new TaskCompletionSource<Boolean>();
                 ExplorerForm.Wizard.ShowDialog(ExplorerForm.GRef);
                 // Only a confirmed wizard waits for completion. Cancel or any other result returns
                 // false at once.
                 if (ExplorerForm.Wizard.DialogResult == DialogResult.OK)
                 {
-                    // The awaited task completes when cloneDeviceWizard_WizardCompleted has added
-                    // every cloned device and saved the project. Only true is ever set on it.
-                    this.cloneWizardCompleted = new TaskCompletionSource<Boolean>();
                     return await this.cloneWizardCompleted.Task;
                 }
             }

@@ -57,15 +57,15 @@ namespace norraVio.UiDrivers
             List<MenuOption> enabledMenuOptions = new List<MenuOption>()
             {
                 MenuOption.Add,
-                MenuOption.SelectAll
+                MenuOption.DeleteAll
             };
 
             List<MenuOption> hiddenMenuOptions = new List<MenuOption>();
 
-            // SelectAll stays in the enabled list but is hidden while there are no groups.
+            // DeleteAll is shown but disabled while there are no groups.
             if (rIoTConfig.GRef.SnapshotGroups.Count == 0)
             {
-                hiddenMenuOptions.Add(MenuOption.SelectAll);
+                hiddenMenuOptions.Add(MenuOption.DeleteAll);
             }
 
             string uiDriverName = "snapshot group";

@@ -79,27 +79,21 @@ namespace norraVio.UiDrivers
             {
                 case MappingType.ServerStream:
                     {
-                        return new List<string> { "Name",
+                        return new List<string> { "Name", "Mapping Type", "Client Device", "Client Stream",
                             "Server Device",
-                            "Server Stream",
-                            "Event Criteria",
-                            "Transmission Criteria" };
+                            "Server Stream" };
                     }
                 case MappingType.RestEndpoint:
                     {
-                        return new List<string> { "Name",
-                            "REST Endpoint",
-                            "Event Criteria",
-                            "Transmission Criteria" };
+                        return new List<string> { "Name", "Mapping Type", "Client Device", "Client Stream",
+                            "REST Endpoint" };
                     }
                 case MappingType.Email:
                     {
-                        return new List<string> { "Name",
+                        return new List<string> { "Name", "Mapping Type", "Client Device", "Client Stream",
                             "Email Address",
                             "Description",
-                            "Custom Message",
-                            "Event Criteria",
-                            "Transmission Criteria" };
+                            "Custom Message" };
                     }
                 default:
                     {

@@ -44,7 +44,7 @@ namespace norraVio.UiDrivers
             #endregion
 
             #region filter menu items
-            var toEnable = new List<MenuOption>() { MenuOption.EDIT, MenuOption.DELETE };
+            var toEnable = new List<MenuOption>() { MenuOption.Edit, MenuOption.Delete };
             var toShow = new List<MenuOption>();
             var optionUsedAsSubject = "snapshot group";
             menuItemHelper.FilterMenuItems(string.Empty, optionUsedAsSubject, toEnable, toShow, _isLeft);

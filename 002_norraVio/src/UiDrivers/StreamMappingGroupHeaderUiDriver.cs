@@ -66,15 +66,14 @@ namespace norraVio.UiDrivers
             menuItemHelper.DisableAndHideAllMenuItems();
 
 
-            // Edit and Add are listed as disabled. Add is re-enabled only when there are no groups
-            // yet.
-            List<MenuOption> moDisabled = new List<MenuOption>() { MenuOption.Edit, MenuOption.Add };
+            // Add and DeleteAll are shown. DeleteAll is disabled while there are no groups.
+            List<MenuOption> moDisabled = new List<MenuOption>() { MenuOption.DeleteAll, MenuOption.Add };
 
             List<MenuOption> moEnabled = new List<MenuOption>();
 
             if (rIoTConfig.GRef.StreamMappingGroups.Count == 0)
             {
-                moEnabled.Add(MenuOption.Add);
+                moEnabled.Add(MenuOption.DeleteAll);
             }
 
             string selectionTypeName = "stream mapping group";

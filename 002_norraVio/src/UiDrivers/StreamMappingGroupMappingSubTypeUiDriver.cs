@@ -60,14 +60,14 @@ namespace norraVio.UiDrivers
         {
             menuItemHelper.DisableAndHideAllMenuItems();
 
-            // AddMany is always shown, but it is enabled only while the group has no mapping of
-            // this type.
-            List<MenuOption> visibleMenuItemList = new List<MenuOption>() { MenuOption.AddMany };
+            // DeleteAll is always shown, but it is disabled while the group has no mapping of this
+            // type.
+            List<MenuOption> visibleMenuItemList = new List<MenuOption>() { MenuOption.DeleteAll };
             List<MenuOption> enabledMenuItemList = new List<MenuOption>();
 
             if (!_smgstw.StreamMappingGroup.Mappings.Values.Any(sm => sm.Type == _smgstw.MappingType))
             {
-                enabledMenuItemList.Add(MenuOption.AddMany);
+                enabledMenuItemList.Add(MenuOption.DeleteAll);
             }
 
             string fileOrFolder = "stream mapping";
@@ -543,7 +543,6 @@ namespace norraVio.UiDrivers
                         // 3 CustomMessage
                         // 4 Event criteria type
                         // 5 Event criteria name
-                        // 6 Transmission criteria name
 
                         string name = currentRow[0];
                         string emailAddress = currentRow[1];
@@ -571,14 +570,6 @@ namespace norraVio.UiDrivers
                             _errorMessage = "Could not find event criteria with type of " + currentRow[4] + " and name of " + eventCriteriaName + ".";
                             return false;
                         }
-
-                        string transmissionCriteriaName = currentRow[6];
-                        if (!rIoTConfig.GRef.TransmissionCriterias.ContainsKey(transmissionCriteriaName))
-                        {
-                            _errorMessage = "Could not find transmission criteria with name of " + transmissionCriteriaName + ".";
-                            return false;
-                        }
-                        var transmissionCriteria = rIoTConfig.GRef.TransmissionCriterias[transmissionCriteriaName];
 
                         // Add new email mapping to list
                         EmailMapping newMapping = new EmailMapping(EmailMapping.CreateName(_subTypeSelected.StreamMappingGroup, emailAddress, description), _subTypeSelected.StreamMappingGroup, emailEventCriteria, emailAddress, description, customMessage);
@@ -663,7 +654,6 @@ namespace norraVio.UiDrivers
                         // 2 Rest endpoint name
                         // 3 Event criteria type
                         // 4 Event criteria name
-                        // 5 Transmission criteria name
 
                         string name = currentRow[0];
                         string restMapTemplateName = currentRow[1];
@@ -699,14 +689,6 @@ namespace norraVio.UiDrivers
                             _errorMessage = "Could not find event criteria with type of " + currentRow[3] + " and name of " + eventCriteriaName + ".";
                             return false;
                         }
-
-                        string transmissionCriteriaName = currentRow[5];
-                        if (!rIoTConfig.GRef.TransmissionCriterias.ContainsKey(transmissionCriteriaName))
-                        {
-                            _errorMessage = "Could not find transmission criteria with name of " + transmissionCriteriaName + ".";
-                            return false;
-                        }
-                        var transmissionCriteria = rIoTConfig.GRef.TransmissionCriterias[transmissionCriteriaName];
 
                         // Add new rest endpoint mapping to list
                         RestEndpointMapping newMapping = new RestEndpointMapping(RestEndpointMapping.CreateName(_subTypeSelected.StreamMappingGroup, restEndpoint), _subTypeSelected.StreamMappingGroup, restEndpointEventCriteria, restEndpoint);
@@ -787,7 +769,6 @@ namespace norraVio.UiDrivers
                         // 3 Server device stream name
                         // 4 Event criteria type
                         // 5 Event criteria name
-                        // 6 Transmission criteria name
 
                         string name = currentRow[0];
                         string rioDevCtg = currentRow[1];
@@ -830,14 +811,6 @@ namespace norraVio.UiDrivers
                             _errorMessage = "Could not find event criteria with type of " + currentRow[4] + " and name of " + eventCriteriaName + ".";
                             return false;
                         }
-
-                        string transmissionCriteriaName = currentRow[6];
-                        if (!rIoTConfig.GRef.TransmissionCriterias.ContainsKey(transmissionCriteriaName))
-                        {
-                            _errorMessage = "Could not find transmission criteria with name of " + transmissionCriteriaName + ".";
-                            return false;
-                        }
-                        var transmissionCriteria = rIoTConfig.GRef.TransmissionCriterias[transmissionCriteriaName];
 
                         // Add new server stream mapping to list
                         ServerStreamMapping newMapping = new ServerStreamMapping(ServerStreamMapping.CreateName(_subTypeSelected.StreamMappingGroup, serverDevice, serverDeviceStream), _subTypeSelected.StreamMappingGroup, serverStreamEventCriteria, serverDevice, serverDeviceStream);

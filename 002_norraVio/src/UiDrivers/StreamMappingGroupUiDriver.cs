@@ -22,7 +22,7 @@ namespace norraVio.UiDrivers
     public class StreamMappingGroupUiDriver : UiDriver, ISelectionDriver<StreamMappingGroup, StreamMappingGroup>, IEditAndDeleteDriver<StreamMappingGroup>, ICloneDriver<StreamMappingGroup>
     {
         /// <summary>
-        /// Created in Clone once the wizard returns OK, and completed by the clone wizard's
+        /// Created in Clone before the wizard shows, and completed by the clone wizard's
         /// completion handler after the clones are added and saved. Clone awaits its task.
         /// </summary>
         private TaskCompletionSource<bool> cloneWizardCompleted;
@@ -194,6 +194,7 @@ namespace norraVio.UiDrivers
                     // Captured by the closure and written by the wizard's ShowDialog result. Only
                     // OK leads on to waiting for the clones.
                     var cloneDialogResult = DialogResult.None;
+                    cloneWizardCompleted = new TaskCompletionSource<bool>();
                     // The wizard form is created and shown through InvokeIfRequired, so the form's
                     // own thread owns it.
                     UtilityMethods.InvokeIfRequired(ExplorerForm.GRef, () =>
@@ -213,7 +214,6 @@ namespace norraVio.UiDrivers
                     // saved.
                     if (cloneDialogResult == DialogResult.OK)
                     {
-                        cloneWizardCompleted = new TaskCompletionSource<bool>();
                         return await cloneWizardCompleted.Task;
                     }
                 }

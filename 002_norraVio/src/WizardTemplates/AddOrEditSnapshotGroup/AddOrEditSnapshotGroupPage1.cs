@@ -274,7 +274,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
 
             // Boolean streams count as numeric here, so they are offered the numeric-only criteria
             // too.
-            LoadEventCriterias(clientStreamSelected.Type == StreamType.Boolean || clientStreamSelected.Type == StreamType.Numeric);
+            LoadEventCriterias(clientStreamSelected.Type == StreamType.CriticalNumeric || clientStreamSelected.Type == StreamType.Numeric);
 
             eventCriteriaComboBox.Enabled = true;
         }

@@ -197,7 +197,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
                 index++;
             }
 
-            ExplorerForm.Wizard.WizardPages.PageLocation = WizardPageLocation.Top;
+            ExplorerForm.Wizard.WizardPages.PageLocation = WizardPageLocation.End;
 
 			return true;
 		}

@@ -70,7 +70,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
             }
 
             // determine flag for numeric value-types
-            isLeadStreamNumericOnly = StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.Character ||
+            isLeadStreamNumericOnly = StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.CriticalNumeric ||
                 StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.Numeric;
 
             deleteSelectedButton.Visible = false;

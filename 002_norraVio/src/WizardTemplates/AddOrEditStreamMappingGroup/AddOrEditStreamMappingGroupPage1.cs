@@ -354,7 +354,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
             this.clientStreamSelected = ((ComboBoxItem<DeviceStream>)this.clientStreamComboBox.SelectedItem).Value;
 
             //if client stream is a number we want to allow scaling of client input
-            if (this.clientStreamSelected.Type == StreamType.number)
+            if (this.clientStreamSelected.Type == StreamType.Numeric || this.clientStreamSelected.Type == StreamType.CriticalNumeric)
             {
                 this.scaleTableLayoutPanel.Enabled = true;
             }

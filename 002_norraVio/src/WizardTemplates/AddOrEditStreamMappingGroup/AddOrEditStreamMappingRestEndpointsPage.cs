@@ -39,7 +39,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
             // before the page is constructed.
             _isLeadStreamNumericOnly =
                (StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.Numeric) ||
-               (StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.NumericArray);
+               (StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.CriticalNumeric);
 
             deleteSelectedButton.Visible = false;
             numberOfRestEndpointMappingsNumericUpDown.MouseWheel += new MouseEventHandler(ScrollHandlerFunction);

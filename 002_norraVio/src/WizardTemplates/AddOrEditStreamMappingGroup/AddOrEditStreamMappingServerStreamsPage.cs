@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using static rIoTShared.EventCriteria.EventCriteriaBase;
+using EventCriteria = rIoTShared.EventCriteria;
 
 namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
 {
@@ -34,7 +35,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
             // StreamMappingGroupProps.StreamMappingGroup must already be set when the page is
             // constructed. When this flag is false, numeric-only device categories, numeric-only
             // event criteria and Numeric or All streams are left out of the boxes.
-            isLeadStreamNumericOnly = (StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.Numeric || StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.All);
+            isLeadStreamNumericOnly = (StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.Numeric || StreamMappingGroupProps.StreamMappingGroup.InputClientStream.Type == StreamType.CriticalNumeric);
 
             deleteSelectedButton.Visible = false;
             numberOfServerStreamMappingsNumericUpDown.MouseWheel += ScrollHandlerFunction;
@@ -396,7 +397,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
 
                 foreach (DeviceStream ds in serverStreamsList)
                 {
-                    if (!isLeadStreamNumericOnly && (ds.Type == StreamType.Numeric || ds.Type == StreamType.All)) continue;
+                    if (!isLeadStreamNumericOnly && (ds.Type == StreamType.Numeric || ds.Type == StreamType.CriticalNumeric)) continue;
 
                     var streamComboBoxItem = new ComboBoxItem<DeviceStream>
                     {

@@ -425,7 +425,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 _clonedSmg = new StreamMappingGroup(mappingName, clientDevice, clientStream, originalSmg.TransmissionCriteria,
                     new ConcurrentDictionary<string, StreamMappingBase>(), originalSmg.ScaleMultiplier, originalSmg.ScaleConstant);
 
-                bool isStringClientStream = clientStream.Type == StreamType.Text || clientStream.Type == StreamType.Alert;
+                bool isStringClientStream = clientStream.Type == StreamType.Numeric || clientStream.Type == StreamType.CriticalNumeric;
                 // Mappings are paired with the original's mappings in name order. A new clone's
                 // first e-mail takes the event criteria of the first mapping by name.
                 var firstMapping = originalSmg.Mappings.Values.OrderBy(sm => sm.Name).FirstOrDefault();
@@ -466,7 +466,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                     return false;
                 }
 
-                bool isStringClientStream = originalSmg.InputClientStream.Type == StreamType.Text || originalSmg.InputClientStream.Type == StreamType.Alert;
+                bool isStringClientStream = originalSmg.InputClientStream.Type == StreamType.Numeric || originalSmg.InputClientStream.Type == StreamType.CriticalNumeric;
                 EventCriteriaBase eventToMapTo;
                 // scroll down one record if this not the first one to clone
                 if (originalSmg.Mappings.Count > clonedSmg.Mappings.Count)

@@ -294,11 +294,11 @@ namespace norraVio.WizardTemplates.CloneAsset
                     return false;
 
                 // compatibility checks for stream types
-                if (newClientStr.Type == StreamType.Alphanumeric || newClientStr.Type == StreamType.Boolean)
+                if (newClientStr.Type == StreamType.String || newClientStr.Type == StreamType.Packet)
                 {
                     // Only text or boolean clients going to numeric servers are rejected. A
                     // numeric client may map to a server stream of any type.
-                    if (newServerStr.Type == StreamType.Double || newServerStr.Type == StreamType.Long)
+                    if (newServerStr.Type == StreamType.CriticalNumeric || newServerStr.Type == StreamType.Numeric)
                     {
                         _errorMessage = $"Cannot map the alphanumeric client stream {newClientStr.Name} to the numeric server stream {newServerStr.Name}.";
                         return false;
@@ -307,16 +307,16 @@ namespace norraVio.WizardTemplates.CloneAsset
 
                 // create new smg from existing one to retain all other transmission criteria and scaling info automatically i.e. only 
                 // change out client info and add the new server stream mapping
-                _clonedSmg = new StreamMappingGroup(name: newName, 
-                                                    clientDev: newClientDev, 
-                                                    clientStr: newClientStr, 
-                                                    TCriteria: originalSmg.TransmissionCriteria, 
-                                                    mappings: new ConcurrentDictionary<string, StreamMappingBase>(), 
-                                                    scalingMultiplier: originalSmg.ScaleMultiplier,
-                                                    scalingConstant: originalSmg.ScaleConstant);
+                _clonedSmg = new StreamMappingGroup(_name: newName, 
+                                                    _inputClientDevice: newClientDev, 
+                                                    _inputClientStream: newClientStr, 
+                                                    _transmissionCriteria: originalSmg.TransmissionCriteria, 
+                                                    _mappings: new ConcurrentDictionary<string, StreamMappingBase>(), 
+                                                    _scaleMultiplier: originalSmg.ScaleMultiplier,
+                                                    _scaleConstant: originalSmg.ScaleConstant);
 
                 // check specific stream mapping compatibility checks for stream types
-                bool isNumericClientStream = newClientStr.Type == StreamType.Long || newClientStr.Type == StreamType.Double;
+                bool isNumericClientStream = newClientStr.Type == StreamType.Numeric || newClientStr.Type == StreamType.CriticalNumeric;
 
                 // The first mapping of a new clone always takes the event criteria of the
                 // original's alphabetically first mapping, which is the same as index 0 in the
@@ -359,9 +359,9 @@ namespace norraVio.WizardTemplates.CloneAsset
                 StreamMappingGroup linkS = this.newStreamMappingGroups.LastOrDefault();
 
                 // compatibility checks for stream types
-                if (linkS.InputClientStream.Type == StreamType.Alphanumeric || linkS.InputClientStream.Type == StreamType.Boolean)
+                if (linkS.InputClientStream.Type == StreamType.String || linkS.InputClientStream.Type == StreamType.Packet)
                 {
-                    if (newServerStr.Type == StreamType.Double || newServerStr.Type == StreamType.Long)
+                    if (newServerStr.Type == StreamType.CriticalNumeric || newServerStr.Type == StreamType.Numeric)
                     {
                         _errorMessage = $"Cannot map the alphanumeric client stream {linkS.InputClientStream.Name} to the numeric server stream {newServerStr.Name}.";
                         return false;
@@ -371,8 +371,8 @@ namespace norraVio.WizardTemplates.CloneAsset
                 // use the event criteria in order from the stream mappings of the originalSmg while the newly created cloned client stream mapping has
                 // fewer stream mappings than the original SMG, otherwise the last one
 
-                bool isNumericClientStream = linkS.InputClientStream.Type == StreamType.Long ||
-                    linkS.InputClientStream.Type == StreamType.Double;
+                bool isNumericClientStream = linkS.InputClientStream.Type == StreamType.Numeric ||
+                    linkS.InputClientStream.Type == StreamType.CriticalNumeric;
                 EventCriteriaBase eventCriteriaToAssign;
 
                 // Continuation rows take event criteria from the original group's mappings sorted

@@ -3,7 +3,6 @@ using rIoTShared.StreamMappingGroups;
 using rIoTUi;
 using rIoTUi.Wizard;
 using System;
-using System.Data;
 using System.Windows.Forms;
 using rIoTCommon;
 
