@@ -43,6 +43,7 @@ namespace norraVio.Tests
             Assert.True(Serializer.EncryptAndSerializeObject(ProjectConfig.GRef, ProjectConfig.GRef.FullFilePath, out error), error);
             path = ProjectConfig.GRef.FullFilePath;
             form = new ExplorerForm(new[] { path });
+            form.LoadUi();
         }
 
         void Reopen()

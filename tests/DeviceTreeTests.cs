@@ -61,7 +61,7 @@ namespace norraVio.Tests
             string path = Path.Combine(_dir, "T.rproj");
             if (ExplorerForm.GRef == null || ExplorerForm.GRef.IsDisposed)
             {
-                new ExplorerForm(new[] { path });
+                new ExplorerForm(new[] { path }).LoadUi();
                 return;
             }
             Assert.True(ExplorerDriver.LoadProject(path, out string error), error);

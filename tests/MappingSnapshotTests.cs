@@ -61,6 +61,7 @@ namespace norraVio.Tests
             Assert.True(ExplorerDriver.SaveExistingProject(out error), error);
             path = ProjectConfig.GRef.FullFilePath;
             form = new ExplorerForm(new[] { path });
+            form.LoadUi();
         }
 
         void Reopen()

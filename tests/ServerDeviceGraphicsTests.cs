@@ -46,7 +46,9 @@ namespace norraVio.Tests
             var opened = new ManualResetEventSlim();
             var ui = new Thread(() =>
             {
-                IntPtr handle = new ExplorerForm(new[] { project.FullFilePath }).Handle;
+                var form = new ExplorerForm(new[] { project.FullFilePath });
+                IntPtr handle = form.Handle;
+                form.LoadUi();
                 opened.Set();
                 Application.Run();
             }) { IsBackground = true };

@@ -87,7 +87,9 @@ namespace norraVio
                     MessageBox.Show(this, errorMessage, "norraVio", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
-            LoadUi();
+            // Once the window exists, so that the selection's worker task hands its menu and list
+            // changes to the UI thread.
+            Load += (s, e) => LoadUi();
         }
 
         #endregion
