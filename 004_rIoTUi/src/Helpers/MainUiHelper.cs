@@ -125,8 +125,8 @@ namespace rIoTUi.Helpers
         #region Event Raisers
 
         /// <summary>
-        /// Cancels any refresh for the old item, then runs the driver's FilterMenuItems and
-        /// Selected on a worker task so the UI thread is not blocked.
+        /// On a worker task, so the UI thread is not blocked, cancels any refresh for the old item,
+        /// then runs the driver's FilterMenuItems and Selected.
         /// </summary>
         public void TreeViewSelectedLogic()
         {
@@ -143,11 +143,6 @@ namespace rIoTUi.Helpers
                 // Taken now: the task may run after later selections have changed TagSelected.
                 object tagSelected = TagSelected;
 
-                if (userChangedSelection && cancelDynamicRefresh != null)
-                {
-                    cancelDynamicRefresh();
-                }
-
                 // Not awaited, so errors inside the task are shown by its own catch, not by the
                 // outer one.
                 Task.Run(() =>
@@ -158,6 +153,16 @@ namespace rIoTUi.Helpers
                             // driver calls at the same time.
                             lock (refreshUiLock)
                             {
+                                // The tasks may run in any order: one that a later selection
+                                // superseded does nothing, and the current one cancels the refresh
+                                // that any earlier task started.
+                                if (tagSelected != previouslySelectedTag) { return; }
+
+                                if (userChangedSelection && cancelDynamicRefresh != null)
+                                {
+                                    cancelDynamicRefresh();
+                                }
+
                                 var selectionUiDriver = TypeToDriverHelper.GetSelectionUiDriver(tagSelected?.GetType());
 
                                 if (selectionUiDriver == null) { return; }
