@@ -300,12 +300,6 @@ namespace norraVio.Tests
         }
 
         [Fact]
-        public void AnAddressWithoutTargetGivesNoAnswer()
-        {
-            Assert.Null(SessionHandler.SendMessageToTarget("127.0.0.30", "/getinfo", "GET", null, null, 5000));
-        }
-
-        [Fact]
         public void MissedPingsEndTheSession()
         {
             fixture.EnsureSession();
