@@ -17,6 +17,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -220,6 +221,27 @@ namespace norraVio.Tests
             Assert.True(RestMapTemplateUiDriver.GRef.DeleteRestEndpoints(rIoTConfig.GRef.RestEndpointList, out _, out List<string> errors, out error), error);
             Reopen();
             Assert.Empty(rIoTConfig.GRef.RestEndpointList);
+        }
+
+        [Fact]
+        public void TickedTagRowsOfAnEditedEndpointAreDeleted()
+        {
+            RestMapTemplateBase powerBi = RestGeneral.GetMapTemplate(RestGeneral.c_PowerBi);
+            var tags = new ConcurrentDictionary<string, string>(new Dictionary<string, string> { { "line", "A" }, { "zone", "north" }, { "shift", "1" } });
+            RestEndpoint endpoint = new RestEndpoint("ep", "http://127.0.0.1/", "key", true, tags, powerBi);
+            Assert.True(RestMapTemplateUiDriver.GRef.AddRestEndpoint(endpoint, out string error), error);
+            Finish(new AddOrEditRestEndpointPage1(powerBi, endpoint));
+            var page2 = new AddOrEditRestEndpointPage2(endpoint);
+            page2.LoadPage();
+            string ticked = page2.Controls.Find("tagKey2TextBox", true).Single().Text;
+            page2.Controls.Find("delete2CheckBox", true).OfType<CheckBox>().Single().Checked = true;
+            Button delete = page2.Controls.Find("deleteSelectedButton", true).OfType<Button>().Single();
+            Assert.True(delete.Enabled);
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(delete, new object[] { EventArgs.Empty });
+            Assert.True(page2.ControlsCompleted() && page2.Save(), page2.ValidationMessage);
+            Assert.True(RestEndpointUiDriver.GRef.UpdateExistingRestEndpoint(RestEndpointProps.RestEndpoint, RestEndpointProps.NameBeforeEdit, out error), error);
+            Reopen();
+            Assert.Equal(new[] { "line", "shift", "zone" }.Where(k => k != ticked), rIoTConfig.GRef.RestMapTemplateDictionaries[powerBi]["ep"].Tags.Keys.OrderBy(k => k));
         }
 
         [Fact]

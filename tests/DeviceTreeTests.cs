@@ -15,6 +15,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -360,6 +361,21 @@ namespace norraVio.Tests
 
             Assert.DoesNotContain(SaveAndReopen().AllGenericDeviceCategories.Keys, k => k.Display.StartsWith("gc"));
             Assert.DoesNotContain(rIoTConfig.GRef.ClientDeviceDictionaries.Keys, k => k.Display.StartsWith("gc"));
+        }
+
+        [Fact]
+        public void AddedGenericCategoryBringsItsRuntimeConfigFileIntoTheProject()
+        {
+            string library = Path.Combine(ProjectConfig.GRef.RuntimeLibsDirectory, "gc.dll"), config = Path.Combine(dir, "gc.conf");
+            File.WriteAllText(library, string.Empty);
+            File.WriteAllText(config, "port=1");
+            Step(new AddOrEditGenericDeviceCategoryPage1(true), "genericDeviceCategoryNameTextBox", "gc", "runtimeLibSelectedLabel", library,
+                "runtimeLibNamespaceTextBox", "gc", "runtimeConfigFileSelectedLabel", config);
+            typeof(DeviceSubTypeUiDriver).GetMethod("addGenericDeviceCategoryWizard_WizardCompleted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(DeviceSubTypeUiDriver.GRef, null);
+            for (int i = 0; i < 100 && GenericDeviceCategoryProps.GenericDeviceCategory != null; i++) { Thread.Sleep(100); }
+
+            Assert.Contains(SaveAndReopen().AllGenericDeviceCategories.Keys, k => k.Display == "gc");
+            Assert.Equal("port=1", File.ReadAllText(Path.Combine(ProjectConfig.GRef.GenericRuntimeConfigsDirectory, "gc.conf")));
         }
     }
 }

@@ -11,6 +11,7 @@ using rIoTShared.EventCriteria;
 using rIoTShared.RestApi;
 using rIoTShared.SnapshotGroups;
 using rIoTShared.StreamMappingGroups;
+using rIoTUi;
 using rIoTUi.Helpers;
 using rIoTUi.Wizard;
 using System;
@@ -173,6 +174,19 @@ namespace norraVio.Tests
             Assert.True(StreamMappingGroupUiDriver.GRef.DeleteStreamMappingGroup(rIoTConfig.GRef.StreamMappingGroups["G2"], out error), error);
             Reopen();
             Assert.Empty(rIoTConfig.GRef.StreamMappingGroups);
+        }
+
+        [Fact]
+        public void AnEditedMappingKeepingItsNameShowsTheEditInTheTree()
+        {
+            StreamMappingGroup group = Group("G1", MappingType.Email);
+            WizardForm wizard = Wizard(new AddOrEditStreamMappingGroupPage1(group), new AddOrEditStreamMappingGroupPage2(group));
+            Set(Next(wizard, 2), "customMessage1TextBox", "edited");
+            Next(wizard);
+            Assert.Equal(DialogResult.OK, wizard.DialogResult);
+            Assert.True(StreamMappingGroupUiDriver.GRef.UpdateExistingStreamMappingGroup(StreamMappingGroupProps.StreamMappingGroup, StreamMappingGroupProps.NameBeforeEdit, out string error), error);
+            TreeNode node = Find<TreeView>(form).GetAllNodes().Single(n => n.Tag is EmailMapping);
+            Assert.Equal("edited", ((EmailMapping)node.Tag).CustomMessage);
         }
 
         [Fact]

@@ -183,6 +183,22 @@ namespace norraVio.Tests
         }
 
         [Fact]
+        public void UploadedLocalM2xDeviceKeepsItsStreams()
+        {
+            Assert.True(AttM2xInterface.GRef.StartClient(Key).Result);
+            var heater = new Device("heater", "", new ConcurrentDictionary<string, object>(), DeviceCategories.AttM2x);
+            Assert.True(UiDrivers.DeviceCategoryUiDriver.GRef.AddDevice(heater, out string error, false, false), error);
+            Assert.True(UiDrivers.DeviceUiDriver.GRef.AddStreamToDevice(new DeviceStream("power", heater, StreamType.Numeric, "W"), out error, false, false), error);
+            typeof(UiDrivers.DeviceCategoryUiDriver).GetMethod("AddLocalM2xDevicesToServer", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(UiDrivers.DeviceCategoryUiDriver.GRef, new object[] { new List<Device> { heater } });
+
+            Device uploaded = Local(DeviceCategories.AttM2x, "heater");
+            Assert.True(ServerDeviceAttributes.AttM2x.GetDeviceId(uploaded, out string id));
+            Assert.Equal("power", (string)ServerDevicesFixture.M2x(HttpMethod.Get, "/devices/" + id + "/streams")["streams"].Single()["name"]);
+            Assert.Same(uploaded, uploaded.Streams["power"].ParentDevice);
+        }
+
+        [Fact]
         public void PredixDeviceGetsItsTagsAndRefusesAWrongSecret()
         {
             ServerDevicesFixture.PredixIngest("flow", 12.5);
@@ -264,6 +280,29 @@ namespace norraVio.Tests
             Assert.Equal(Color.White.ToArgb(), at(350, 10));
             Assert.True(Enumerable.Range(400, 100).Sum(x => Enumerable.Range(0, 100).Count(y => bitmap.GetPixel(x, y).R < 128)) > 1000, "42.5 is not drawn");
             Assert.Equal(Color.White.ToArgb(), at(550, 50));
+        }
+
+        [Fact]
+        public async Task AStreamWithNoValueYetLeavesTheOtherGraphicsUpdating()
+        {
+            Device still = ServerDevicesFixture.M2xDevice("still", 42.5, "on");
+            Assert.True(UiDrivers.DeviceCategoryUiDriver.GRef.AddDevice(still, out string error, false, false), error);
+            still.Streams["temperature"] = new DeviceStream("temperature", still, StreamType.Numeric);
+            still.Streams["empty"] = new DeviceStream("empty", still, StreamType.String);
+            ServerDevicesFixture.M2x(HttpMethod.Put, "/devices/" + still.DeviceAttributes["deviceid"] + "/streams/empty", new { type = "alphanumeric" });
+            var ranges = new ColorRangeEffect(new SortedDictionary<double, Color> { { 50, Color.Yellow } });
+            var config = new DynamicGraphicsConfig { SvgFileBytes = Encoding.UTF8.GetBytes("<svg xmlns='http://www.w3.org/2000/svg' width='200' height='100'>"
+                + "<rect id='empty' width='100' height='100' fill='gray'/><rect id='range' x='100' width='100' height='100' fill='gray'/></svg>") };
+            config.DynamicGraphics["empty"] = new ColorGraphic("empty", "on", Color.Gray, Color.Lime, DeviceCategories.AttM2x, "still", "empty", "empty");
+            config.DynamicGraphics["range"] = new ColorRangeGraphic("range", -1, Color.Empty, ranges, DeviceCategories.AttM2x, "still", "temperature", "range");
+
+            var animator = new DynamicGraphicsAnimator(rIoTConfig.GRef, config);
+            foreach (DynamicGraphicsRenderResult result in new[] { await animator.UpdateDynamicGraphicsLatest(200, 100), await animator.UpdateDynamicGraphicsHistorical(200, 100, DateTime.Now) })
+            {
+                Assert.True(result.Success, result.ErrorMessage);
+                Assert.Equal(Color.Gray.ToArgb(), result.NewBitmap.GetPixel(50, 50).ToArgb());
+                Assert.Equal(Color.Yellow.ToArgb(), result.NewBitmap.GetPixel(150, 50).ToArgb());
+            }
         }
 
         [Fact]

@@ -32,7 +32,7 @@ namespace norraVio.Forms
         {
             foreach (var h in EnvironmentTypeHelper.GetEnvironmentSupportedHardwareTypes(_environmentType))
             {
-                // Unsupported is filtered out so it can never be offered, even if the helper
+                // Unassigned is filtered out so it can never be offered, even if the helper
                 // returns it.
                 if (h == HardwareType.Unassigned)
                     continue;

@@ -368,8 +368,8 @@ namespace norraVio.ServerInterfaces {
 
                     foreach (dynamic stream in streams) {
 
-                        // Only "numeric" maps to Continuous. Every other server type, for example
-                        // "alphanumeric", becomes Discrete.
+                        // Only "numeric" maps to Numeric. Every other server type, for example
+                        // "alphanumeric", becomes String.
                         var type = stream.type == "numeric" ? StreamType.Numeric : StreamType.String;
 
                         var newStreamDevice = new DeviceStream((string)stream.name, _device, type, (string)stream.unit.label);
@@ -496,9 +496,9 @@ namespace norraVio.ServerInterfaces {
                     return false;
                 }
 
-                // Discrete and String map to "alphanumeric", and every other stream type maps to
-                // "numeric". UpdateExistingStreamOnDevice uses the opposite test, so the two agree
-                // only for these four types.
+                // String maps to "alphanumeric", and every other stream type maps to "numeric".
+                // UpdateExistingStreamOnDevice uses the opposite test, so the two agree only for
+                // String, Numeric and CriticalNumeric.
                 var attType = _stream.Type == StreamType.String
                     ? "alphanumeric" : "numeric";
 
@@ -554,8 +554,8 @@ namespace norraVio.ServerInterfaces {
                     return false;
                 }
 
-                // Only Continuous and Enum map to "numeric", and every other stream type maps to
-                // "alphanumeric".
+                // Only Numeric and CriticalNumeric map to "numeric", and every other stream type
+                // maps to "alphanumeric".
                 var type = _stream.Type == StreamType.Numeric || _stream.Type == StreamType.CriticalNumeric ?
                     "numeric" : "alphanumeric";              
 

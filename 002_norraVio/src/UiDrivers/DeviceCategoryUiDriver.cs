@@ -1458,8 +1458,9 @@ namespace norraVio.UiDrivers
                         foreach (DeviceStream stream in localDevice.Streams.Values)
                         {
                             // Streams come from the local device but are added to the server copy
-                            // now in the config. Each stream failure is reported on its own, and
-                            // the device is still returned.
+                            // now in the config, so they take it as their parent. Each stream
+                            // failure is reported on its own, and the device is still returned.
+                            stream.ParentDevice = serverDevice;
                             if (!DeviceUiDriver.GRef.AddStreamToDevice(stream, out imError, false, true))
                             {
                                 ExtendedErrorForm ee = new ExtendedErrorForm("There was an error with adding local stream named " + stream.Name + " to the new ATT M2X server device named " + serverDevice.Name + ": " + imError, true);

@@ -215,7 +215,7 @@ namespace norraVio.UiDrivers
         {
             if (_stream.LastStreamData == null)
             {
-                // A stream with no data gets a placeholder: value 0, quality NoDataFromAdapter,
+                // A stream with no data gets a placeholder: value 0, quality Unset,
                 // not forced. This assigns into the stream itself, so it no longer has null data
                 // afterwards.
                 _stream.LastStreamData = new StreamData(DateTime.Now, 0, Quality.Unset, false);

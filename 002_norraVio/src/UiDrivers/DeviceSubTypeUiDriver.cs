@@ -339,6 +339,16 @@ namespace norraVio.UiDrivers
                         File.Copy(GenericDeviceCategoryProps.RuntimeLibPath, runtimeLibRelToAbsPath, true);
                     }
 
+                    // A runtime config file is optional; an empty or null path skips it.
+                    if (!string.IsNullOrEmpty(GenericDeviceCategoryProps.RuntimeConfigFilePath))
+                    {
+                        string runtimeConfigRelToAbsPath = Path.Combine(ProjectConfig.GRef.GenericRuntimeConfigsDirectory, Path.GetFileName(GenericDeviceCategoryProps.RuntimeConfigFilePath));
+                        if (runtimeConfigRelToAbsPath != GenericDeviceCategoryProps.RuntimeConfigFilePath)
+                        {
+                            File.Copy(GenericDeviceCategoryProps.RuntimeConfigFilePath, runtimeConfigRelToAbsPath, true);
+                        }
+                    }
+
                     if (GenericDeviceCategoryProps.AuxLibPaths != null)
                     {
                         foreach (string auxLibPath in GenericDeviceCategoryProps.AuxLibPaths)

@@ -265,10 +265,16 @@ namespace norraVio.UiDrivers
                 }
 
                 // Adds a mapping only when no node tagged with it exists under its subtype node,
-                // so existing mappings are not added twice.
-                if (treeViewHelper.GetTreeNodeByTag(smb, tn.Nodes) == null)
+                // so existing mappings are not added twice; an existing node takes the edited
+                // mapping as its tag.
+                TreeNode mappingTreeNode = treeViewHelper.GetTreeNodeByTag(smb, tn.Nodes);
+                if (mappingTreeNode == null)
                 {
                     (TypeToDriverHelper.GetTreeViewDriver(typeof(StreamMappingBase)) as ITreeViewDriver<StreamMappingBase>).AddToTreeView(smb);
+                }
+                else
+                {
+                    treeViewHelper.SetTreeNodeTag(mappingTreeNode, smb);
                 }
             }
             #endregion

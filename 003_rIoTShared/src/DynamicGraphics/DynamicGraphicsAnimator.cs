@@ -62,7 +62,7 @@ namespace rIoTShared.DynamicGraphics
                 }
 
                 var streamDataValueResponse = await device.DataQuerySource.GetStreamLatestValue(stream);
-                if(!streamDataValueResponse.Success)
+                if(!streamDataValueResponse.Success && !streamDataValueResponse.NoDataExists)
                 {
                     result.ErrorMessage = streamDataValueResponse.ErrorMessage;
                     result.Success = false;
@@ -110,7 +110,7 @@ namespace rIoTShared.DynamicGraphics
                 }
 
                 var streamDataValueResponse = await device.DataQuerySource.GetStreamHistoricValues(stream, _endTime);
-                if (!streamDataValueResponse.Success)
+                if (!streamDataValueResponse.Success && !streamDataValueResponse.NoDataExists)
                 {
                     result.ErrorMessage = streamDataValueResponse.ErrorMessage;
                     result.Success = false;
@@ -259,11 +259,6 @@ namespace rIoTShared.DynamicGraphics
         }
         
 
-        /// <summary>
-        /// Visibility is shown through opacity 1 or 0. Both effects must be values that
-        /// Enum.ToObject accepts. A default other than Visible hides the element. An event value
-        /// other than Hidden shows it.
-        /// </summary>
         private SvgElement UpdateTextGraphic(string _value, SvgElement _svgElementToUpdate)
         {
             // A text element shows the value; any other element gets it as its only text content.
@@ -280,6 +275,11 @@ namespace rIoTShared.DynamicGraphics
             return _svgElementToUpdate;
         }
 
+        /// <summary>
+        /// Visibility is shown through opacity 1 or 0. Both effects must be values that
+        /// Enum.ToObject accepts. A default other than Visible hides the element. An event value
+        /// other than Hidden shows it.
+        /// </summary>
         private SvgElement UpdateVisibilityGraphic(DynamicGraphicBase _dynamicGraphic, object _value, SvgElement _svgElementToUpdate)
         {
             var defaultVisibility = (Visibility)Enum.ToObject(typeof(Visibility), _dynamicGraphic.DefaultEffect);

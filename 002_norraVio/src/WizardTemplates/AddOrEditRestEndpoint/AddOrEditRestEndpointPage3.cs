@@ -165,7 +165,6 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
                 if (MessageBox.Show(this, "Are you sure you wish to decrease the number of tags? If so, click Yes and rows will be removed, the removed rows will not be saved into the endpoint definition until you click Finish though.", "Decrease Tags?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return;
             
             TextBox firstTagKeyTextBox = new TextBox();
-            deleteRowCheckBoxes = new List<CheckBox>();
             UtilityMethods.BeginInvokeIfRequired(this, (MethodInvoker)(() =>
             {
                 tagsTableLayoutPanel.SuspendLayout();
@@ -176,7 +175,10 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
                 if (previousNumTags > numTags)      // if decreasing number of props, just remove the extra rows at the end, instead of recreating each prop row
                 {
                     for (int i = previousNumTags; i > numTags; i--)
+                    {
                         UtilityMethods.RemoveTableLayoutRow(tagsTableLayoutPanel, i - 1);
+                        deleteRowCheckBoxes.RemoveAt(i - 1);
+                    }
                 }
                 else
                 {
@@ -278,6 +280,11 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
                     rowOffset++;
                 }
             }
+            // The rows are built again from the remaining tags, as the kept rows would otherwise
+            // show the texts of the rows that were in their places.
+            for (; previousNumTags > 0; previousNumTags--)
+                UtilityMethods.RemoveTableLayoutRow(tagsTableLayoutPanel, previousNumTags - 1);
+            deleteRowCheckBoxes.Clear();
             numberOfTagsNumericUpDown.Value = restEndpointToEdit.Tags.Count == 0 ? 1 : restEndpointToEdit.Tags.Count;
             UpdateTagsPanel((int)numberOfTagsNumericUpDown.Value);
         }

@@ -272,8 +272,8 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
         {
             clientStreamSelected = ((ComboBoxItem<DeviceStream>)clientStreamComboBox.SelectedItem).Value;
 
-            // Boolean streams count as numeric here, so they are offered the numeric-only criteria
-            // too.
+            // CriticalNumeric streams count as numeric here, so they are offered the numeric-only
+            // criteria too.
             LoadEventCriterias(clientStreamSelected.Type == StreamType.CriticalNumeric || clientStreamSelected.Type == StreamType.Numeric);
 
             eventCriteriaComboBox.Enabled = true;

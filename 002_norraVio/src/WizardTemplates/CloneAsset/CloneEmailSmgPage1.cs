@@ -425,12 +425,12 @@ namespace norraVio.WizardTemplates.CloneAsset
                 _clonedSmg = new StreamMappingGroup(mappingName, clientDevice, clientStream, originalSmg.TransmissionCriteria,
                     new ConcurrentDictionary<string, StreamMappingBase>(), originalSmg.ScaleMultiplier, originalSmg.ScaleConstant);
 
-                bool isStringClientStream = clientStream.Type == StreamType.Numeric || clientStream.Type == StreamType.CriticalNumeric;
+                bool isStringClientStream = clientStream.Type == StreamType.String;
                 // Mappings are paired with the original's mappings in name order. A new clone's
                 // first e-mail takes the event criteria of the first mapping by name.
                 var firstMapping = originalSmg.Mappings.Values.OrderBy(sm => sm.Name).FirstOrDefault();
                 var eventToMapTo = firstMapping.EventCriteria;
-                if (!isStringClientStream && EventCriteriaBase.NumericOnlyEventCriteria.Contains(eventToMapTo.Type))
+                if (isStringClientStream && EventCriteriaBase.NumericOnlyEventCriteria.Contains(eventToMapTo.Type))
                 {
                     _errorMessage = string.Format("Cannot map the alphanumeric client stream {0} to the numeric only event criteria {1}.", clientStream.Name, eventToMapTo.GetNameWithType());
                     return false;
@@ -466,7 +466,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                     return false;
                 }
 
-                bool isStringClientStream = originalSmg.InputClientStream.Type == StreamType.Numeric || originalSmg.InputClientStream.Type == StreamType.CriticalNumeric;
+                bool isStringClientStream = originalSmg.InputClientStream.Type == StreamType.String;
                 EventCriteriaBase eventToMapTo;
                 // scroll down one record if this not the first one to clone
                 if (originalSmg.Mappings.Count > clonedSmg.Mappings.Count)
@@ -474,7 +474,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 else
                     eventToMapTo = originalSmg.Mappings.Values.OrderBy(sm => sm.Name).LastOrDefault().EventCriteria;
 
-                if (!isStringClientStream && EventCriteriaBase.NumericOnlyEventCriteria.Contains(eventToMapTo.Type))
+                if (isStringClientStream && EventCriteriaBase.NumericOnlyEventCriteria.Contains(eventToMapTo.Type))
                 {
                     _errorMessage = string.Format("Cannot map the alphanumeric client stream {0} to the numeric only event criteria {1}.", clonedSmg.InputClientStream.Name, eventToMapTo.GetNameWithType());
                     return false;

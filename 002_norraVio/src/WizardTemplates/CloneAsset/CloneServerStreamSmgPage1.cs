@@ -296,7 +296,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 // compatibility checks for stream types
                 if (newClientStr.Type == StreamType.String || newClientStr.Type == StreamType.Packet)
                 {
-                    // Only text or boolean clients going to numeric servers are rejected. A
+                    // Only String or Packet clients going to numeric servers are rejected. A
                     // numeric client may map to a server stream of any type.
                     if (newServerStr.Type == StreamType.CriticalNumeric || newServerStr.Type == StreamType.Numeric)
                     {
@@ -323,7 +323,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 // continuation rule.
                 var eventCriteriaToAssign = originalSmg.Mappings.Values.OrderBy(sm => sm.Name).FirstOrDefault().EventCriteria;
 
-                // Only Long and Double count as numeric here, so Boolean and Alphanumeric client
+                // Only Numeric and CriticalNumeric count as numeric here, so String and Packet client
                 // streams fail when the chosen criteria are numeric-only. The group is already
                 // built at this point, but returning false keeps it out of newStreamMappingGroups.
                 if (!isNumericClientStream && EventCriteriaBase.NumericOnlyEventCriteria.Contains(eventCriteriaToAssign.Type))

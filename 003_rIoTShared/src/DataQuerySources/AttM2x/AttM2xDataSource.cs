@@ -250,12 +250,13 @@ namespace rIoTShared.DataQuerySources.AttM2x
                 try
                 {
                     JArray dataPoints = (JArray)responseAsJson["values"];
-                    // An empty array means no point exists at or before _endTime. This path
-                    // returns without setting NoDataExists, unlike the catch below.
+                    // An empty array means no point exists at or before _endTime, which is reported
+                    // as NoDataExists like the catch below.
                     if (dataPoints.Count == 0)
                     {
                         singleData.ErrorMessage = "No data exists at the time queried for the stream named " + _stream.Name +
                         " on the device named " + device.Name + " on the ATT M2X server.";
+                        singleData.NoDataExists = true;
                         return singleData;
                     }
 
