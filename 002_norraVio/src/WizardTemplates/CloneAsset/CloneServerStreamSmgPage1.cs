@@ -323,7 +323,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 // continuation rule.
                 var eventCriteriaToAssign = originalSmg.Mappings.Values.OrderBy(sm => sm.Name).FirstOrDefault().EventCriteria;
 
-                // Only Numeric and CriticalNumeric count as numeric here, so String and Packet client
+                // Only Numeric and CriticalNumeric count as numeric, so String and Packet client
                 // streams fail when the chosen criteria are numeric-only. The group is already
                 // built at this point, but returning false keeps it out of newStreamMappingGroups.
                 if (!isNumericClientStream && EventCriteriaBase.NumericOnlyEventCriteria.Contains(eventCriteriaToAssign.Type))
