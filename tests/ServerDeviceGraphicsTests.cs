@@ -298,5 +298,37 @@ namespace norraVio.Tests
                 }
             }) { IsBackground = true }.Start();
         }
+
+        [Fact]
+        public void ViewAtAPastTimeDrawsTheValueOfThatTime()
+        {
+            Device lamp = ServerDevicesFixture.M2xDevice("lamp", 1, "off");
+            ServerDevicesFixture.M2x(HttpMethod.Put, "/devices/" + lamp.DeviceAttributes["deviceid"] + "/streams/state/value", new { value = "on", timestamp = DateTime.UtcNow.AddMinutes(-2).ToString("o") });
+            Assert.True(UiDrivers.DeviceCategoryUiDriver.GRef.AddDevice(lamp, out string error, false, false), error);
+            lamp.Streams["state"] = new DeviceStream("state", lamp, StreamType.String);
+            DynamicGraphicsConfig.GRef = new DynamicGraphicsConfig { SvgFileBytes = Encoding.UTF8.GetBytes("<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><rect id='lamp' width='100' height='100' fill='gray'/></svg>") };
+            DynamicGraphicsConfig.GRef.DynamicGraphics["lamp"] = new ColorGraphic("lamp", "on", Color.Gray, Color.Lime, DeviceCategories.AttM2x, "lamp", "state", "lamp");
+
+            Form form = (Form)ExplorerForm.GRef.Invoke(new Func<Form>(() => { var f = new Forms.ViewDynamicGraphicsForm(); f.Show(); return f; }));
+            Func<string> shown = () => (string)form.Invoke(new Func<string>(() =>
+            {
+                var image = (Bitmap)form.Controls.OfType<PictureBox>().Single().Image;
+                return image == null ? "nothing" : image.GetPixel(image.Width / 2, image.Height / 2).ToArgb() == Color.Lime.ToArgb() ? "on" : "off";
+            }));
+            Action<string> drawn = value =>
+            {
+                for (int i = 0; i < 150 && shown() != value; i++) Thread.Sleep(100);
+                Assert.True(shown() == value, (string)form.Invoke(new Func<string>(() => form.Controls.OfType<Label>().Single().Text)));
+            };
+            drawn("off");
+            form.Invoke(new Action(() =>
+            {
+                Control panel = form.Controls.OfType<FlowLayoutPanel>().Single();
+                panel.Controls.OfType<DateTimePicker>().Single().Value = DateTime.Now.AddMinutes(-1);
+                panel.Controls.OfType<Button>().Single(b => b.Text == "Show at time").PerformClick();
+            }));
+            drawn("on");
+            form.Invoke(new Action(form.Close));
+        }
     }
 }

@@ -320,5 +320,42 @@ namespace norraVio.Tests
                 fixture.StartTarget();
             }
         }
+
+        [Fact]
+        public void LoggingModeSetInThePropertiesFormReachesTheTarget()
+        {
+            fixture.EnsureSession();
+            bool before = SessionHandler.ConnectedTargetInfo.Properties.LoggingMode;
+            fixture.Ui(() =>
+            {
+                var form = new ConnectedTargetPropertiesForm();
+                form.Show();
+                form.Controls.OfType<Button>().Single(b => b.Text.StartsWith("Turn logging")).PerformClick();
+                form.Close();
+                return 0;
+            });
+            Assert.Equal(!before, JsonConvert.DeserializeObject<TargetInfo>(TargetFixture.Get("/getinfo")).Properties.LoggingMode);
+            Assert.Equal(!before, SessionHandler.ConnectedTargetInfo.Properties.LoggingMode);
+        }
+
+        [Fact]
+        public void GraphicsUploadedFromTheTargetReplaceTheProjectsGraphics()
+        {
+            fixture.EnsureSession();
+            rIoTShared.DynamicGraphics.DynamicGraphicsConfig.GRef = new rIoTShared.DynamicGraphics.DynamicGraphicsConfig { SvgFileBytes = Encoding.UTF8.GetBytes("<svg/>") };
+            Assert.True(ProjectConfig.GRef.SaveDynamicGraphicsConfig(out string error), error);
+            DownloadOrUploadAssetsProps.rIoTConfigFile = DownloadOrUploadAssetsProps.FirmwareFiles = DownloadOrUploadAssetsProps.ExtensionFiles = false;
+            DownloadOrUploadAssetsProps.GraphicsFiles = true;
+            NetworkingDriver.DownloadAssetsToTarget().Wait();
+
+            foreach (string file in Directory.GetFiles(ProjectConfig.GRef.GraphicsDirectory)) File.Delete(file);
+            string stale = Path.Combine(ProjectConfig.GRef.GraphicsDirectory, "stale.svg");
+            File.WriteAllText(stale, "<svg/>");
+            rIoTShared.DynamicGraphics.DynamicGraphicsConfig.GRef = null;
+            NetworkingDriver.UploadAssetsFromTarget().Wait();
+
+            Assert.False(File.Exists(stale));
+            Assert.Equal("<svg/>", Encoding.UTF8.GetString(rIoTShared.DynamicGraphics.DynamicGraphicsConfig.GRef.SvgFileBytes));
+        }
     }
 }

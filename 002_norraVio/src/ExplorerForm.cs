@@ -342,12 +342,14 @@ namespace norraVio
             targetMenu.DropDownItems.Add("Download assets to target", null, (s, e) => MenuOptionClicked(MenuOption.DownloadAssetsToTarget));
             targetMenu.DropDownItems.Add("Upload assets from target", null, (s, e) => MenuOptionClicked(MenuOption.UploadAssetsFromTarget));
             targetMenu.DropDownItems.Add("Upload error logs", null, (s, e) => new UploadErrorLogsForm { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this));
+            targetMenu.DropDownItems.Add("Connected target properties", null, (s, e) => ConnectedTargetPropertiesForm.Open(this));
             ToolStripMenuItem settingsMenu = new ToolStripMenuItem("Settings");
             settingsMenu.DropDownItems.Add("Outbound email settings", null, (s, e) => ConfigureOutboundEmailSettings());
             extensionsMenuItem = new ToolStripMenuItem("Extensions") { Visible = false };
             menuStrip.Items.AddRange(new ToolStripItem[] { fileMenu, targetMenu, settingsMenu, extensionsMenuItem });
             ToolStripMenuItem graphicsMenu = new ToolStripMenuItem("Graphics");
             graphicsMenu.DropDownItems.Add("Configure dynamic graphics", null, (s, e) => new ConfigureDynamicGraphicsForm { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this));
+            graphicsMenu.DropDownItems.Add("View dynamic graphics", null, (s, e) => new ViewDynamicGraphicsForm { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this));
             menuStrip.Items.Add(graphicsMenu);
 
             StatusStrip statusStrip = new StatusStrip();

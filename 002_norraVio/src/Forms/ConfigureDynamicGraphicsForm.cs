@@ -162,8 +162,7 @@ namespace norraVio.Forms
 		}
 
 		/// <summary>
-		/// Renders the drawing from the mapped streams' latest values; a failed render keeps the
-		/// last picture and shows why.
+		/// Renders the drawing from the mapped streams' latest values.
 		/// </summary>
 		private async void renderTimer_Tick(object sender, EventArgs e)
 		{
@@ -172,23 +171,31 @@ namespace norraVio.Forms
 				return;
 			}
 			renderTimer.Stop();
+			await Render(svgPictureBox, statusLabel, () => animator = animator ?? new DynamicGraphicsAnimator(rIoTConfig.GRef, DynamicGraphicsConfig.GRef), (current, width, height) => current.UpdateDynamicGraphicsLatest(width, height));
+			renderTimer?.Start();
+		}
+
+		/// <summary>
+		/// Has _update draw the animator that _animator gives into the picture box, off the UI
+		/// thread; a failed render keeps the last picture and shows why.
+		/// </summary>
+		public static async Task Render(PictureBox _pictureBox, Label _statusLabel, Func<DynamicGraphicsAnimator> _animator, Func<DynamicGraphicsAnimator, int, int, Task<DynamicGraphicsRenderResult>> _update)
+		{
 			try
 			{
-				animator = animator ?? new DynamicGraphicsAnimator(rIoTConfig.GRef, DynamicGraphicsConfig.GRef);
-				DynamicGraphicsAnimator current = animator;
-				int width = svgPictureBox.Width, height = svgPictureBox.Height;
-				DynamicGraphicsRenderResult result = await Task.Run(() => current.UpdateDynamicGraphicsLatest(width, height));
+				DynamicGraphicsAnimator current = _animator();
+				int width = _pictureBox.Width, height = _pictureBox.Height;
+				DynamicGraphicsRenderResult result = await Task.Run(() => _update(current, width, height));
 				if (result.HasBitmap)
 				{
-					svgPictureBox.Image = result.NewBitmap;
+					_pictureBox.Image = result.NewBitmap;
 				}
-				statusLabel.Text = result.Success ? "Rendered at " + DateTime.Now.ToLongTimeString() : result.ErrorMessage;
+				_statusLabel.Text = result.Success ? "Rendered at " + DateTime.Now.ToLongTimeString() : result.ErrorMessage;
 			}
 			catch (Exception ex)
 			{
-				statusLabel.Text = ex.Message;
+				_statusLabel.Text = ex.Message;
 			}
-			renderTimer?.Start();
 		}
 	}
 }

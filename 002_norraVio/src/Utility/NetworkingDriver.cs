@@ -557,6 +557,31 @@ namespace norraVio.Utility {
                     }
                 }
 
+                if (DownloadOrUploadAssetsProps.GraphicsFiles) {
+                    using (HttpWebResponse response = SessionHandler.SendMessageToConnectedTarget("/getgraphics", "GET", null, null, 15000)) {
+                        if (response != null) {
+                            using (StreamReader streamReader = new StreamReader(response.GetResponseStream())) {
+                                GraphicsDirectory gd = JsonConvert.DeserializeObject<GraphicsDirectory>(streamReader.ReadToEnd());
+                                if (gd == null) {
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Error, "The sent JSON was malformed and the uploaded graphics files object was corrupted."));
+                                }
+                                else {
+                                    foreach (string filename in Directory.GetFiles(ProjectConfig.GRef.GraphicsDirectory)) {
+                                        File.Delete(filename);
+                                    }
+
+                                    foreach (var file in gd.GraphicsFiles) {
+                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.GraphicsDirectory, file.Key), file.Value);
+                                    }
+
+                                    ProjectConfig.GRef.LoadDynamicGraphicsConfig();
+                                    ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Uploaded the graphics files from the connected target."));
+                                }
+                            }
+                        }
+                    }
+                }
+
                 ExplorerForm.GRef.RefreshUi(null);
             }
             catch (Exception ex) {

@@ -434,10 +434,7 @@ namespace norraVio.Utility
                 // null while the method still returns true.
                 rIoTConfig.GRef = loadedConfig as rIoTConfig;
 
-                // the project's dynamic graphics config, null when it has none saved yet
-                object loadedGraphicsConfig = null;
-                Serializer.DecryptAndDeserializeObject(Path.Combine(GraphicsDirectory, new DynamicGraphicsConfig().ConfigFileName), out loadedGraphicsConfig, out string graphicsError);
-                DynamicGraphicsConfig.GRef = loadedGraphicsConfig as DynamicGraphicsConfig;
+                LoadDynamicGraphicsConfig();
 
                 return true;
             }
@@ -448,6 +445,17 @@ namespace norraVio.Utility
                 _errorMessage = "There was an error on project initialize: " + e.ToString();
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Loads the project's dynamic graphics config from its graphics folder, null when it has
+        /// none saved yet.
+        /// </summary>
+        public void LoadDynamicGraphicsConfig()
+        {
+            object loadedGraphicsConfig = null;
+            Serializer.DecryptAndDeserializeObject(Path.Combine(GraphicsDirectory, new DynamicGraphicsConfig().ConfigFileName), out loadedGraphicsConfig, out string graphicsError);
+            DynamicGraphicsConfig.GRef = loadedGraphicsConfig as DynamicGraphicsConfig;
         }
 
         /// <summary>

@@ -15,9 +15,17 @@ namespace rIoTShared.DataQuerySources.GePredix
         /// Returns a result with Success false and an ErrorMessage on any failure; a request that
         /// succeeds but yields no parsable reading is a success with Data unset.
         /// </summary>
-        public async Task<SingleStreamData> GetStreamLatestValue(DeviceStream _stream)
+        public Task<SingleStreamData> GetStreamLatestValue(DeviceStream _stream)
         {
-            // Get the latest tag value for this device from the Predix instance
+            return GetStreamValue(_stream, "/v1/datapoints/latest?tags=" + _stream.Name);
+        }
+
+        /// <summary>
+        /// The first point that _query (a datapoints request) answers for the stream's tag.
+        /// </summary>
+        private async Task<SingleStreamData> GetStreamValue(DeviceStream _stream, string _query)
+        {
+            // Get the tag value for this device from the Predix instance
             SingleStreamData singleData = new SingleStreamData();
             Device device = _stream.ParentDevice;
 
@@ -42,7 +50,7 @@ namespace rIoTShared.DataQuerySources.GePredix
 
 
                 // Make the request
-                HttpResponseMessage response = await predixDeviceToHttpClient[device].GetAsync("/v1/datapoints/latest?tags=" + _stream.Name);
+                HttpResponseMessage response = await predixDeviceToHttpClient[device].GetAsync(_query);
                 // The body is read before the status check so a failed request can report the
                 // server's own error text.
                 string responseBody = await response.Content.ReadAsStringAsync();

@@ -20,9 +20,13 @@ namespace rIoTShared.DataQuerySources.GePredix
 
         #region - Interface Implementation -
 
-        public async Task<SingleStreamData> GetStreamHistoricValues(DeviceStream _stream, DateTime _endTime)
+        /// <summary>
+        /// The tag's last point at or before _endTime: its points up to then, newest first, one.
+        /// </summary>
+        public Task<SingleStreamData> GetStreamHistoricValues(DeviceStream _stream, DateTime _endTime)
         {
-            return new SingleStreamData();
+            string query = new Newtonsoft.Json.Linq.JObject { ["start"] = 0, ["end"] = new DateTimeOffset(_endTime).ToUnixTimeMilliseconds(), ["tags"] = new Newtonsoft.Json.Linq.JArray(new Newtonsoft.Json.Linq.JObject { ["name"] = _stream.Name, ["limit"] = 1, ["order"] = "desc" }) }.ToString(Formatting.None);
+            return GetStreamValue(_stream, "/v1/datapoints?query=" + Uri.EscapeDataString(query));
         }
 
         public async Task<StreamDataList> GetStreamHistoricPeriod(DeviceStream _stream, DateTime _startTime, DateTime _endTime)
