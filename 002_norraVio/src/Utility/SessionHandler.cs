@@ -351,6 +351,21 @@ namespace norraVio.Utility
                 AbortCurrentRequest(); // note: not in sendmessagelock, should fail anyway and just return out
 
                 missedPings = 0;
+
+                // Closed before the ending message is shown: under Mono a modal form under
+                // another modal one does not close.
+                if (Application.OpenForms["ViewDynamicGraphicsForm"] != null) // hacky...
+                {
+                    rIoTUi.UtilityMethods.BeginInvokeIfRequired(Application.OpenForms["ViewDynamicGraphicsForm"], delegate {
+                        Application.OpenForms["ViewDynamicGraphicsForm"].Close();
+                    });
+                }
+                if (Application.OpenForms["ConnectedTargetPropertiesForm"] != null)
+                {
+                    rIoTUi.UtilityMethods.BeginInvokeIfRequired(Application.OpenForms["ConnectedTargetPropertiesForm"], delegate {
+                        Application.OpenForms["ConnectedTargetPropertiesForm"].Close();
+                    });
+                }
                 
                 if (_timeOut)
                 {
@@ -384,19 +399,6 @@ namespace norraVio.Utility
                 if (ExplorerForm.RefreshScriptCancellationTokenSource != null)
                 {
                     ExplorerForm.RefreshScriptCancellationTokenSource.Cancel();
-                }
-
-                if (Application.OpenForms["ViewDynamicGraphicsForm"] != null) // hacky...
-                {
-                    rIoTUi.UtilityMethods.BeginInvokeIfRequired(Application.OpenForms["ViewDynamicGraphicsForm"], delegate {
-                        Application.OpenForms["ViewDynamicGraphicsForm"].Close();
-                    });
-                }
-                if (Application.OpenForms["ConnectedTargetPropertiesForm"] != null)
-                {
-                    rIoTUi.UtilityMethods.BeginInvokeIfRequired(Application.OpenForms["ConnectedTargetPropertiesForm"], delegate {
-                        Application.OpenForms["ConnectedTargetPropertiesForm"].Close();
-                    });
                 }
 
                 string log;
