@@ -163,11 +163,16 @@ namespace norraVio.Tests
                 group.Mappings.Keys.OrderBy(k => k, StringComparer.Ordinal));
             Assert.All(group.Mappings.Values, m => Assert.Same(group, m.ParentStreamMappingGroup));
 
+            TreeView tree = Find<TreeView>(form);
+            tree.SelectedNode = tree.GetAllNodes().Single(n => n.Tag == group);
             wizard = Wizard(new AddOrEditStreamMappingGroupPage1(group), new AddOrEditStreamMappingGroupPage2(group));
             Set(Page(wizard), "streamMappingGroupNameTextBox", "G2", "scaleConstantTextBox", "7");
             Next(wizard, 5);
             Assert.Equal(DialogResult.OK, wizard.DialogResult);
             Assert.True(StreamMappingGroupUiDriver.GRef.UpdateExistingStreamMappingGroup(StreamMappingGroupProps.StreamMappingGroup, StreamMappingGroupProps.NameBeforeEdit, out error), error);
+            // The list the selection reaches: the registered driver's, which is the first form's in this process.
+            var list = (ListViewHelper)typeof(UiDriver).GetField("listViewHelper", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(TypeToDriverHelper.GetSelectionUiDriver(typeof(StreamMappingGroup)));
+            Assert.True(SpinWait.SpinUntil(() => { lock (form.RefreshListViewLockObj) { return list.GetListViewItems().Count == 1 && list.GetListViewItems()[0].SubItems[5].Text == "7"; } }, 5000));
             Reopen();
             Assert.Equal(new[] { "G2" }, rIoTConfig.GRef.StreamMappingGroups.Keys);
             Assert.Equal((7.0, 3), (rIoTConfig.GRef.StreamMappingGroups["G2"].ScaleConstant, rIoTConfig.GRef.StreamMappingGroups["G2"].Mappings.Count));

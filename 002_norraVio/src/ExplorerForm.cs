@@ -87,9 +87,10 @@ namespace norraVio
                     MessageBox.Show(this, errorMessage, "norraVio", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
-            // Once the window exists, so that the selection's worker task hands its menu and list
-            // changes to the UI thread.
-            Load += (s, e) => LoadUi();
+            // Once the window is shown: the selection's worker task then hands its menu and list
+            // changes to the UI thread, and the list has been shown before rows reach it (under Mono
+            // a ListView changed before it is first shown never paints its rows).
+            Shown += (s, e) => LoadUi();
         }
 
         #endregion

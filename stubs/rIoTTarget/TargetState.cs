@@ -36,7 +36,7 @@ namespace rIoTTarget
         private string configHash;
         private string extensionsJson = "{\"RuntimeLibFiles\":{},\"AuxLibFiles\":{},\"GenericRuntimeConfigFiles\":{},\"GenericDeviceConfigFiles\":{}}";
         private string firmwareJson = "{\"ExecutableFiles\":{}}";
-        private string graphicsJson = "{}";
+        private string graphicsJson = "{\"GraphicsFiles\":{}}";
         private readonly List<KeyValuePair<DateTime, string>> errorLog = new List<KeyValuePair<DateTime, string>>();
 
         // Runtime view of the stored config: the parsed tree, its "$id" objects, and per stream the

@@ -308,6 +308,7 @@ namespace norraVio.UiDrivers
                 }
             }
             #endregion
+            refreshUi.Invoke(close);
             return close;
         }
         /// <summary>
