@@ -43,6 +43,8 @@ namespace norraVio.Tests
             Assert.True(ProjectConfig.GRef.Initialize(true, dir, out string error), error);
             Assert.True(Serializer.EncryptAndSerializeObject(ProjectConfig.GRef, ProjectConfig.GRef.FullFilePath, out error), error);
             path = ProjectConfig.GRef.FullFilePath;
+            // As in Program.Main: Windows Forms opens its X connection first (see TargetFixture).
+            Application.EnableVisualStyles();
             form = new ExplorerForm(new[] { path });
             form.LoadUi();
         }

@@ -62,6 +62,8 @@ namespace norraVio.Tests
             string path = Path.Combine(_dir, "T.rproj");
             if (ExplorerForm.GRef == null || ExplorerForm.GRef.IsDisposed)
             {
+                // As in Program.Main: Windows Forms opens its X connection first (see TargetFixture).
+                Application.EnableVisualStyles();
                 new ExplorerForm(new[] { path }).LoadUi();
                 return;
             }

@@ -61,6 +61,8 @@ namespace norraVio.Tests
             c.WebProperties.EmailPortNumber = 2525;
             Assert.True(ExplorerDriver.SaveExistingProject(out error), error);
             path = ProjectConfig.GRef.FullFilePath;
+            // As in Program.Main: Windows Forms opens its X connection first (see TargetFixture).
+            Application.EnableVisualStyles();
             form = new ExplorerForm(new[] { path });
             form.LoadUi();
         }

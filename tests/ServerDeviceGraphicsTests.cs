@@ -46,6 +46,8 @@ namespace norraVio.Tests
             var opened = new ManualResetEventSlim();
             var ui = new Thread(() =>
             {
+                // As in Program.Main: Windows Forms opens its X connection first (see TargetFixture).
+                Application.EnableVisualStyles();
                 var form = new ExplorerForm(new[] { project.FullFilePath });
                 IntPtr handle = form.Handle;
                 form.LoadUi();

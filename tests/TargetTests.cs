@@ -42,7 +42,6 @@ namespace norraVio.Tests
         {
             NetworkingDriver.Initialize();
             ConnectToTarget.Initialize();
-            StartTarget();
             string dir = Path.Combine(Path.GetTempPath(), "I7Test" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             ProjectConfig.GRef = new ProjectConfig("I7Test.rproj", dir);
@@ -51,6 +50,10 @@ namespace norraVio.Tests
             var shown = new ManualResetEventSlim();
             ui = new Thread(() =>
             {
+                // As in Program.Main, Windows Forms' X connection comes first and stays open. After
+                // System.Drawing's first font had opened and closed its own, Xvfb, left with no
+                // client, could be resetting and refuse it.
+                Application.EnableVisualStyles();
                 Form = new ExplorerForm(new[] { Path.Combine(dir, "I7Test.rproj") });
                 var dialogs = new System.Windows.Forms.Timer { Interval = 200 };
                 dialogs.Tick += (s, e) =>
@@ -67,6 +70,9 @@ namespace norraVio.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             Assert.True(shown.Wait(30000));
+            // Started last: xunit calls no Dispose after a constructor that threw, and a stand-in
+            // started before would keep its ports from the next run.
+            StartTarget();
         }
 
         public void StartTarget()
@@ -281,7 +287,6 @@ namespace norraVio.Tests
         public void ScanKeepsOnlyAddressesAnsweringTheTargetWord()
         {
             rIoTConfig.GRef.MiscProperties.NumberOfBroadcasts = 1;
-            rIoTConfig.GRef.MiscProperties.MsBetweenBroadcasts = 500;
             using (var other = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.29"), 52958)))
             {
                 Task.Run(() =>
