@@ -252,7 +252,7 @@ namespace norraVio
             }
 
             // Copy over GraphicsElements, Images, and Scripts directories from the existing to the new project
-            ProjectFileCopier(_existingProjectFilePath, Path.GetDirectoryName(_newProjectFilePath), new List<string>() { ".rproj" });
+            ProjectFileCopier(Path.GetDirectoryName(_existingProjectFilePath), Path.GetDirectoryName(_newProjectFilePath), new List<string>() { ".rproj" });
             
             // Successfully saved file, save last directory folder
             Properties.Settings.Default.LastProjectFolderPath = ProjectConfig.GRef.DirectoryPath;
@@ -285,7 +285,7 @@ namespace norraVio
             if (numOverlappingFiles > 0)
             {
                 // One answer applies to every conflict at this level. If the user answers No,
-                // File.Copy throws on the first existing destination file.
+                // existing destination files are skipped.
                 overWriteAllFiles = MessageBox.Show(
                     $@"Do you wish to overwrite the {numOverlappingFiles} conflicts found in the destination folder?",
                     $@"Overwrite {numOverlappingFiles} Conflicts? ",
@@ -297,6 +297,10 @@ namespace norraVio
             foreach (var file in filesToCopy)
             {
                 string dest = Path.Combine(targetDir, Path.GetFileName(file));
+                if (!overWriteAllFiles && File.Exists(dest))
+                {
+                    continue;
+                }
                 File.Copy(file, dest, overWriteAllFiles);
                 ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, file + @" copied to " + dest), false); 
             }

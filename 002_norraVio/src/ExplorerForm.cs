@@ -259,7 +259,7 @@ namespace norraVio
                 if (sfd.ShowDialog(this) != DialogResult.OK)
                     return;
                 if (!ExplorerDriver.SaveExistingProject(out errorMessage)
-                    || !ExplorerDriver.CreateNewCopyOfExisitingProject(sfd.FileName, ProjectConfig.GRef.DirectoryPath, out errorMessage)
+                    || !ExplorerDriver.CreateNewCopyOfExisitingProject(sfd.FileName, ProjectConfig.GRef.FullFilePath, out errorMessage)
                     || !ExplorerDriver.LoadProject(sfd.FileName, out errorMessage))
                 {
                     new ExtendedErrorForm(errorMessage).ShowDialog(this);
