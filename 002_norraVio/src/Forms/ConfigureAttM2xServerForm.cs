@@ -89,8 +89,11 @@ namespace norraVio.Forms
 				// StartClient reports success.
 				if (!ExplorerDriver.SaveExistingProject(out errorSavingExisting))
 				{
-					ExtendedErrorForm errorSavingExistingForm = new ExtendedErrorForm($"There was an error with saving the project: {errorSavingExisting}", true);
-					errorSavingExistingForm.ShowDialog(this);
+					UtilityMethods.InvokeIfRequired(this, () =>
+					{
+						ExtendedErrorForm errorSavingExistingForm = new ExtendedErrorForm($"There was an error with saving the project: {errorSavingExisting}", true);
+						errorSavingExistingForm.ShowDialog(this);
+					});
 					return;
 				}
 
@@ -104,7 +107,13 @@ namespace norraVio.Forms
 					DialogResult = DialogResult.OK;
 					Close();
 				});
-			});
+			}).ContinueWith(t =>
+			{
+				UtilityMethods.InvokeIfRequired(this, () =>
+				{
+					MessageBox.Show(this, $"Error connecting to the ATT M2X server: {t.Exception?.GetBaseException().Message}", "ATT M2X API Key", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				});
+			}, TaskContinuationOptions.OnlyOnFaulted);
 		}
 	}
 }
