@@ -129,6 +129,14 @@ namespace norraVio.Forms
                     // leave the form open.
                     rIoTUi.UtilityMethods.BeginInvokeIfRequired(this, new MethodInvoker(() => { this.Close(); }));
                 });
+                task.ContinueWith(t =>
+                {
+                    rIoTUi.UtilityMethods.BeginInvokeIfRequired(this, new MethodInvoker(() =>
+                    {
+                        ExtendedErrorForm f = new ExtendedErrorForm("There was an error with uploading error logs from the connected taret: " + t.Exception.GetBaseException().ToString(), true);
+                        f.ShowDialog(this);
+                    }));
+                }, TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (Exception ex)
             {
