@@ -20,12 +20,12 @@ namespace norraVio.ServerInterfaces
         public static GePredixInterface GRef { get; internal set; }
         public string ApiKey { get; internal set; } = null;
         // Command that downloads and runs the GE Predix local setup script to install the tooling needed to interface with the server
-        string loadGePrefixConfigCommand = "/C @powershell - Command \"(new-object net.webclient).DownloadFile('https://raw.githubusercontent.com/PredixDev/localsetup/master/setup-windows.bat', '%TEMP%\\setup-windows.bat')\" && \"%TEMP%\\setup-windows.bat\" /git /c";
+        string loadGePrefixConfigCommand = "/C @powershell -Command \"(new-object net.webclient).DownloadFile('https://raw.githubusercontent.com/PredixDev/localsetup/master/setup-windows.bat', '%TEMP%\\setup-windows.bat')\" && \"%TEMP%\\setup-windows.bat\" /git /c";
         /// <summary>
         /// Constructor (PredixInterface class)
         /// </summary>
         public GePredixInterface(string _apiKey)
-        { GRef = this; ApiKey = null; }
+        { GRef = this; ApiKey = _apiKey; }
         /// <summary>
         /// Initiates a connection to the server
         /// </summary>
@@ -38,6 +38,8 @@ namespace norraVio.ServerInterfaces
                     ProcessStartInfo psiPredix = new ProcessStartInfo() { WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = loadGePrefixConfigCommand };
                     // Start the setup process
                     prLoadPredix.StartInfo = psiPredix; prLoadPredix.Start();
+                    // Wait for the setup to complete before using the CLI
+                    prLoadPredix.WaitForExit();
                 }
                 // Create a new PowerShell runspace
                 using (Runspace rsPowerShell = RunspaceFactory.CreateRunspace())
@@ -193,9 +195,9 @@ namespace norraVio.ServerInterfaces
                                         if (double.TryParse(dqValues[0][1].ToString(), out dVal))
                                             sdPair = new StreamData(DateTime.Now, dVal, Quality.Ok, false);
                                     // An existing tag only receives the latest value
-                                    if (sdPair != null && _device.Streams.ContainsKey(sTagName))
+                                    if (_device.Streams.ContainsKey(sTagName))
                                     {
-                                        _device.EnqueueStreamData(sTagName, sdPair);
+                                        if (sdPair != null) _device.EnqueueStreamData(sTagName, sdPair);
                                         break;
                                     }
                                     // Create a stream that will contain this current tag's data
