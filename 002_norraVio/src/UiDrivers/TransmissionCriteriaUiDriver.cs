@@ -167,6 +167,7 @@ namespace norraVio.UiDrivers
                 {
                     ExtendedErrorForm error = new ExtendedErrorForm("There was an error with deleting the transmission criteria: " + errorMessage, true);
                     error.ShowDialog(ExplorerForm.GRef);
+                    return;
                 }
 
                 // all streammapping groups using this transmission should change to default
