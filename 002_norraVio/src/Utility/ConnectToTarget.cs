@@ -195,7 +195,7 @@ namespace norraVio.Utility
 
 		/// <summary>
 		/// Order matters: the engine is stopped before the default config is written, then
-		/// restarted. Stop and restart go to the connected target, while the config goes to
+		/// restarted. Stop, config and restart all go to
 		/// _ipAddress. A restart failure is only logged, and the result then depends on setting new
 		/// credentials.
 		/// </summary>
@@ -212,7 +212,7 @@ namespace norraVio.Utility
 			if (askReset == DialogResult.Yes)
 			{
 				// Stop the engine on the target
-				using (var response = SessionHandler.SendMessageToConnectedTarget("/putstopengine", "PUT", null, null, 15000))
+				using (var response = SessionHandler.SendMessageToTarget(_ipAddress, "/putstopengine", "PUT", null, null, 15000))
 				{
 					if (response == null || response.StatusCode != HttpStatusCode.OK)
 					{
@@ -237,7 +237,7 @@ namespace norraVio.Utility
 				}
 
 				// Restart the engine on the target
-				using (var response = SessionHandler.SendMessageToConnectedTarget("/putrestartengine", "PUT", null, null, 15000))
+				using (var response = SessionHandler.SendMessageToTarget(_ipAddress, "/putrestartengine", "PUT", null, null, 15000))
 				{
 					if (response == null || response.StatusCode != HttpStatusCode.OK)
 					{
