@@ -95,10 +95,9 @@ namespace norraVio.Utility
 					}
 					else
 					{
-						// The cast assumes every snapshot mapping is a
-						// SnapshotServerStreamMapping. Any other kind throws, and the method
-						// returns true with the exception text.
-						if (sg.Snapshots.Values.Any(s => s.Mappings.Values.Any(m => ((SnapshotServerStreamMapping)m).ServerDevice == _device)))
+						// Only SnapshotServerStreamMapping entries are matched against the
+						// device; other mapping kinds are skipped.
+						if (sg.Snapshots.Values.Any(s => s.Mappings.Values.Any(m => m is SnapshotServerStreamMapping && ((SnapshotServerStreamMapping)m).ServerDevice == _device)))
 							snapshotGroupsList.Add(sg.Name);
 					}
 				}
@@ -173,15 +172,15 @@ namespace norraVio.Utility
 				foreach (var sg in rIoTConfig.GRef.SnapshotGroups.Values)
 				{
 					// The checks run in order and stop at the first hit per group. The last one
-					// casts every mapping to SnapshotServerStreamMapping, so any other mapping
-					// type throws and ends in the catch.
+					// only looks at SnapshotServerStreamMapping entries and skips other mapping
+					// types.
 					if (sg.LeadClientStream == _stream)
 						snapshotGroupsList.Add(sg.Name);
 					else if (sg.Snapshots.Values.Any(s => s.Mappings.Values.Any(m => m.InputClientStream == _stream)))
 					{
 						snapshotGroupsList.Add(sg.Name);
 					}
-					else if (sg.Snapshots.Values.Any(s => s.Mappings.Values.Any(m => ((SnapshotServerStreamMapping)m).ServerStream == _stream)))
+					else if (sg.Snapshots.Values.Any(s => s.Mappings.Values.Any(m => m is SnapshotServerStreamMapping && ((SnapshotServerStreamMapping)m).ServerStream == _stream)))
 					{
 						snapshotGroupsList.Add(sg.Name);
 					}
