@@ -510,19 +510,19 @@ namespace norraVio.Utility {
                                     }
 
                                     foreach (var file in ed.RuntimeLibFiles) {
-                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.RuntimeLibsDirectory, file.Key), file.Value);
+                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.RuntimeLibsDirectory, Path.GetFileName(file.Key)), file.Value);
                                     }
 
                                     foreach (var file in ed.AuxLibFiles) {
-                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.AuxLibsDirectory, file.Key), file.Value);
+                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.AuxLibsDirectory, Path.GetFileName(file.Key)), file.Value);
                                     }
 
                                     foreach (var file in ed.GenericRuntimeConfigFiles) {
-                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.GenericRuntimeConfigsDirectory, file.Key), file.Value);
+                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.GenericRuntimeConfigsDirectory, Path.GetFileName(file.Key)), file.Value);
                                     }
 
                                     foreach (var file in ed.GenericDeviceConfigFiles) {
-                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.GenericDeviceConfigsDirectory, file.Key), file.Value);
+                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.GenericDeviceConfigsDirectory, Path.GetFileName(file.Key)), file.Value);
                                     }
 
                                     ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Uploaded the extension files from the connected target."));
@@ -546,7 +546,7 @@ namespace norraVio.Utility {
                                     };
                                     if (folderBrowserDialog.ShowDialog(ExplorerForm.GRef) == DialogResult.OK) {
                                         foreach (var file in fd.ExecutableFiles) {
-                                            File.WriteAllBytes(Path.Combine(folderBrowserDialog.SelectedPath, file.Key), file.Value);
+                                            File.WriteAllBytes(Path.Combine(folderBrowserDialog.SelectedPath, Path.GetFileName(file.Key)), file.Value);
                                         }
 
                                         ExplorerForm.EventsHelper.NewEvent(new rIoTEvent(EventType.Information, "Uploaded the firmware from the connected target to \"" + folderBrowserDialog.SelectedPath + "\"."));
@@ -571,7 +571,7 @@ namespace norraVio.Utility {
                                     }
 
                                     foreach (var file in gd.GraphicsFiles) {
-                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.GraphicsDirectory, file.Key), file.Value);
+                                        File.WriteAllBytes(Path.Combine(ProjectConfig.GRef.GraphicsDirectory, Path.GetFileName(file.Key)), file.Value);
                                     }
 
                                     ProjectConfig.GRef.LoadDynamicGraphicsConfig();
