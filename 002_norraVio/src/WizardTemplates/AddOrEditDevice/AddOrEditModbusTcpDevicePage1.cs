@@ -178,6 +178,7 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
 							eef.ShowDialog(this);
 
 							ExplorerForm.Wizard.NotifyWizardCompleted();
+							return false;
 						}
 					}
 				}
@@ -194,6 +195,7 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
 							eef.ShowDialog(this);
 
 							ExplorerForm.Wizard.NotifyWizardCompleted();
+							return false;
 						}
 					}
 				}
@@ -210,6 +212,7 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
 							eef.ShowDialog(this);
 
 							ExplorerForm.Wizard.NotifyWizardCompleted();
+							return false;
 						}
 					}
 				}
@@ -226,6 +229,7 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
 							eef.ShowDialog(this);
 
 							ExplorerForm.Wizard.NotifyWizardCompleted();
+							return false;
 						}
 					}
 				}
