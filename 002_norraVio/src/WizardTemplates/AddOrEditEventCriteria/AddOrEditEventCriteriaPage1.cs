@@ -75,10 +75,10 @@ namespace norraVio.WizardTemplates.AddOrEditEventCriteria
 
         public override void LoadPage()
         {
-            // When editing, the stored name overwrites the box on every load. When adding, the
+            // When editing, the stored name is filled in only if the box is empty. When adding, the
             // placeholder is filled in only if the box is empty, so typed text survives a return
             // to this page.
-            if (eventCriteriaToEdit != null)
+            if (eventCriteriaToEdit != null && String.IsNullOrEmpty(this.eventCriteriaNameTextBox.Text))
             {
                 this.eventCriteriaNameTextBox.Text = eventCriteriaToEdit.Name;
             }
