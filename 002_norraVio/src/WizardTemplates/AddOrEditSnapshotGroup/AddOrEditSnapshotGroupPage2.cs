@@ -19,7 +19,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
 		private SnapshotGroup snapshotGroupToEdit;
 		/// <summary>
 		/// These counts are set by ControlsCompleted and then read when building pages and in Save.
-		/// A count is only updated when its checkbox is checked.
+		/// Each count is reset to zero on every call and only read from its text box when its checkbox is checked.
 		/// </summary>
 		private uint numberOfServerStreamMappings;
 		private uint numberOfRestEndpointMappings;
@@ -117,6 +117,10 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
             // Cleared first so a message from an earlier failed attempt does not outlive a
             // successful one.
             ValidationMessage = string.Empty;
+
+            numberOfServerStreamMappings = 0;
+            numberOfRestEndpointMappings = 0;
+            numberOfEmailMappings = 0;
 
             if (!addServerStreamSnapshotsCheckBox.Checked && !addRestEndpointSnapshotsCheckBox.Checked && !addEmailSnapshotsCheckBox.Checked)
             {
