@@ -470,13 +470,19 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
 
 
                         //set the typically selected combo items
-                        clientDevicesComboBox.SelectedIndex = clientDevicesIndex == -1 ? 0 : clientDevicesIndex;
+                        if (clientDevicesComboBox.Items.Count > 0)
+                        {
+                            clientDevicesComboBox.SelectedIndex = clientDevicesIndex == -1 ? 0 : clientDevicesIndex;
+                        }
                         // Selections are set only after the row's controls are in the panel. The
                         // SelectedIndexChanged handlers find the stream and endpoint combo boxes
                         // by name with Controls.Find and return early if they are not there yet.
                         // Setting the index is what fills those two combo boxes, and -1 falls back
                         // to the first entry.
-                        templateDescriptionsComboBox.SelectedIndex = templateDescriptionsIndex == -1 ? 0 : templateDescriptionsIndex;
+                        if (templateDescriptionsComboBox.Items.Count > 0)
+                        {
+                            templateDescriptionsComboBox.SelectedIndex = templateDescriptionsIndex == -1 ? 0 : templateDescriptionsIndex;
+                        }
 
                         rowIndex++;
                     }
