@@ -162,8 +162,8 @@ namespace norraVio.WizardTemplates.AddOrEditStream
                 // NameBeforeEdit is captured just above, before this line overwrites the name.
                 this.streamToEdit.Name = streamName;
                 this.streamToEdit.Unit = unit;
-                // The existing object is changed in place. Only the name and unit change here, and
-                // an edited stream keeps its type.
+                this.streamToEdit.Type = this.streamTypeSelected.Value;
+                // The existing object is changed in place. The name, unit and type change here.
                 StreamProps.Stream = this.streamToEdit;
             }
             else
