@@ -238,7 +238,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
 
         private void UpdateMappingsPanel(int numMappings)
         {
-            if (emToEdit != null && emToEdit.Count > rowIndex && numMappings < emToEdit.Count)
+            if (emToEdit != null && rowIndex > 0 && numMappings < emToEdit.Count)
             {
                 if (MessageBox.Show(this, "Are you sure you wish to decrease the number of email mappings? " +
                     "If so, click Yes and rows will be removed, the removed rows will not be saved into the stream mapping until you click Finish.",
@@ -250,7 +250,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
 
             // Stays an unparented box unless row 0 is built in this call.
             TextBox firstEmailAddressTextBox = new TextBox();
-            deleteRowCheckBoxes = new List<CheckBox>();
+            deleteRowCheckBoxes = deleteRowCheckBoxes ?? new List<CheckBox>();
 
             this.BeginInvokeIfRequired((MethodInvoker)delegate
             {
@@ -264,6 +264,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                     for (int i = previousNumMappings; i > numMappings; i--)
                     {
                         UtilityMethods.RemoveTableLayoutRow(mappingsTableLayoutPanel, i - 1);
+                        deleteRowCheckBoxes.RemoveAt(i - 1);
                     }
                 }
                 else // add rows
@@ -432,12 +433,20 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
             int offset = 0;
             for (int i = 0; i < deleteRowCheckBoxes.Count; i++)
             {
-                if (deleteRowCheckBoxes[i].Checked && emToEdit.Count > i)
+                if (deleteRowCheckBoxes[i].Checked && emToEdit.Count > i - offset)
                 {
                     emToEdit.RemoveAt(i - offset);
                     offset++;
                 }
             }
+
+            // Clear all rows so the rebuild below shows the remaining mappings in order.
+            for (int i = previousNumMappings; i > 0; i--)
+            {
+                UtilityMethods.RemoveTableLayoutRow(mappingsTableLayoutPanel, i - 1);
+            }
+            deleteRowCheckBoxes.Clear();
+            previousNumMappings = 0;
 
             // Same floor of 1 as the numeric minimum. Setting Value rebuilds through ValueChanged
             // only when the value changes; the next call rebuilds in either case.
