@@ -23,6 +23,10 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
         /// </summary>
         private Device deviceToEdit;
         /// <summary>
+        /// The edited device's name when the wizard opened; Save renames the device in place.
+        /// </summary>
+        private string originalDeviceName;
+        /// <summary>
         /// Default placeholder text of the device name text box.
         /// </summary>
         private const string c_deviceNamePlaceholder = "Name your device..";
@@ -43,6 +47,7 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
 
             deviceCategory = _deviceCategory;                   // Store params.
             deviceToEdit = _deviceToEdit;
+            originalDeviceName = _deviceToEdit?.Name;
 
             string dependents;
             // The dependency check runs only in edit mode. The warning shows while the page is
@@ -128,9 +133,9 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
 
             if(deviceToEdit != null)        // Editing an existing device.
             {
-                // The old name is captured before the rename so it stays available to later steps
-                // of the wizard.
-                DeviceProps.NameBeforeEdit = deviceToEdit.Name;
+                // The name from when the page was built, so a second Save after going back still
+                // passes the old name to later steps of the wizard.
+                DeviceProps.NameBeforeEdit = originalDeviceName;
                 deviceToEdit.Name = name;
                 deviceToEdit.Description = description;
                 // The existing device is changed in place, and DeviceProps.Device points to that

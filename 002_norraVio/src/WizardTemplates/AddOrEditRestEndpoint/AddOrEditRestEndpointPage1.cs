@@ -22,6 +22,7 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
 
             templateTypeSelected = _templateTypeSelected;
             endpointToEdit = _endpointToEdit;
+            originalEndpointName = _endpointToEdit?.Name;
 
             if (endpointToEdit != null)
             {
@@ -151,9 +152,9 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
 
             if (endpointToEdit != null)
             {
-                // This must be captured before the name is overwritten, or the previous name would
-                // be lost.
-                RestEndpointProps.NameBeforeEdit = endpointToEdit.Name;
+                // The name from when the page was built, so a second Save after going back does
+                // not record the new name instead.
+                RestEndpointProps.NameBeforeEdit = originalEndpointName;
 
                 // Update the endpoint props
                 endpointToEdit.Name = endpointName;
@@ -174,6 +175,7 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
         #region Private Properties
         private RestMapTemplateBase templateTypeSelected;
         private RestEndpoint endpointToEdit;
+        private string originalEndpointName;
 
         /// <summary>
         /// Placeholders are detected by exact text match, so a user who types one of these strings

@@ -19,6 +19,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
         /// that.
         /// </summary>
         SnapshotGroup snapshotGroupToEdit;
+        string originalSnapshotGroupName;
         Device clientDeviceSelected;
         DeviceStream clientStreamSelected;
         EventCriteriaBase eventCriteriaSelected;
@@ -35,6 +36,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
             this.Dock = DockStyle.Fill;
 
             snapshotGroupToEdit = _snapshotGroupToEdit;
+            originalSnapshotGroupName = _snapshotGroupToEdit?.Name;
 
             ToolTip = "Set the name of the snapshot group, and select the client device, stream, \nand event criteria that you wish to use for the lead event which triggers the snapshots.";  
         }
@@ -100,7 +102,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
             if (snapshotGroupToEdit != null)
             {
                 //4.1.5.3 Store the old name to use it when searching for a snapshot group to replace in the next step.
-                SnapshotGroupProps.NameBeforeEdit = snapshotGroupToEdit.Name;
+                SnapshotGroupProps.NameBeforeEdit = originalSnapshotGroupName;
                 // In edit mode the existing group object is changed in place.
                 snapshotGroupToEdit.Name = snapshotGroupName;
                 snapshotGroupToEdit.LeadClientDevice = clientDeviceSelected;

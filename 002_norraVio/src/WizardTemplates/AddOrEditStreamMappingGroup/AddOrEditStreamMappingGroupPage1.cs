@@ -14,6 +14,8 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
     {
         private StreamMappingGroup streamMappingGroupToEdit;
 
+        private string originalStreamMappingGroupName;
+
         private Device clientDeviceSelected;
 
         private DeviceStream clientStreamSelected;
@@ -37,6 +39,8 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
             this.Dock = System.Windows.Forms.DockStyle.Fill;
 
             this.streamMappingGroupToEdit = _streamMappingGroupToEdit;
+
+            this.originalStreamMappingGroupName = _streamMappingGroupToEdit != null ? _streamMappingGroupToEdit.Name : null;
 
             //  Sets the tooltip shown for this page.
             this.ToolTip =
@@ -181,7 +185,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
             if (this.streamMappingGroupToEdit != null)
             {
                 //  Set these properties so the stream mapping group instance can be referred back to the page if one needs to refer back.
-                StreamMappingGroupProps.NameBeforeEdit = this.streamMappingGroupToEdit.Name;
+                StreamMappingGroupProps.NameBeforeEdit = this.originalStreamMappingGroupName;
 
                 // Update the name, input, criteria and scale.
                 this.streamMappingGroupToEdit.Name = name;
