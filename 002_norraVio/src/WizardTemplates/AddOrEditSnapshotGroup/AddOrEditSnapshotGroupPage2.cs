@@ -101,14 +101,15 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
             }
 
             // This runs after the prefill, so the availability of streams, endpoints and email
-            // settings overrides the Enabled state set by the CheckedChanged handlers.
-            addServerStreamSnapshotsCheckBox.Enabled = rIoTConfig.GRef.ServerDeviceList.Any(sd => sd.Streams.Count > 0);
+            // settings overrides the Enabled state set by the CheckedChanged handlers, but a box
+            // ticked above stays enabled so it can be unticked.
+            addServerStreamSnapshotsCheckBox.Enabled = addServerStreamSnapshotsCheckBox.Checked || rIoTConfig.GRef.ServerDeviceList.Any(sd => sd.Streams.Count > 0);
             numberOfServerStreamSnapshotsTextBox.Enabled = rIoTConfig.GRef.ServerDeviceList.Any(sd => sd.Streams.Count > 0);
 
-            addRestEndpointSnapshotsCheckBox.Enabled = rIoTConfig.GRef.RestEndpointList.Count > 0;
+            addRestEndpointSnapshotsCheckBox.Enabled = addRestEndpointSnapshotsCheckBox.Checked || rIoTConfig.GRef.RestEndpointList.Count > 0;
             numberOfRestEndpointSnapshotsTextBox.Enabled = rIoTConfig.GRef.RestEndpointList.Count > 0;
 
-            addEmailSnapshotsCheckBox.Enabled = rIoTConfig.GRef.WebProperties.AreOutboundEmailSettingsSet;
+            addEmailSnapshotsCheckBox.Enabled = addEmailSnapshotsCheckBox.Checked || rIoTConfig.GRef.WebProperties.AreOutboundEmailSettingsSet;
             numberOfEmailSnapshotsTextBox.Enabled = rIoTConfig.GRef.WebProperties.AreOutboundEmailSettingsSet;
         }
 

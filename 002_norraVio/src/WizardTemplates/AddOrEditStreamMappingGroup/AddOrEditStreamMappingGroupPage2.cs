@@ -49,11 +49,11 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                 addEmailMappingsCheckBox.Checked = streamMappingGroupToEdit.GetMappings(MappingType.Email).Count > 0;
             }
 
-            // Enabled follows the prerequisites, but a box ticked above stays ticked even when
-            // disabled, which is why ControlsCompleted checks the same prerequisites again.
-            addServerStreamMappingsCheckBox.Enabled = rIoTConfig.GRef.ServerDeviceList.Any(sd => sd.Streams.Count > 0);
-            addRestEndpointMappingsCheckBox.Enabled = rIoTConfig.GRef.RestEndpointList.Count > 0;
-            addEmailMappingsCheckBox.Enabled = rIoTConfig.GRef.WebProperties.AreOutboundEmailSettingsSet;
+            // Enabled follows the prerequisites, but a box ticked above stays enabled so it can be
+            // unticked, which is why ControlsCompleted checks the same prerequisites again.
+            addServerStreamMappingsCheckBox.Enabled = addServerStreamMappingsCheckBox.Checked || rIoTConfig.GRef.ServerDeviceList.Any(sd => sd.Streams.Count > 0);
+            addRestEndpointMappingsCheckBox.Enabled = addRestEndpointMappingsCheckBox.Checked || rIoTConfig.GRef.RestEndpointList.Count > 0;
+            addEmailMappingsCheckBox.Enabled = addEmailMappingsCheckBox.Checked || rIoTConfig.GRef.WebProperties.AreOutboundEmailSettingsSet;
         }
 
         public override bool ControlsCompleted()
