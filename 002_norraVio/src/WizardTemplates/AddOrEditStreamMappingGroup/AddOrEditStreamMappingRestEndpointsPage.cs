@@ -102,7 +102,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                     var templateDescriptionsComboBox =
                         (ComboBox)
                         Controls.Find("templateDescriptions" + (previousRow + 1) + "ComboBox", true).First();
-                    var templateDescriptionChosen = (string)templateDescriptionsComboBox?.SelectedItem.ToString();
+                    var templateDescriptionChosen = (string)templateDescriptionsComboBox?.SelectedItem?.ToString();
 
                     var restEndpointsComboBox =
                         (ComboBox)
@@ -307,7 +307,8 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                         eventCriteriaComboBox.DropDownWidth = UtilityMethods.DropDownWidth(eventCriteriaComboBox);
                         // Falls back to the first criterion when the row has no loaded mapping or
                         // its criterion is not listed.
-                        eventCriteriaComboBox.SelectedIndex = (currentMappingIndex == -1) ? 0 : currentMappingIndex;
+                        if (eventCriteriaComboBox.Items.Count > 0)
+                            eventCriteriaComboBox.SelectedIndex = (currentMappingIndex == -1) ? 0 : currentMappingIndex;
 
                         mappingsTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
                         mappingsTableLayoutPanel.Controls.Add(deleteCheckBox, 0, _rowIndex);
@@ -319,7 +320,8 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                         // SelectedIndexChanged handler finds this row's endpoint combo with
                         // Controls.Find, and before the row is added that lookup returns nothing,
                         // so the endpoint list would stay empty.
-                        templateDescriptionsComboBox.SelectedIndex = (selectedindex == -1) ? 0 : selectedindex;
+                        if (templateDescriptionsComboBox.Items.Count > 0)
+                            templateDescriptionsComboBox.SelectedIndex = (selectedindex == -1) ? 0 : selectedindex;
 
                         _rowIndex++;
                     }
