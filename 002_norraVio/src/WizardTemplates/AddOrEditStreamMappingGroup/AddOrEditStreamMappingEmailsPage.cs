@@ -369,10 +369,12 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                             }
                         }
                         eventCriteriaComboBox.DropDownWidth = UtilityMethods.DropDownWidth(eventCriteriaComboBox);
-                        // Without a match the first entry is selected. This needs at least one
-                        // offered criteria, since index 0 on an empty list throws
-                        // ArgumentOutOfRangeException.
-                        eventCriteriaComboBox.SelectedIndex = selectedIndex == -1 ? 0 : selectedIndex; // default selected index - let default to first index if this is empty item
+                        // Without a match the first entry is selected; with no offered criteria
+                        // nothing is.
+                        if (eventCriteriaComboBox.Items.Count > 0)
+                        {
+                            eventCriteriaComboBox.SelectedIndex = selectedIndex == -1 ? 0 : selectedIndex; // default selected index - let default to first index if this is empty item
+                        }
 
                         mappingsTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
                         mappingsTableLayoutPanel.Controls.Add(deleteCheckBox, 0, rowIndex);

@@ -104,13 +104,13 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                         currentRow = row;
 
                         ComboBox serverDevicesCB = (ComboBox)Controls.Find("serverDevices" + (currentRow + 1) + "ComboBox", true).First();
-                        inputSenderDevice = (serverDevicesCB != null) ? ((ComboBoxItem<Device>)serverDevicesCB.SelectedItem).Value : null;
+                        inputSenderDevice = (serverDevicesCB != null && serverDevicesCB.SelectedItem != null) ? ((ComboBoxItem<Device>)serverDevicesCB.SelectedItem).Value : null;
 
                         ComboBox serverStreamsCB = (ComboBox)Controls.Find("serverStreams" + (currentRow + 1) + "ComboBox", true).First();
                         inputSenderStream = (serverStreamsCB != null && serverStreamsCB.SelectedItem != null) ? ((ComboBoxItem<DeviceStream>)serverStreamsCB.SelectedItem).Value : null;
 
                         ComboBox eventCriteriasCB = (ComboBox)Controls.Find("eventCriterias" + (currentRow + 1) + "ComboBox", true).First();
-                        inputSenderStreamEventCriteria = (eventCriteriasCB != null) ? ((ComboBoxItem<EventCriteria.EventCriteriaBase>)eventCriteriasCB.SelectedItem).Value : null;
+                        inputSenderStreamEventCriteria = (eventCriteriasCB != null && eventCriteriasCB.SelectedItem != null) ? ((ComboBoxItem<EventCriteria.EventCriteriaBase>)eventCriteriasCB.SelectedItem).Value : null;
 
                         // A row is kept only when all three boxes have a selection. Incomplete
                         // rows are dropped and show up through the count check below.
@@ -342,7 +342,10 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                         eventCriteriasComboBox.DropDownWidth = rIoTUi.UtilityMethods.DropDownWidth(eventCriteriasComboBox);
                         // Falls back to the first entry in add mode or when the edited criterion
                         // is not listed.
-                        eventCriteriasComboBox.SelectedIndex = eventCriteriaEntryIndex == -1 ? 0 : eventCriteriaEntryIndex;
+                        if (eventCriteriasComboBox.Items.Count > 0)
+                        {
+                            eventCriteriasComboBox.SelectedIndex = eventCriteriaEntryIndex == -1 ? 0 : eventCriteriaEntryIndex;
+                        }
 
                         this.mappingsTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
                         this.mappingsTableLayoutPanel.Controls.Add(deleteCheckBox, 0, rowIndex);
@@ -354,7 +357,10 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                         // fires finds the matching streams box through Controls.Find on this page,
                         // which cannot see a box not yet added. Moving SelectedIndex from -1 to
                         // any index raises SelectedIndexChanged, which fills the streams box.
-                        serverDevicesComboBox.SelectedIndex = ((serverDeviceEntryIndex == -1) ? 0 : serverDeviceEntryIndex);
+                        if (serverDevicesComboBox.Items.Count > 0)
+                        {
+                            serverDevicesComboBox.SelectedIndex = ((serverDeviceEntryIndex == -1) ? 0 : serverDeviceEntryIndex);
+                        }
 
                         rowIndex++;         // we only do single rows here
                     }
