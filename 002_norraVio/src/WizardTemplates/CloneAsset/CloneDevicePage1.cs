@@ -91,7 +91,13 @@ namespace norraVio.WizardTemplates.CloneAsset
                 {
                     cloneName = ((TextBox)control).Text;
 
-                    if (cloneName == originalDevice.Name)
+                    if (cloneName == c_cloneNamePlaceholder)
+                    {
+                        ValidationMessage = "Enter a name for every clone.";
+                        return false;
+                    }
+
+                    else if (cloneName == originalDevice.Name)
                     {
                         ValidationMessage = "There was an error with creating new clone device: one of the cloned devices shares the original device's name.";
                         return false;
@@ -222,9 +228,10 @@ namespace norraVio.WizardTemplates.CloneAsset
 
                             // The number is bumped until the name is free in the category. For
                             // example, with original "Pump" at i = 0, if "Pump (1)" exists the box
-                            // gets "Pump (2)". Names are checked only against the category, not
+                            // gets "Pump (2)". Names are checked against the category and
                             // against other boxes in the panel.
-                            while (rIoTConfig.GRef.AllDeviceCategoryDictionaries[originalDevice.Category].ContainsKey(uniqueDevTag))
+                            while (rIoTConfig.GRef.AllDeviceCategoryDictionaries[originalDevice.Category].ContainsKey(uniqueDevTag)
+                                || clonesTableLayoutPanel.Controls.OfType<TextBox>().Any(tb => tb.Text == uniqueDevTag))
                             {
                                 nextIndex++;
                                 uniqueDevTag = originalDevice.Name + " (" + (i + nextIndex) + ")";
