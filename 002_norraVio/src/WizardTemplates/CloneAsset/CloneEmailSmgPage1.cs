@@ -41,6 +41,11 @@ namespace norraVio.WizardTemplates.CloneAsset
 
         private List<StreamMappingGroup> newStreamMappingGroups;
 
+        /// <summary>
+        /// The clone created by the most recent clone-defining row, or null if that row failed.
+        /// </summary>
+        private StreamMappingGroup lastDefinedSmg;
+
         private System.ComponentModel.IContainer components;
         private TableLayoutPanel cloneSmgClientToServerTableLayoutPanel;
         private OpenFileDialog openFileDialog;
@@ -111,6 +116,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 // Rebuilt on every Save so that pressing Next again does not add duplicate clones
                 // from an earlier pass.
                 this.newStreamMappingGroups = new List<StreamMappingGroup>();
+                this.lastDefinedSmg = null;
 
                 var successes = new List<string>();
                 var errors = new List<string>();
@@ -396,6 +402,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 !string.IsNullOrEmpty(_values[3]))
             {
                 string mappingName = _values[0];
+                lastDefinedSmg = null;
                 // Only names already in the configuration are checked here.
                 if (rIoTConfig.GRef.StreamMappingGroups.ContainsKey(mappingName))
                 {
@@ -444,6 +451,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 // Added to the list only after every check has passed, so continuation rows can
                 // only attach to a clone that was created successfully.
                 newStreamMappingGroups.Add(_clonedSmg);
+                lastDefinedSmg = _clonedSmg;
             }
             else // its a subsequent row of data to be added as another map (client OR email)
             {
@@ -458,8 +466,9 @@ namespace norraVio.WizardTemplates.CloneAsset
                 string message = _values.Length > 6 ? _values[6] : string.Empty;
 
                 // the email is added to the most recent clone created in the current import.
-                StreamMappingGroup clonedSmg = newStreamMappingGroups.LastOrDefault();
-                // Happens when the first data row has blank leading fields.
+                StreamMappingGroup clonedSmg = lastDefinedSmg;
+                // Happens when the first data row has blank leading fields, or the row that defined
+                // the clone failed.
                 if (clonedSmg == null)
                 {
                     _errorMessage = string.Format("Error creating clone, no clone is defined before the row for email {0}.", email);

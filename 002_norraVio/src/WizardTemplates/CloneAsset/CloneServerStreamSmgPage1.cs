@@ -45,6 +45,11 @@ namespace norraVio.WizardTemplates.CloneAsset
         private List<StreamMappingGroup> newStreamMappingGroups = null;        
 
         /// <summary>
+        /// The clone created by the most recent clone-defining row, or null if that row failed.
+        /// </summary>
+        private StreamMappingGroup lastDefinedSmg = null;
+
+        /// <summary>
         /// The order matches the CSV field indices 0 to 6 that CreateClone reads.
         /// </summary>
         private List<string> columns = new List<string>(new string[] { "Name", "C Dev Cat", "C Dev Name", "C Stream Name", "S Dev Cat", "S Dev Name", "S Stream Name" });
@@ -105,6 +110,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 // The list is rebuilt on every Save, so running Save again does not keep clones
                 // from an earlier attempt.
                 this.newStreamMappingGroups = new List<StreamMappingGroup>();
+                this.lastDefinedSmg = null;
                 List<string> successMessages = new List<string>();
                 List<string> errorMessages = new List<string>();
 
@@ -273,6 +279,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 && !string.IsNullOrEmpty(_values[3]))
             {
                 string newName = _values[0];
+                this.lastDefinedSmg = null;
                 
                 if (rIoTConfig.GRef.StreamMappingGroups.ContainsKey(newName))
                 {
@@ -343,6 +350,7 @@ namespace norraVio.WizardTemplates.CloneAsset
                 _clonedSmg.Mappings[newDefaultSm.Name] = newDefaultSm;
                 
                 this.newStreamMappingGroups.Add(_clonedSmg);
+                this.lastDefinedSmg = _clonedSmg;
             }
             // assume the values to pick the client stream mapping to which to link the new server stream mapping to have been validated by the csv checks
             else
@@ -353,10 +361,15 @@ namespace norraVio.WizardTemplates.CloneAsset
                 if (!this.GetServerAssets(_values[4], _values[5], _values[6], out newServerDev, out newServerStr, out _errorMessage))
                     return false;
 
-                // always uses the last new client stream mapping group added
-                // it is assumed a csv has defined a client stream mapping group in a prior row with at least the
-                // 1st, 2nd, 3rd, and 4th fields which are not empty
-                StreamMappingGroup linkS = this.newStreamMappingGroups.LastOrDefault();
+                // always uses the group created by the most recent clone-defining row
+                // a csv must have defined a client stream mapping group in a prior row with at least the
+                // 1st, 2nd, 3rd, and 4th fields which are not empty, and that row must have succeeded
+                StreamMappingGroup linkS = this.lastDefinedSmg;
+                if (linkS == null)
+                {
+                    _errorMessage = $"Cannot add the server stream {_values[6]} because no clone was successfully defined by a preceding row.";
+                    return false;
+                }
 
                 // compatibility checks for stream types
                 if (linkS.InputClientStream.Type == StreamType.String || linkS.InputClientStream.Type == StreamType.Packet)
