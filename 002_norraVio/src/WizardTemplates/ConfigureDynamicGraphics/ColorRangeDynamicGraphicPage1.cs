@@ -57,7 +57,10 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
             {
                 // The spinner's Minimum is 1, so an empty stored range still shows one row.
                 // Setting Value raises ValueChanged, which rebuilds the rows.
-                numberOfColors.Value = ((ColorRangeEffect)dynamicGraphicToEdit.EventEffect).ColorRange.Count > 0 ? ((ColorRangeEffect)dynamicGraphicToEdit.EventEffect).ColorRange.Count : 1;
+                if (firstLoad)
+                {
+                    numberOfColors.Value = ((ColorRangeEffect)dynamicGraphicToEdit.EventEffect).ColorRange.Count > 0 ? ((ColorRangeEffect)dynamicGraphicToEdit.EventEffect).ColorRange.Count : 1;
+                }
             }
             else
             {
@@ -119,7 +122,7 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
                 {
                     PictureBox selectedColorPictureBox = control as PictureBox;
 
-                    if (selectedColorPictureBox.BackColor == Color.Empty)
+                    if (selectedColorPictureBox.BackColor == Color.Transparent)
                     {
                         ValidationMessage = "All definitions must be filled out with colors selected.";
                         return false;
@@ -197,7 +200,7 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
 
             TextBox firstValueTextBox = new TextBox();
 
-            deleteRowCheckBoxes = new List<CheckBox>();
+            deleteRowCheckBoxes = deleteRowCheckBoxes ?? new List<CheckBox>();
 
             UtilityMethods.BeginInvokeIfRequired(this, delegate ()
             {
@@ -212,6 +215,7 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
                     for (int i = previousNumColors; i > _numColors; --i)
                     {
                         UtilityMethods.RemoveTableLayoutRow(colorsTableLayoutPanel, i - 1);
+                        deleteRowCheckBoxes.RemoveAt(i - 1);
                     }
                 }
                 else
@@ -270,6 +274,7 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
                         PictureBox selectedColorPictureBox = new PictureBox
                         {
                             Height = valueTextBox.Height,
+                            BackColor = Color.Transparent,
                             Name = $"selectedColor{(i + 1)}PictureBox"
                         };
 
@@ -381,8 +386,15 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
                 }
             }
 
-            // Setting Value raises ValueChanged, which already rebuilds the rows. The call below
-            // then finds the count unchanged and adds nothing.
+            for (int i = previousNumColors; i > 0; --i)
+            {
+                UtilityMethods.RemoveTableLayoutRow(colorsTableLayoutPanel, i - 1);
+            }
+            deleteRowCheckBoxes.Clear();
+            previousNumColors = 0;
+
+            // Setting Value raises ValueChanged when the count changes, which rebuilds the rows.
+            // Otherwise the call below rebuilds them.
             numberOfColors.Value = ((ColorRangeEffect)dynamicGraphicToEdit.EventEffect).ColorRange.Count > 0 ? ((ColorRangeEffect)dynamicGraphicToEdit.EventEffect).ColorRange.Count : 1;
             UpdateColorsPanel((int)numberOfColors.Value);
         }
@@ -409,7 +421,7 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
         {
             int result;
             // This reads Value, not the text being typed.
-            if (!int.TryParse(numberOfColors.Value.ToString(), out result))
+            if (!int.TryParse(numberOfColors.Value.ToString(), out result) || result == previousNumColors)
             {
                 return; // Still typing
             }
