@@ -232,6 +232,13 @@ namespace norraVio.WizardTemplates.OutboundEmailSettings
                 return;
             }
 
+            //Read the control values here on the UI thread before handing off to the thread pool.
+            string fromAddress = outboundEmailAddressTextBox.Text;
+            string sendTo = testEmailSendToTextBox.Text;
+            string hostName = smtpHostNameTextBox.Text;
+            string password = outboundEmailPasswordTextBox.Text;
+            bool useSsl = yesSslRadioButton.Checked;
+
             //Send test email. Don't want to block the UI thread.
             await Task.Run(async () =>
             {
@@ -241,7 +248,7 @@ namespace norraVio.WizardTemplates.OutboundEmailSettings
                 try
                 {
                     //Send an email
-                    MailMessage mail = new MailMessage(outboundEmailAddressTextBox.Text, testEmailSendToTextBox.Text);
+                    MailMessage mail = new MailMessage(fromAddress, sendTo);
                     mail.Subject = "Test Email From norraVio";
                     mail.Body = "This is a test email sent from norraVio.";
                     // The port is range-checked by SmtpClient when it is assigned below. An
@@ -257,16 +264,16 @@ namespace norraVio.WizardTemplates.OutboundEmailSettings
                     client.UseDefaultCredentials = false;
 
                     //SMTP Host Name
-                    client.Host = smtpHostNameTextBox.Text;
+                    client.Host = hostName;
 
                     //Only use credentials if the users has given a password. This is
                     //optional because some SMTP such as microsoft exchange private can
                     //operate without.
-                    if (!string.IsNullOrEmpty(outboundEmailPasswordTextBox.Text))
-                        client.Credentials = new NetworkCredential(outboundEmailAddressTextBox.Text, outboundEmailPasswordTextBox.Text);
+                    if (!string.IsNullOrEmpty(password))
+                        client.Credentials = new NetworkCredential(fromAddress, password);
 
                     //Yes SSL Radio Button
-                    client.EnableSsl = yesSslRadioButton.Checked;
+                    client.EnableSsl = useSsl;
 
                     //If after 10 seconds we can't get a response, bail out.
                     client.Timeout = 10000;
