@@ -57,9 +57,9 @@ namespace rIoTShared.DataQuerySources.GePredix
                 // Here we need to create the request.
                 dynamic request = new JObject();
 
-                // Only an end bound is sent; _startTime never reaches the query, so samples
-                // earlier than it are not filtered out here.
-                request["end"] = _endTime.Ticks;
+                // Both bounds are sent as UNIX-based epoch milliseconds.
+                request["start"] = new DateTimeOffset(_startTime).ToUnixTimeMilliseconds();
+                request["end"] = new DateTimeOffset(_endTime).ToUnixTimeMilliseconds();
 
                 dynamic tag = new JObject();
                 tag["name"] = _stream.Name;
