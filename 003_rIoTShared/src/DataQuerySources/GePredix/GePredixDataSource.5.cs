@@ -89,7 +89,8 @@ namespace rIoTShared.DataQuerySources.GePredix {
               }
             }
             // Returns after the first tag that has any results, even if none of its pairs parsed,
-            // so Success keeps whatever StreamDataList starts with.
+            // and reports Success.
+            returnValues.Success = true;
             return returnValues;
           }
         }
