@@ -22,7 +22,9 @@ namespace rIoTShared.DevicesAndStreams
                 if (forced && !value && latestDataDuringForced != null && !latestDataDuringForced.Forced)
                 {
                     forced = value;
-                    Enqueue(latestDataDuringForced);
+                    StreamData pending = latestDataDuringForced;
+                    latestDataDuringForced = null;
+                    Enqueue(pending);
                 }
                 else
                     forced = value;
