@@ -32,7 +32,10 @@ namespace rIoTShared.Encryption {
                 byte[] TheDecompressedByteArray = new byte[TheUncompressedDataLength];
                 TheTemporaryStream.Position = 0;
                 using (GZipStream TheDecompressionStream = new GZipStream (TheTemporaryStream, CompressionMode.Decompress)) {
-                    TheDecompressionStream.Read (TheDecompressedByteArray, 0, TheDecompressedByteArray.GetLength (0));
+                    int TheTotalBytesRead = 0, TheBytesRead;
+                    while (TheTotalBytesRead < TheDecompressedByteArray.Length && (TheBytesRead = TheDecompressionStream.Read (TheDecompressedByteArray, TheTotalBytesRead, TheDecompressedByteArray.Length - TheTotalBytesRead)) > 0) {
+                        TheTotalBytesRead += TheBytesRead;
+                    }
                 }
                 return Encoding.UTF8.GetString (TheDecompressedByteArray);
             }
