@@ -93,15 +93,8 @@ namespace rIoTShared.SnapshotGroups
             {
                 int hash = 37;
                 hash = (hash * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                hash = (hash * 397) ^ (ParentSnapshotGroup != null ? ParentSnapshotGroup.GetHashCode() : 0);
-                hash = (hash * 397) ^ WindowType.GetHashCode();
-                hash = (hash * 397) ^ WindowSeconds.GetHashCode();
+                hash = (hash * 397) ^ (ParentSnapshotGroup?.Name != null ? ParentSnapshotGroup.Name.GetHashCode() : 0);
                 hash = (hash * 397) ^ MappingType.GetHashCode();
-                // If Mappings is null, this loop throws.
-                foreach (var mapping in Mappings.Values)
-                {
-                    hash = (hash * 397) ^ (mapping != null ? mapping.GetHashCode() : 0);
-                }
                 return hash;
             }
         }
