@@ -39,9 +39,12 @@ namespace rIoTUi.Helpers
         {
             // Newest items sit at index 0, so the last item is the oldest. At 1000 items one is
             // dropped before inserting, which keeps the count at 1000.
-            if (eventsListViewItems.Count > 999)
+            lock (eventsListViewItems)
             {
-                eventsListViewItems.RemoveAt(eventsListViewItems.Count - 1);
+                if (eventsListViewItems.Count > 999)
+                {
+                    eventsListViewItems.RemoveAt(eventsListViewItems.Count - 1);
+                }
             }
             // "/" and ":" in this format become the current culture's date and time separators.
             ListViewItem eventLVI = new ListViewItem(_event.Timestamp.ToString("MM/dd/yyyy HH:mm:ss.fff"));
@@ -66,7 +69,10 @@ namespace rIoTUi.Helpers
                     break;
             }
 
-            eventsListViewItems.Insert(0, eventLVI);
+            lock (eventsListViewItems)
+            {
+                eventsListViewItems.Insert(0, eventLVI);
+            }
             FilterEvents(_synchronous);
         }
 
@@ -76,9 +82,12 @@ namespace rIoTUi.Helpers
             {
                 // The cap is checked per event, so a batch of more than 1000 keeps only its last
                 // 1000 events, with the final one at the top.
-                if (eventsListViewItems.Count > 999)
+                lock (eventsListViewItems)
                 {
-                    eventsListViewItems.RemoveAt(eventsListViewItems.Count - 1);
+                    if (eventsListViewItems.Count > 999)
+                    {
+                        eventsListViewItems.RemoveAt(eventsListViewItems.Count - 1);
+                    }
                 }
 
                 ListViewItem eventLVI = new ListViewItem(_event.Timestamp.ToString("MM/dd/yyyy HH:mm:ss.fff"));
@@ -100,7 +109,10 @@ namespace rIoTUi.Helpers
                         break;
                 }
 
-                eventsListViewItems.Insert(0, eventLVI);
+                lock (eventsListViewItems)
+                {
+                    eventsListViewItems.Insert(0, eventLVI);
+                }
             }
 
             // The view is rebuilt once for the whole batch rather than once per event.
@@ -119,11 +131,14 @@ namespace rIoTUi.Helpers
                 {
                     // BeginUpdate and EndUpdate suppress redrawing while the view is cleared and
                     // refilled.
-                    listView.BeginUpdate();
-                    listView.Items.Clear();
-                    listView.Items.AddRange(eventsListViewItems.Where(i => FilterEventTypes.Contains(((rIoTEvent)i.Tag).Type)).ToArray());
-                    ResizeEventsColumnHeaders();
-                    listView.EndUpdate();
+                    lock (eventsListViewItems)
+                    {
+                        listView.BeginUpdate();
+                        listView.Items.Clear();
+                        listView.Items.AddRange(eventsListViewItems.Where(i => FilterEventTypes.Contains(((rIoTEvent)i.Tag).Type)).ToArray());
+                        ResizeEventsColumnHeaders();
+                        listView.EndUpdate();
+                    }
                 }));
             }
             else
@@ -150,7 +165,10 @@ namespace rIoTUi.Helpers
                 listView.BeginUpdate();
                 // The stored list is cleared too, so a later FilterEvents cannot bring old events
                 // back.
-                eventsListViewItems.Clear();
+                lock (eventsListViewItems)
+                {
+                    eventsListViewItems.Clear();
+                }
                 listView.Items.Clear();
                 listView.EndUpdate();
             }));
