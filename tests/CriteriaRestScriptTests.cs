@@ -360,6 +360,33 @@ namespace norraVio.Tests
             Assert.Equal(2, rIoTConfig.GRef.EventCriteriaList.Count);
             Assert.Single(rIoTConfig.GRef.RestEndpointList);
             Assert.True(rIoTConfig.GRef.TransmissionCriterias.ContainsKey("tc"));
+
+            // The menu's delete: Yes to its question, then the refusal is shown and nothing changes.
+            AnswerYesToDialogs(2);
+            TransmissionCriteriaUiDriver.GRef.DeleteSelection(tc);
+            Assert.Same(tc, smg.TransmissionCriteria);
+            // A snapshot group's REST endpoint mappings are no dependency of an unused stream.
+            Assert.False(DependencyChecker.StreamDependencyExists(device.Streams["unused"] = new DeviceStream("unused", device, StreamType.Numeric), out error), error);
+        }
+
+        /// <summary>
+        /// Answers Yes to the next dialogs that the test's thread shows, one after another.
+        /// </summary>
+        static void AnswerYesToDialogs(int _count)
+        {
+            new Thread(() =>
+            {
+                for (int i = 0; i < 300 && _count > 0; i++)
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.DialogResult == DialogResult.None);
+                        if (dialog != null) { dialog.Invoke((Action)(() => dialog.DialogResult = DialogResult.Yes)); _count--; }
+                    }
+                    catch (InvalidOperationException) { }
+                }
+            }) { IsBackground = true }.Start();
         }
     }
 }

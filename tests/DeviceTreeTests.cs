@@ -220,7 +220,10 @@ namespace norraVio.Tests
             Step(new AddOrEditOpcDevicePage2(opc));
             Assert.True(DeviceUiDriver.GRef.UpdateExistingDevice(DeviceProps.Device, DeviceProps.NameBeforeEdit, out string error), error);
 
-            Step(new AddOrEditDeviceMainPage(DeviceCategories.ModbusTcp, device), "deviceNameTextBox", "mb2");
+            var main = new AddOrEditDeviceMainPage(DeviceCategories.ModbusTcp, device);
+            Step(main, "deviceNameTextBox", "mb2");
+            // Back to the first page and Next again: the name before the edit stays "mb".
+            Step(main);
             ModbusPages("0", "2", device);
             Assert.True(DeviceUiDriver.GRef.UpdateExistingDevice(DeviceProps.Device, DeviceProps.NameBeforeEdit, out error), error);
 
@@ -268,12 +271,15 @@ namespace norraVio.Tests
             Step(edit, "streamNameTextBox", "t2");
             Assert.Equal("String", edit.Controls.Find("streamTypeComboBox", true).Single().Text);
             Assert.True(DeviceStreamUiDriver.GRef.UpdateExistingStreamOnDevice(StreamProps.Stream, StreamProps.NameBeforeEdit, out string error), error);
+            // An edit that picks another type changes it.
+            Step(new AddOrEditStreamPage1(DeviceCategories.Scripting, scripting.Streams["n1"]), "streamTypeComboBox", "String");
+            Assert.True(DeviceStreamUiDriver.GRef.UpdateExistingStreamOnDevice(StreamProps.Stream, StreamProps.NameBeforeEdit, out error), error);
             Step(new AddOrEditSimulationStreamPage1(step), "maxValueNumericUpDown", "50");
             Assert.True(DeviceStreamUiDriver.GRef.UpdateExistingStreamOnDevice(StreamProps.Stream, StreamProps.NameBeforeEdit, out error), error);
             Assert.True(DeviceStreamUiDriver.GRef.DeleteStreamFromDevice(simulation.Streams["Ramp00000"], out error), error);
 
             SaveAndReopen();
-            Assert.Equal("n1:Numeric,t2:String", Streams(Find("Scripting", "scr")));
+            Assert.Equal("n1:String,t2:String", Streams(Find("Scripting", "scr")));
             Assert.Equal("K", Find("Scripting", "scr").Streams["t2"].Unit);
             var attributes = (SimStreamAttributes)Find("Simulation", "sim").Streams.Single().Value.SpecialAttributes;
             Assert.Equal((SimType.Step, 0, 50), (attributes.SimType, attributes.MinValue, attributes.MaxValue));

@@ -98,6 +98,8 @@ namespace norraVio.Tests
             return Page(_wizard);
         }
 
+        static void Back(WizardForm _wizard) => typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_wizard.Controls.Find("backButton", true).Single(), new object[] { EventArgs.Empty });
+
         static string Message(WizardForm _wizard) => _wizard.Controls.Find("validationLabel", true).Single().Text;
 
         static Control Page(WizardForm _wizard) => _wizard.Controls.Find("contentPanel", true).Single().Controls[0];
@@ -169,6 +171,9 @@ namespace norraVio.Tests
             tree.SelectedNode = tree.GetAllNodes().Single(n => n.Tag == group);
             wizard = Wizard(new AddOrEditStreamMappingGroupPage1(group), new AddOrEditStreamMappingGroupPage2(group));
             Set(Page(wizard), "streamMappingGroupNameTextBox", "G2", "scaleConstantTextBox", "7");
+            // Back to the first page and on again: the group is still found under its old name.
+            Next(wizard);
+            Back(wizard);
             Next(wizard, 5);
             Assert.Equal(DialogResult.OK, wizard.DialogResult);
             Assert.True(StreamMappingGroupUiDriver.GRef.UpdateExistingStreamMappingGroup(StreamMappingGroupProps.StreamMappingGroup, StreamMappingGroupProps.NameBeforeEdit, out error), error);
@@ -324,6 +329,8 @@ namespace norraVio.Tests
 
             wizard = Wizard(new AddOrEditSnapshotGroupPage1(group), new AddOrEditSnapshotGroupPage2(group));
             Set(Page(wizard), "snapshotGroupNameTextBox", "S2");
+            Next(wizard);
+            Back(wizard);
             Next(wizard);
             Set(Page(wizard), "addEmailSnapshotsCheckBox", "", "numberOfEmailSnapshotsTextBox", "1");
             Next(wizard, 3);
