@@ -101,7 +101,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
 
             if (snapshotGroupToEdit != null)
             {
-                //4.1.5.3 Store the old name to use it when searching for a snapshot group to replace in the next step.
+                // Store the old name to use it when searching for a snapshot group to replace in the next step.
                 SnapshotGroupProps.NameBeforeEdit = originalSnapshotGroupName;
                 // In edit mode the existing group object is changed in place.
                 snapshotGroupToEdit.Name = snapshotGroupName;
@@ -126,7 +126,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
             // -1 means no device matched, so nothing is preselected.
             int defaultDeviceIndex = -1;
 
-            //4.1.1 Then populate the new combobox with the clientDeviceList property from the rIoTConfig.GRef object.
+            // Then populate the new combobox with the clientDeviceList property from the rIoTConfig.GRef object.
             if (snapshotGroupToEdit != null)
             {
                 defaultDevice = snapshotGroupToEdit.LeadClientDevice;
