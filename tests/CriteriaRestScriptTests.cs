@@ -37,9 +37,9 @@ namespace norraVio.Tests
 
         public CriteriaRestScriptTests()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "I5Test" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "CriteriaRestScriptTest" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            ProjectConfig.GRef = new ProjectConfig("I5Test.rproj", dir);
+            ProjectConfig.GRef = new ProjectConfig("CriteriaRestScriptTest.rproj", dir);
             Assert.True(ProjectConfig.GRef.Initialize(true, dir, out string error), error);
             Assert.True(Serializer.EncryptAndSerializeObject(ProjectConfig.GRef, ProjectConfig.GRef.FullFilePath, out error), error);
             path = ProjectConfig.GRef.FullFilePath;

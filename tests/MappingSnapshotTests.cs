@@ -38,9 +38,9 @@ namespace norraVio.Tests
 
         public MappingSnapshotTests()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "I6Test" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "MappingSnapshotTest" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            ProjectConfig.GRef = new ProjectConfig("I6Test.rproj", dir);
+            ProjectConfig.GRef = new ProjectConfig("MappingSnapshotTest.rproj", dir);
             Assert.True(ProjectConfig.GRef.Initialize(true, dir, out string error), error);
             rIoTConfig c = rIoTConfig.GRef;
             Device pump = new Device("pump", "", new ConcurrentDictionary<string, object>(), DeviceCategories.Simulation);

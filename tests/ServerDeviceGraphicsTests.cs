@@ -40,7 +40,7 @@ namespace norraVio.Tests
             Start("PredixServer", PredixUrl, "--port", "18491", "--client-id", ClientId, "--client-secret", Secret, "--zone", Zone, "--expires-in", "2");
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            var project = new ProjectConfig("I8Test.rproj", dir);
+            var project = new ProjectConfig("ServerDeviceGraphicsTest.rproj", dir);
             Assert.True(Serializer.EncryptAndSerializeObject(project, project.FullFilePath, out string error), error);
             Assert.True(project.Initialize(true, dir, out error), error);
             var opened = new ManualResetEventSlim();

@@ -42,9 +42,9 @@ namespace norraVio.Tests
         {
             NetworkingDriver.Initialize();
             ConnectToTarget.Initialize();
-            string dir = Path.Combine(Path.GetTempPath(), "I7Test" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "TargetTest" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            ProjectConfig.GRef = new ProjectConfig("I7Test.rproj", dir);
+            ProjectConfig.GRef = new ProjectConfig("TargetTest.rproj", dir);
             Assert.True(ProjectConfig.GRef.Initialize(true, dir, out string error), error);
             Assert.True(Serializer.EncryptAndSerializeObject(ProjectConfig.GRef, ProjectConfig.GRef.FullFilePath, out error), error);
             var shown = new ManualResetEventSlim();
@@ -54,7 +54,7 @@ namespace norraVio.Tests
                 // System.Drawing's first font had opened and closed its own, Xvfb, left with no
                 // client, could be resetting and refuse it.
                 Application.EnableVisualStyles();
-                Form = new ExplorerForm(new[] { Path.Combine(dir, "I7Test.rproj") });
+                Form = new ExplorerForm(new[] { Path.Combine(dir, "TargetTest.rproj") });
                 var dialogs = new System.Windows.Forms.Timer { Interval = 200 };
                 dialogs.Tick += (s, e) =>
                 {
@@ -107,7 +107,7 @@ namespace norraVio.Tests
             rIoTConfig.GRef.MiscProperties.MsBetweenPings = 0;
             if (SessionHandler.State == SessionState.SessionInProgress) return;
             SessionHandler.SendMessageToTarget(Ip, "/putcredentials", "PUT", null, Encoding.UTF8.GetBytes("{\"Username\":\"u\",\"Password\":\"p\"}"))?.Dispose();
-            Assert.True(SessionHandler.SendNameToTarget(Ip, "I7Test"));
+            Assert.True(SessionHandler.SendNameToTarget(Ip, "TargetTest"));
             Assert.True(SessionHandler.SendHardwareTypeToTarget(Ip, HardwareType.RaspberryPi));
             TargetInfo info = JsonConvert.DeserializeObject<TargetInfo>(Get("/getinfo"));
             info.IpAddress = Ip;
@@ -259,8 +259,8 @@ namespace norraVio.Tests
                 return form.DialogResult;
             });
             Assert.Equal(DialogResult.OK, send(fixture.Ui(() => new SetTargetCredentialsForm(TargetFixture.Ip)), "secret"));
-            Assert.NotEqual(DialogResult.OK, send(fixture.Ui(() => new LoginToTargetForm("I7Test", TargetFixture.Ip)), "wrong"));
-            Assert.Equal(DialogResult.OK, send(fixture.Ui(() => new LoginToTargetForm("I7Test", TargetFixture.Ip)), "secret"));
+            Assert.NotEqual(DialogResult.OK, send(fixture.Ui(() => new LoginToTargetForm("TargetTest", TargetFixture.Ip)), "wrong"));
+            Assert.Equal(DialogResult.OK, send(fixture.Ui(() => new LoginToTargetForm("TargetTest", TargetFixture.Ip)), "secret"));
         }
 
         [Fact]
