@@ -102,7 +102,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                     var templateDescriptionsComboBox =
                         (ComboBox)
                         Controls.Find("templateDescriptions" + (previousRow + 1) + "ComboBox", true).First();
-                    var templateDescriptionChosen = (string)templateDescriptionsComboBox?.SelectedItem?.ToString();
+                    var templateDescriptionChosen = templateDescriptionsComboBox?.SelectedItem?.ToString();
 
                     var restEndpointsComboBox =
                         (ComboBox)
