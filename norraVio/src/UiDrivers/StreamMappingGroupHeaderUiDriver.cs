@@ -186,27 +186,27 @@ namespace norraVio.UiDrivers
         {
             // Looks up the old group first, then the new one, because the tag may already have
             // been swapped. Returns null when neither is in the tree.
-            TreeNode close = treeViewHelper.GetTreeNodeByTag(_oldStreamMappingGroup);
-            if (close == null)
+            TreeNode groupTreeNode = treeViewHelper.GetTreeNodeByTag(_oldStreamMappingGroup);
+            if (groupTreeNode == null)
             {
-                close = treeViewHelper.GetTreeNodeByTag(_streamMappingGroup);
+                groupTreeNode = treeViewHelper.GetTreeNodeByTag(_streamMappingGroup);
             }
 
-            if (close == null)
+            if (groupTreeNode == null)
             {
                 return null;
             }
 
             // The tag is replaced before the children are handled, so later lookups by the new
             // group find this node.
-            treeViewHelper.SetTreeNodeTag(close, _streamMappingGroup);
+            treeViewHelper.SetTreeNodeTag(groupTreeNode, _streamMappingGroup);
 
-            treeViewHelper.SetTreeNodeText(close, _newText);
+            treeViewHelper.SetTreeNodeText(groupTreeNode, _newText);
 
             StreamMappingGroupSubTypeWrapper smgstw = null;
-            TreeNode rltn = null;
-            TreeNode tstn = null;
-            TreeNode actitn = null;
+            TreeNode serverTreeNode = null;
+            TreeNode restTreeNode = null;
+            TreeNode emailTreeNode = null;
 
             #region add any subtypes and mapping
             if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.ServerStream))
@@ -214,38 +214,38 @@ namespace norraVio.UiDrivers
                 smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.ServerStream);
                 // Searches only the direct children of this group's node, and reuses an existing
                 // subtype node instead of adding a duplicate.
-                rltn = treeViewHelper.GetTreeNodeByTag(smgstw, close.Nodes);
+                serverTreeNode = treeViewHelper.GetTreeNodeByTag(smgstw, groupTreeNode.Nodes);
 
-                if (rltn == null)
+                if (serverTreeNode == null)
                 {
-                    rltn = treeViewHelper.AddTreeNode(close, StreamMappingGroupSubTypeWrapper.UiNodeName, smgstw.UiNodeText, smgstw, close.ImageIndex);
+                    serverTreeNode = treeViewHelper.AddTreeNode(groupTreeNode, StreamMappingGroupSubTypeWrapper.UiNodeName, smgstw.UiNodeText, smgstw, groupTreeNode.ImageIndex);
                 }
             }
 
             if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.RestEndpoint))
             {
                 smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.RestEndpoint);
-                tstn = treeViewHelper.GetTreeNodeByTag(smgstw, close.Nodes);
+                restTreeNode = treeViewHelper.GetTreeNodeByTag(smgstw, groupTreeNode.Nodes);
 
-                if(tstn == null)
+                if(restTreeNode == null)
                 {
-                    tstn = treeViewHelper.AddTreeNode(close, StreamMappingGroupSubTypeWrapper.UiNodeName, smgstw.UiNodeText, smgstw, close.ImageIndex);
+                    restTreeNode = treeViewHelper.AddTreeNode(groupTreeNode, StreamMappingGroupSubTypeWrapper.UiNodeName, smgstw.UiNodeText, smgstw, groupTreeNode.ImageIndex);
                 }
             }
 
             if (_streamMappingGroup.Mappings.Values.Any(m => m.Type == MappingType.Email))
             {
                 smgstw = new StreamMappingGroupSubTypeWrapper(_streamMappingGroup, MappingType.Email);
-                actitn = treeViewHelper.GetTreeNodeByTag(smgstw, close.Nodes);
+                emailTreeNode = treeViewHelper.GetTreeNodeByTag(smgstw, groupTreeNode.Nodes);
 
-                if (actitn == null)
+                if (emailTreeNode == null)
                 {
-                    actitn = treeViewHelper.AddTreeNode(close, StreamMappingGroupSubTypeWrapper.UiNodeName, smgstw.UiNodeText, smgstw, close.ImageIndex);
+                    emailTreeNode = treeViewHelper.AddTreeNode(groupTreeNode, StreamMappingGroupSubTypeWrapper.UiNodeName, smgstw.UiNodeText, smgstw, groupTreeNode.ImageIndex);
                 }
             }
 
-            // Each mapping is routed by type, and any type other than Action or TimeSeries goes to
-            // the real-time node. tn is not null here, because the block above ensured a subtype
+            // Each mapping is routed by type, and any type other than Email or RestEndpoint goes to
+            // the server stream node. tn is not null here, because the block above ensured a subtype
             // node for every type that has mappings. Missing mappings are added through the driver
             // registered for StreamMappingBase.
             foreach (StreamMappingBase smb in _streamMappingGroup.Mappings.Values)
@@ -253,15 +253,15 @@ namespace norraVio.UiDrivers
                 TreeNode tn = null;
                 if (smb.Type == MappingType.Email)
                 {
-                    tn = actitn;
+                    tn = emailTreeNode;
                 }
                 else if (smb.Type == MappingType.RestEndpoint)
                 {
-                    tn = tstn;
+                    tn = restTreeNode;
                 }
                 else
                 {
-                    tn = rltn;
+                    tn = serverTreeNode;
                 }
 
                 // Adds a mapping only when no node tagged with it exists under its subtype node,
@@ -279,15 +279,15 @@ namespace norraVio.UiDrivers
             }
             #endregion
 
-            #region handle nodes/subtypes in close not in _streamMappingGroup anymore
+            #region handle nodes/subtypes in groupTreeNode not in _streamMappingGroup anymore
             TreeNode subTypeNode = null;
             // Walks both levels backwards, because deleting a node shifts the indices of the ones
             // after it. A mapping node is dropped once its name is no longer a key in Mappings. A
             // subtype node left with no children is dropped too, so a mapping type that lost all
             // its mappings loses its node.
-            for (int i = close.Nodes.Count - 1; i >= 0; i--)
+            for (int i = groupTreeNode.Nodes.Count - 1; i >= 0; i--)
             {
-                subTypeNode = close.Nodes[i];
+                subTypeNode = groupTreeNode.Nodes[i];
 
                 TreeNode mappingNode = null;
                 for (int j = subTypeNode.Nodes.Count - 1; j >= 0; j--)
@@ -308,8 +308,8 @@ namespace norraVio.UiDrivers
                 }
             }
             #endregion
-            refreshUi.Invoke(close);
-            return close;
+            refreshUi.Invoke(groupTreeNode);
+            return groupTreeNode;
         }
         /// <summary>
         /// Removes A Stream Mapping From The Tree View.
