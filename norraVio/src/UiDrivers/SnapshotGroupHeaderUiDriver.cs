@@ -134,30 +134,30 @@ namespace norraVio.UiDrivers
                 TreeNode snapshotGroupTreeNode =  treeViewHelper.AddTreeNode(parent, snapshotGroupUiNodeName, _snapshotGroup.Name, _snapshotGroup, parent.ImageIndex);
 
                 // Sub-type nodes are always added in the order Server, REST, Email.
-                SnapshotGroupSubTypeWrapper sgstPrewrapper = null;
+                SnapshotGroupSubTypeWrapper subTypeWrapper = null;
 
                 if (_snapshotGroup.Snapshots.Values.Any(
                         m => m.MappingType == MappingType.ServerStream))
                 {
-                    sgstPrewrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.ServerStream);
+                    subTypeWrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.ServerStream);
 
-                    treeViewHelper.AddTreeNode(snapshotGroupTreeNode, SnapshotGroupSubTypeWrapper.UiNodeName, sgstPrewrapper.UiNodeText, sgstPrewrapper, snapshotGroupTreeNode.ImageIndex);
+                    treeViewHelper.AddTreeNode(snapshotGroupTreeNode, SnapshotGroupSubTypeWrapper.UiNodeName, subTypeWrapper.UiNodeText, subTypeWrapper, snapshotGroupTreeNode.ImageIndex);
                 }
 
                 if (_snapshotGroup.Snapshots.Values.Any(
                     m => m.MappingType == MappingType.RestEndpoint))
                 {
-                    sgstPrewrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.RestEndpoint);
+                    subTypeWrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.RestEndpoint);
 
-                    treeViewHelper.AddTreeNode(snapshotGroupTreeNode, SnapshotGroupSubTypeWrapper.UiNodeName, sgstPrewrapper.UiNodeText, sgstPrewrapper, snapshotGroupTreeNode.ImageIndex);
+                    treeViewHelper.AddTreeNode(snapshotGroupTreeNode, SnapshotGroupSubTypeWrapper.UiNodeName, subTypeWrapper.UiNodeText, subTypeWrapper, snapshotGroupTreeNode.ImageIndex);
                 }
 
                 if (_snapshotGroup.Snapshots.Values.Any(
                     m => m.MappingType == MappingType.Email))
                 {
-                    sgstPrewrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.Email);
+                    subTypeWrapper = new SnapshotGroupSubTypeWrapper(_snapshotGroup, MappingType.Email);
 
-                    treeViewHelper.AddTreeNode(snapshotGroupTreeNode, SnapshotGroupSubTypeWrapper.UiNodeName, sgstPrewrapper.UiNodeText, sgstPrewrapper, snapshotGroupTreeNode.ImageIndex);
+                    treeViewHelper.AddTreeNode(snapshotGroupTreeNode, SnapshotGroupSubTypeWrapper.UiNodeName, subTypeWrapper.UiNodeText, subTypeWrapper, snapshotGroupTreeNode.ImageIndex);
                 }
 
                 refreshUi(snapshotGroupTreeNode);
@@ -245,45 +245,45 @@ namespace norraVio.UiDrivers
 
             TreeNode snapshotTreeNode = null;
 
-            foreach (Snapshot jj in _snapshotGroup.Snapshots.Values)
+            foreach (Snapshot snapshot in _snapshotGroup.Snapshots.Values)
             {
-                TreeNode jjNode = null;
+                TreeNode subTypeTreeNode = null;
 
                 // Any mapping type other than Email and REST is placed under the Server node.
-                if (jj.MappingType == MappingType.Email)
+                if (snapshot.MappingType == MappingType.Email)
                 {
-                    jjNode = emailTreeNode;
+                    subTypeTreeNode = emailTreeNode;
                 }
-                else if (jj.MappingType == MappingType.RestEndpoint)
+                else if (snapshot.MappingType == MappingType.RestEndpoint)
                 {
-                    jjNode = restTreeNode;
+                    subTypeTreeNode = restTreeNode;
                 }
                 else
                 {
-                    jjNode = serverTreeNode;
+                    subTypeTreeNode = serverTreeNode;
                 }
 
-                snapshotTreeNode = treeViewHelper.GetTreeNodeByTag(jj, jjNode.Nodes);
+                snapshotTreeNode = treeViewHelper.GetTreeNodeByTag(snapshot, subTypeTreeNode.Nodes);
 
                 if (snapshotTreeNode == null)
                 {
                     // The node is added by the snapshot sub-type driver, not here.
-                    SnapshotGroupSnapshotSubTypeUiDriver.GRef.AddToTreeView(jj);
+                    SnapshotGroupSnapshotSubTypeUiDriver.GRef.AddToTreeView(snapshot);
                 }
 
                 // Fetched again after the add, so the mapping check below runs against the node
                 // that now exists.
-                snapshotTreeNode = treeViewHelper.GetTreeNodeByTag(jj, jjNode.Nodes);
+                snapshotTreeNode = treeViewHelper.GetTreeNodeByTag(snapshot, subTypeTreeNode.Nodes);
 
                 //add new mapping tree nodes
 
-                foreach (SnapshotMappingBase kk in jj.Mappings.Values)
+                foreach (SnapshotMappingBase snapshotMapping in snapshot.Mappings.Values)
                 {
                     // Only mappings with no node under this snapshot are added. Existing mapping
                     // nodes are kept as they are.
-                    if (treeViewHelper.GetTreeNodeByTag(kk, snapshotTreeNode.Nodes) == null)
+                    if (treeViewHelper.GetTreeNodeByTag(snapshotMapping, snapshotTreeNode.Nodes) == null)
                     {
-                        SnapshotGroupSnapshotUiDriver.GRef.AddToTreeView(kk);
+                        SnapshotGroupSnapshotUiDriver.GRef.AddToTreeView(snapshotMapping);
                     }
                 }
             }
@@ -295,15 +295,15 @@ namespace norraVio.UiDrivers
 
             // Iterates backwards at every level, so deleting a node never shifts the index of a
             // node not yet visited.
-            for (int ii = rootTreeNode.Nodes.Count - 1; ii >= 0; ii--)
+            for (int i = rootTreeNode.Nodes.Count - 1; i >= 0; i--)
             {
                 //this node was iterated through before, and now its sub-nodes need to be checked
-                snapshotGroupSubTypeNode = rootTreeNode.Nodes[ii];
+                snapshotGroupSubTypeNode = rootTreeNode.Nodes[i];
 
                 //loop through snapshot tree nodes
-                for (int jj = snapshotGroupSubTypeNode.Nodes.Count - 1; jj >= 0; jj--)
+                for (int j = snapshotGroupSubTypeNode.Nodes.Count - 1; j >= 0; j--)
                 {
-                    snapshotTreeNode = snapshotGroupSubTypeNode.Nodes[jj];
+                    snapshotTreeNode = snapshotGroupSubTypeNode.Nodes[j];
 
                     // Every node under a sub-type node must carry a Snapshot tag. Any other tag
                     // makes snapshot null and the Name access throw.
@@ -325,9 +325,9 @@ namespace norraVio.UiDrivers
                         continue;
                     }
                     
-                    for (int kk = snapshotTreeNode.Nodes.Count - 1; kk >= 0; kk--)
+                    for (int k = snapshotTreeNode.Nodes.Count - 1; k >= 0; k--)
                     {
-                        snapshotMappingTreeNode = snapshotTreeNode.Nodes[kk];
+                        snapshotMappingTreeNode = snapshotTreeNode.Nodes[k];
 
                         SnapshotMappingBase mapping = snapshotMappingTreeNode.Tag as SnapshotMappingBase;
 

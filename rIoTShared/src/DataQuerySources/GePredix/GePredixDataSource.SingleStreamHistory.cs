@@ -124,8 +124,8 @@ namespace rIoTShared.DataQuerySources.GePredix
                     // Now get the values of this tag.
                     dynamic results = jsonTag["results"];
                     // Defaults stay -1 only when parsing fails, and then the sample is not used.
-                    long foo = -1;
-                    double fifth = -1;
+                    long timestampMs = -1;
+                    double sampleValue = -1;
                     if (results.Count == 0)
                     {
                         continue;
@@ -134,15 +134,15 @@ namespace rIoTShared.DataQuerySources.GePredix
                     dynamic values = results[0]["values"];
 
                     // Each Predix sample is an array of time, value, quality and an optional user-defined string.
-                    if (values.Count > 0 && values[0].Count > 1 && long.TryParse(values[0][0].ToString(), out foo) && double.TryParse(values[0][1].ToString(), out fifth))
+                    if (values.Count > 0 && values[0].Count > 1 && long.TryParse(values[0][0].ToString(), out timestampMs) && double.TryParse(values[0][1].ToString(), out sampleValue))
                     {
                         // Convert the UNIX-based epoch milliseconds to a UTC DateTime
-                        var time = DateTimeOffset.FromUnixTimeMilliseconds(foo);
+                        var time = DateTimeOffset.FromUnixTimeMilliseconds(timestampMs);
                         DateTime utcDateTime = time.UtcDateTime;
 
                         // Quality is always reported as Good; the quality element of the sample is
                         // ignored.
-                        returnValue.Data = new StreamData(utcDateTime, fifth, Quality.Ok, false);
+                        returnValue.Data = new StreamData(utcDateTime, sampleValue, Quality.Ok, false);
                     }
                 }
             }
