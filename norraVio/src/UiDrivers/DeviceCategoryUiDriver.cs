@@ -1432,13 +1432,13 @@ namespace norraVio.UiDrivers
         {
             List<Device> localDevices = new List<Device>();
 
-            string imError;
+            string addDeviceError;
             foreach (Device localDevice in _localM2xDevices)
             {
                 // Add device to server.
-                if (!AddDevice(localDevice, out imError, false, true, false))
+                if (!AddDevice(localDevice, out addDeviceError, false, true, false))
                 {
-                    ExtendedErrorForm ee = new ExtendedErrorForm("There was an error with adding local ATT M2X device named " + localDevice.Name + " to the server: " + imError, true);
+                    ExtendedErrorForm ee = new ExtendedErrorForm("There was an error with adding local ATT M2X device named " + localDevice.Name + " to the server: " + addDeviceError, true);
                     ee.ShowDialog(ExplorerForm.GRef);
                 }
                 else
@@ -1461,9 +1461,9 @@ namespace norraVio.UiDrivers
                             // now in the config, so they take it as their parent. Each stream
                             // failure is reported on its own, and the device is still returned.
                             stream.ParentDevice = serverDevice;
-                            if (!DeviceUiDriver.GRef.AddStreamToDevice(stream, out imError, false, true))
+                            if (!DeviceUiDriver.GRef.AddStreamToDevice(stream, out addDeviceError, false, true))
                             {
-                                ExtendedErrorForm ee = new ExtendedErrorForm("There was an error with adding local stream named " + stream.Name + " to the new ATT M2X server device named " + serverDevice.Name + ": " + imError, true);
+                                ExtendedErrorForm ee = new ExtendedErrorForm("There was an error with adding local stream named " + stream.Name + " to the new ATT M2X server device named " + serverDevice.Name + ": " + addDeviceError, true);
                                 ee.ShowDialog(ExplorerForm.GRef);
                             }
                         }

@@ -40,28 +40,28 @@ namespace norraVio.UiDrivers
         public List<string> GetColumnHeaders(SnapshotMappingBase _snapshotMapping)
         {
             // Null when no Snapshot driver is registered or it lacks these type arguments.
-            ISelectionDriver<Snapshot, SnapshotMappingBase> vuid = TypeToDriverHelper.GetSelectionUiDriver(typeof(Snapshot)) as ISelectionDriver<Snapshot, SnapshotMappingBase>;
+            ISelectionDriver<Snapshot, SnapshotMappingBase> selectionDriver = TypeToDriverHelper.GetSelectionUiDriver(typeof(Snapshot)) as ISelectionDriver<Snapshot, SnapshotMappingBase>;
 
-            if (vuid == null)
+            if (selectionDriver == null)
             {
                 return null;
             }
 
             // Uses the parent snapshot's columns, so the mapping row lines up with that snapshot's
             // list.
-            return vuid.GetColumnHeaders(_snapshotMapping.ParentSnapshot);
+            return selectionDriver.GetColumnHeaders(_snapshotMapping.ParentSnapshot);
         }
 
         public ListViewItem CreateLvi(SnapshotMappingBase _snapshotMapping)
         {
-            ISelectionDriver<Snapshot, SnapshotMappingBase> vuid = TypeToDriverHelper.GetSelectionUiDriver(typeof(Snapshot)) as ISelectionDriver<Snapshot, SnapshotMappingBase>;
+            ISelectionDriver<Snapshot, SnapshotMappingBase> selectionDriver = TypeToDriverHelper.GetSelectionUiDriver(typeof(Snapshot)) as ISelectionDriver<Snapshot, SnapshotMappingBase>;
 
-            if (vuid == null)
+            if (selectionDriver == null)
             {
                 return null;
             }
 
-            return vuid.CreateLvi(_snapshotMapping);
+            return selectionDriver.CreateLvi(_snapshotMapping);
         }
     }
 }

@@ -235,10 +235,10 @@ namespace norraVio.Utility {
             await Task.Run(() => {
                 try {
                     UtilityMethods.InvokeIfRequired(ExplorerForm.GRef, () => {
-                        ConnectToSpecificTargetForm cfstf = new ConnectToSpecificTargetForm(connectLocal) {
+                        ConnectToSpecificTargetForm connectForm = new ConnectToSpecificTargetForm(connectLocal) {
                             StartPosition = FormStartPosition.CenterParent
                         };
-                        cfstf.ShowDialog(ExplorerForm.GRef);
+                        connectForm.ShowDialog(ExplorerForm.GRef);
                     });
                 }
                 catch (Exception ex) {

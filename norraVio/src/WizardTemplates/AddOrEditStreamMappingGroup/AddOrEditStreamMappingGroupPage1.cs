@@ -259,14 +259,14 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
         /// </summary>
         private void LoadTransmissionCriterias()
         {
-            TransmissionCriteria editRBridgeTC = null;
-            int tcCBindex = -1, defaultTCindex = -1;
+            TransmissionCriteria editedGroupCriteria = null;
+            int editedCriteriaIndex = -1, defaultTCindex = -1;
 
 
 
             if (this.streamMappingGroupToEdit != null)
             {
-                editRBridgeTC = this.streamMappingGroupToEdit.TransmissionCriteria;
+                editedGroupCriteria = this.streamMappingGroupToEdit.TransmissionCriteria;
             }
 
             //  We want to sort list of transmission criterias by name.
@@ -280,9 +280,9 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                 item.Value = tc;
                 this.transmissionCriteriaComboBox.Items.Add(item);
 
-                if (tc == editRBridgeTC)
+                if (tc == editedGroupCriteria)
                 {
-                    tcCBindex = i;
+                    editedCriteriaIndex = i;
                 }
 
                 if (tc.Name == "default")// selected when no other criteria applies
@@ -295,9 +295,9 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
 
             // The edited group's criterion wins over "default". If neither is found, index -1
             // leaves nothing selected and validation asks for a criterion.
-            if (tcCBindex != -1)
+            if (editedCriteriaIndex != -1)
             {
-                this.transmissionCriteriaComboBox.SelectedIndex = tcCBindex;
+                this.transmissionCriteriaComboBox.SelectedIndex = editedCriteriaIndex;
                 return;
             }
 

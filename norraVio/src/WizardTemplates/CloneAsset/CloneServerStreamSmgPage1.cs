@@ -364,19 +364,19 @@ namespace norraVio.WizardTemplates.CloneAsset
                 // always uses the group created by the most recent clone-defining row
                 // a csv must have defined a client stream mapping group in a prior row with at least the
                 // 1st, 2nd, 3rd, and 4th fields which are not empty, and that row must have succeeded
-                StreamMappingGroup linkS = this.lastDefinedSmg;
-                if (linkS == null)
+                StreamMappingGroup linkedGroup = this.lastDefinedSmg;
+                if (linkedGroup == null)
                 {
                     _errorMessage = $"Cannot add the server stream {_values[6]} because no clone was successfully defined by a preceding row.";
                     return false;
                 }
 
                 // compatibility checks for stream types
-                if (linkS.InputClientStream.Type == StreamType.String || linkS.InputClientStream.Type == StreamType.Packet)
+                if (linkedGroup.InputClientStream.Type == StreamType.String || linkedGroup.InputClientStream.Type == StreamType.Packet)
                 {
                     if (newServerStr.Type == StreamType.CriticalNumeric || newServerStr.Type == StreamType.Numeric)
                     {
-                        _errorMessage = $"Cannot map the alphanumeric client stream {linkS.InputClientStream.Name} to the numeric server stream {newServerStr.Name}.";
+                        _errorMessage = $"Cannot map the alphanumeric client stream {linkedGroup.InputClientStream.Name} to the numeric server stream {newServerStr.Name}.";
                         return false;
                     }
                 }
@@ -384,31 +384,31 @@ namespace norraVio.WizardTemplates.CloneAsset
                 // use the event criteria in order from the stream mappings of the originalSmg while the newly created cloned client stream mapping has
                 // fewer stream mappings than the original SMG, otherwise the last one
 
-                bool isNumericClientStream = linkS.InputClientStream.Type == StreamType.Numeric ||
-                    linkS.InputClientStream.Type == StreamType.CriticalNumeric;
+                bool isNumericClientStream = linkedGroup.InputClientStream.Type == StreamType.Numeric ||
+                    linkedGroup.InputClientStream.Type == StreamType.CriticalNumeric;
                 EventCriteriaBase eventCriteriaToAssign;
 
                 // Continuation rows take event criteria from the original group's mappings sorted
                 // by name, indexed by how many mappings the clone already has. If the original has
                 // A, B and C, the clone's first row gets A, its second row B, its third C, and
                 // every later row C again.
-                if (originalSmg.Mappings.Count > linkS.Mappings.Count)
-                    eventCriteriaToAssign = originalSmg.Mappings.Values.OrderBy(sm => sm.Name).ElementAt(linkS.Mappings.Count).EventCriteria;
+                if (originalSmg.Mappings.Count > linkedGroup.Mappings.Count)
+                    eventCriteriaToAssign = originalSmg.Mappings.Values.OrderBy(sm => sm.Name).ElementAt(linkedGroup.Mappings.Count).EventCriteria;
                 else
                     eventCriteriaToAssign = originalSmg.Mappings.Values.OrderBy(sm => sm.Name).LastOrDefault().EventCriteria;
 
                 if (!isNumericClientStream && EventCriteriaBase.NumericOnlyEventCriteria.Contains(eventCriteriaToAssign.Type))
                 {
-                    _errorMessage = $"Cannot map the alphanumeric client stream {linkS.InputClientStream.Name} to the numeric only event criteria {eventCriteriaToAssign.GetNameWithType()}.";
+                    _errorMessage = $"Cannot map the alphanumeric client stream {linkedGroup.InputClientStream.Name} to the numeric only event criteria {eventCriteriaToAssign.GetNameWithType()}.";
                     return false;
                 }
 
-                ServerStreamMapping newDefaultSm = new ServerStreamMapping(ServerStreamMapping.CreateName(linkS, newServerDev, newServerStr),
-                    linkS,
+                ServerStreamMapping newDefaultSm = new ServerStreamMapping(ServerStreamMapping.CreateName(linkedGroup, newServerDev, newServerStr),
+                    linkedGroup,
                     eventCriteriaToAssign,
                     newServerDev, newServerStr);
 
-                linkS.Mappings[newDefaultSm.Name] = newDefaultSm;
+                linkedGroup.Mappings[newDefaultSm.Name] = newDefaultSm;
             }
 
             return true;
