@@ -36,21 +36,21 @@ namespace norraVio.Extensions
         {
             // Cleared first so calling this again does not duplicate menu entries.
             extensionsToolStripMenuItem.DropDown.Items.Clear();
-            var extension = Registry.LocalMachine;
+            var extensionsKey = Registry.LocalMachine;
             // Opened read-only. It is null when no extension is registered, and then the menu just
             // ends up hidden.
-            extension = extension.OpenSubKey(registryPath, false);
-            if (extension != null)
+            extensionsKey = extensionsKey.OpenSubKey(registryPath, false);
+            if (extensionsKey != null)
             {
                 var rIoTConfigDir = ProjectConfig.GRef.ConfigDirectory;
                 var runtimeConfigsDir = ProjectConfig.GRef.GenericRuntimeConfigsDirectory;
                 var projectRuntimeLibDir = ProjectConfig.GRef.RuntimeLibsDirectory;
                 var projectAuxLibDir = ProjectConfig.GRef.AuxLibsDirectory;
-                var keyNames = extension.GetSubKeyNames();
+                var keyNames = extensionsKey.GetSubKeyNames();
                 foreach (var keyName in keyNames)
                 {
-                    var s = extension.OpenSubKey(keyName);
-                    var bootDir = s.GetValue(bootDirKey)?.ToString();
+                    var extensionKey = extensionsKey.OpenSubKey(keyName);
+                    var bootDir = extensionKey.GetValue(bootDirKey)?.ToString();
                     if (!string.IsNullOrEmpty(bootDir) && Directory.Exists(bootDir))
                     {
                         // The subkey name must equal a category's Display text, ignoring case as
@@ -71,12 +71,12 @@ namespace norraVio.Extensions
                             // visibility is not updated.
                             if (!ExplorerDriver.SaveExistingProject(out var message))
                             {
-                                var ext = new ExtendedErrorForm("There was an error with saving the project: " + message, true);
-                                ext.ShowDialog(form);
+                                var errorForm = new ExtendedErrorForm("There was an error with saving the project: " + message, true);
+                                errorForm.ShowDialog(form);
                                 return;
                             }
                         }
-                        var name = s.GetValue(nameKey)?.ToString();
+                        var name = extensionKey.GetValue(nameKey)?.ToString();
                         if (!string.IsNullOrEmpty(name))
                         {
                             // Only the first .exe in the boot folder is used. GetFiles does not

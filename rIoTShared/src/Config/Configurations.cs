@@ -166,7 +166,7 @@ namespace rIoTShared.Config
 
         private const int keySize = 256;
         private static DESCryptoServiceProvider des;
-        private static ICryptoTransform desEncrypt;
+        private static ICryptoTransform desTransform;
 
         public static bool EncryptAndSerializeObject(object _objectToEncrypt, string _fullFilePath, out string _errorMessage)
         {
@@ -292,9 +292,9 @@ namespace rIoTShared.Config
                         des.Key = encryptKeyBytes;
                         des.IV = encryptIVBytes;
 
-                        desEncrypt = des.CreateEncryptor();
+                        desTransform = des.CreateEncryptor();
 
-                        using (CryptoStream cs = new CryptoStream(fs, desEncrypt, CryptoStreamMode.Write))
+                        using (CryptoStream cs = new CryptoStream(fs, desTransform, CryptoStreamMode.Write))
                         {
                             cs.Write(bytes, 0, bytes.Length);
                             cs.FlushFinalBlock();
@@ -333,9 +333,9 @@ namespace rIoTShared.Config
                     des.Key = encryptKeyBytes;
                     des.IV = encryptIVBytes;
 
-                    desEncrypt = des.CreateDecryptor();
+                    desTransform = des.CreateDecryptor();
 
-                    using (CryptoStream cs = new CryptoStream(fs, desEncrypt, CryptoStreamMode.Read))
+                    using (CryptoStream cs = new CryptoStream(fs, desTransform, CryptoStreamMode.Read))
                     {
                         byte[] bytes = new byte[fs.Length];
                         cs.Read(bytes, 0, bytes.Length);

@@ -149,10 +149,10 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
 
             #region AddWizardPagesDynamic
             //Remove all wizard pages after this one, then add back in the types needed
-            int iter = ExplorerForm.Wizard.WizardPages.Count;
+            int pageCount = ExplorerForm.Wizard.WizardPages.Count;
             // Clears the follow-up pages so going back and changing the ticks does not leave pages
             // for dropped kinds.
-            for (int i = 3; i <= iter; i++)
+            for (int i = 3; i <= pageCount; i++)
             {
                 ExplorerForm.Wizard.WizardPages.Remove(i);
             }

@@ -223,21 +223,21 @@ namespace norraVio.WizardTemplates.CloneAsset
                         if (namingConventionSelected == index)
                         {
                             int? nextIndex = 1;
-                            string uniqueDevTag = originalDevice.Name + " (" + (i + nextIndex) + ")";
+                            string uniqueCloneName = originalDevice.Name + " (" + (i + nextIndex) + ")";
 
 
                             // The number is bumped until the name is free in the category. For
                             // example, with original "Pump" at i = 0, if "Pump (1)" exists the box
                             // gets "Pump (2)". Names are checked against the category and
                             // against other boxes in the panel.
-                            while (rIoTConfig.GRef.AllDeviceCategoryDictionaries[originalDevice.Category].ContainsKey(uniqueDevTag)
-                                || clonesTableLayoutPanel.Controls.OfType<TextBox>().Any(tb => tb.Text == uniqueDevTag))
+                            while (rIoTConfig.GRef.AllDeviceCategoryDictionaries[originalDevice.Category].ContainsKey(uniqueCloneName)
+                                || clonesTableLayoutPanel.Controls.OfType<TextBox>().Any(tb => tb.Text == uniqueCloneName))
                             {
                                 nextIndex++;
-                                uniqueDevTag = originalDevice.Name + " (" + (i + nextIndex) + ")";
+                                uniqueCloneName = originalDevice.Name + " (" + (i + nextIndex) + ")";
                             }
 
-                            cloneNameTextBox.Text = uniqueDevTag;
+                            cloneNameTextBox.Text = uniqueCloneName;
                             cloneNameTextBox.Enabled = false;
                         }
                         else
