@@ -20,7 +20,7 @@ namespace norraVio.ServerInterfaces
         public static GePredixInterface GRef { get; internal set; }
         public string ApiKey { get; internal set; } = null;
         // Command that downloads and runs the GE Predix local setup script to install the tooling needed to interface with the server
-        string loadGePrefixConfigCommand = "/C @powershell -Command \"(new-object net.webclient).DownloadFile('https://raw.githubusercontent.com/PredixDev/localsetup/master/setup-windows.bat', '%TEMP%\\setup-windows.bat')\" && \"%TEMP%\\setup-windows.bat\" /git /c";
+        string loadGePredixConfigCommand = "/C @powershell -Command \"(new-object net.webclient).DownloadFile('https://raw.githubusercontent.com/PredixDev/localsetup/master/setup-windows.bat', '%TEMP%\\setup-windows.bat')\" && \"%TEMP%\\setup-windows.bat\" /git /c";
         /// <summary>
         /// Constructor (PredixInterface class)
         /// </summary>
@@ -35,7 +35,7 @@ namespace norraVio.ServerInterfaces
             {   // Run the GE Predix local setup script
                 using (Process prLoadPredix = new Process())
                 {   // Hide the window as it is GE Predix Terminal operations
-                    ProcessStartInfo psiPredix = new ProcessStartInfo() { WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = loadGePrefixConfigCommand };
+                    ProcessStartInfo psiPredix = new ProcessStartInfo() { WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = loadGePredixConfigCommand };
                     // Start the setup process
                     prLoadPredix.StartInfo = psiPredix; prLoadPredix.Start();
                     // Wait for the setup to complete before using the CLI

@@ -207,13 +207,13 @@ namespace norraVio.UiDrivers
                 treeViewHelper.DeleteTreeNodeByTag(_streamMapping);
 
                 Wrappers.StreamMappingGroupSubTypeWrapper smgstw = new Wrappers.StreamMappingGroupSubTypeWrapper(_streamMapping.ParentStreamMappingGroup, _streamMapping.Type);
-                TreeNode type = treeViewHelper.GetTreeNodeByTag(smgstw);
+                TreeNode subTypeNode = treeViewHelper.GetTreeNodeByTag(smgstw);
 
                 // The subtype node is removed once its last mapping is gone. After that,
                 // AddToTreeView finds no parent for a later mapping of that type.
-                if (type != null && type.Nodes.Count == 0)
+                if (subTypeNode != null && subTypeNode.Nodes.Count == 0)
                 {
-                    treeViewHelper.DeleteTreeNode(type);
+                    treeViewHelper.DeleteTreeNode(subTypeNode);
                 }
 
                 refreshUi(null);

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using rIoT2.UI.Shared.Extensions;
-using Forms = rIoTUi;
 
 #endregion
 
@@ -190,7 +189,7 @@ namespace rIoTUi.Helpers
                         }
                         catch (Exception e)
                         {
-                            var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with updating the main UI after tree view item selected: {e}", true);
+                            var extendedErrorForm = new ExtendedErrorForm($"There was an error with updating the main UI after tree view item selected: {e}", true);
                             extendedErrorForm.ShowDialog(parentForm);
                         }
                     }
@@ -198,7 +197,7 @@ namespace rIoTUi.Helpers
             }
             catch (Exception e)
             {
-                var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with updating the main UI after tree view item selected: {e}", true);
+                var extendedErrorForm = new ExtendedErrorForm($"There was an error with updating the main UI after tree view item selected: {e}", true);
                 extendedErrorForm.ShowDialog(parentForm);
             }
         }
@@ -226,7 +225,7 @@ namespace rIoTUi.Helpers
             }
             catch (Exception e)
             {
-                var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with updating the main UI after list view item selected: {e}", true);
+                var extendedErrorForm = new ExtendedErrorForm($"There was an error with updating the main UI after list view item selected: {e}", true);
                 extendedErrorForm.ShowDialog(parentForm);
             }
         }
@@ -237,7 +236,7 @@ namespace rIoTUi.Helpers
 
             if (addAndDeleteAllDriver == null)
             {
-                var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with adding to the selected assed: the driver to add could not be loaded.", true);
+                var extendedErrorForm = new ExtendedErrorForm($"There was an error with adding to the selected assed: the driver to add could not be loaded.", true);
                 extendedErrorForm.ShowDialog(parentForm);
                 return;
             }
@@ -253,7 +252,7 @@ namespace rIoTUi.Helpers
 
             if (editAndDeleteDriver == null)
             {
-                var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with editing the selected assed: the driver to edit could not be loaded.", true);
+                var extendedErrorForm = new ExtendedErrorForm($"There was an error with editing the selected assed: the driver to edit could not be loaded.", true);
                 extendedErrorForm.ShowDialog(parentForm);
                 return;
             }
@@ -267,7 +266,7 @@ namespace rIoTUi.Helpers
 
             if (editAndDeleteDriver == null)
             {
-                var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with deleting the selected assed: the driver to delete could not be loaded.", true);
+                var extendedErrorForm = new ExtendedErrorForm($"There was an error with deleting the selected assed: the driver to delete could not be loaded.", true);
                 extendedErrorForm.ShowDialog(parentForm);
                 return;
             }
@@ -281,7 +280,7 @@ namespace rIoTUi.Helpers
 
             if (addAndDeleteAllDriver == null)
             {
-                var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with deleting all children of the selected assed: the driver to delete all could not be loaded.", true);
+                var extendedErrorForm = new ExtendedErrorForm($"There was an error with deleting all children of the selected assed: the driver to delete all could not be loaded.", true);
                 extendedErrorForm.ShowDialog(parentForm);
                 return;
             }
@@ -297,7 +296,7 @@ namespace rIoTUi.Helpers
 
                 if (copyAndPasteDriver == null)
                 {
-                    var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with copying the data to the clipboard: the driver to copy could not be loaded.", true);
+                    var extendedErrorForm = new ExtendedErrorForm($"There was an error with copying the data to the clipboard: the driver to copy could not be loaded.", true);
                     extendedErrorForm.ShowDialog(parentForm);
                     return;
                 }
@@ -317,14 +316,14 @@ namespace rIoTUi.Helpers
 
                 if (!copySuccess)
                 {
-                    var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with copying the data to the clipboard: {copyTreeViewParameters[1]}", true);
+                    var extendedErrorForm = new ExtendedErrorForm($"There was an error with copying the data to the clipboard: {copyTreeViewParameters[1]}", true);
                     extendedErrorForm.ShowDialog(parentForm);
                     return;
                 }
             }
             catch (Exception e)
             {
-                var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with copying the data to the clipboard: {e}", true);
+                var extendedErrorForm = new ExtendedErrorForm($"There was an error with copying the data to the clipboard: {e}", true);
                 extendedErrorForm.ShowDialog(parentForm);
             }
         }
@@ -351,7 +350,7 @@ namespace rIoTUi.Helpers
 
                         if (copyAndPasteDriver == null)
                         {
-                            var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with pasting the data from the clipboard: the driver to paste could not be loaded.", true);
+                            var extendedErrorForm = new ExtendedErrorForm($"There was an error with pasting the data from the clipboard: the driver to paste could not be loaded.", true);
                             extendedErrorForm.ShowDialog(parentForm);
                             // Every path on the thread must set the source once, or the await
                             // below never finishes.
@@ -372,7 +371,7 @@ namespace rIoTUi.Helpers
 
                         if (!pasteSuccess)
                         {
-                            var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with pasting the data from the clipboard: {pasteParameters[2]}", true);
+                            var extendedErrorForm = new ExtendedErrorForm($"There was an error with pasting the data from the clipboard: {pasteParameters[2]}", true);
                             extendedErrorForm.ShowDialog(parentForm);
                             tcs.SetResult(false);
                             return;
@@ -395,7 +394,7 @@ namespace rIoTUi.Helpers
             }
             catch (Exception e)
             {
-                var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with pasting the data from the clipboard: {e}", true);
+                var extendedErrorForm = new ExtendedErrorForm($"There was an error with pasting the data from the clipboard: {e}", true);
                 extendedErrorForm.ShowDialog(parentForm);
 
                 return false;
@@ -408,7 +407,7 @@ namespace rIoTUi.Helpers
 
             if (cloneUiDriver == null)
             {
-                var extendedErrorForm = new Forms.ExtendedErrorForm($"There was an error with cloning the selected asset: the driver to clone could not be loaded.", true);
+                var extendedErrorForm = new ExtendedErrorForm($"There was an error with cloning the selected asset: the driver to clone could not be loaded.", true);
                 extendedErrorForm.ShowDialog(parentForm);
                 return false;
             }
