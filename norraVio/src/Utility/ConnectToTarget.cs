@@ -195,9 +195,8 @@ namespace norraVio.Utility
 
 		/// <summary>
 		/// Order matters: the engine is stopped before the default config is written, then
-		/// restarted. Stop, config and restart all go to
-		/// _ipAddress. A restart failure is only logged, and the result then depends on setting new
-		/// credentials.
+		/// restarted. Stop, config and restart all go to _ipAddress. A restart failure is only
+		/// logged, and the result then depends on setting new credentials.
 		/// </summary>
 		private static bool ResetLinuxTargetConfig(string _ipAddress, string _targetName, Form _parentForm)
 		{

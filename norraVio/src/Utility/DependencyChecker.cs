@@ -97,7 +97,7 @@ namespace norraVio.Utility
 					{
 						// Only SnapshotServerStreamMapping entries are matched against the
 						// device; other mapping kinds are skipped.
-						if (sg.Snapshots.Values.Any(s => s.Mappings.Values.Any(m => m is SnapshotServerStreamMapping && ((SnapshotServerStreamMapping)m).ServerDevice == _device)))
+						if (sg.Snapshots.Values.Any(s => s.Mappings.Values.Any(m => m is SnapshotServerStreamMapping serverMapping && serverMapping.ServerDevice == _device)))
 							snapshotGroupsList.Add(sg.Name);
 					}
 				}
@@ -180,7 +180,7 @@ namespace norraVio.Utility
 					{
 						snapshotGroupsList.Add(sg.Name);
 					}
-					else if (sg.Snapshots.Values.Any(s => s.Mappings.Values.Any(m => m is SnapshotServerStreamMapping && ((SnapshotServerStreamMapping)m).ServerStream == _stream)))
+					else if (sg.Snapshots.Values.Any(s => s.Mappings.Values.Any(m => m is SnapshotServerStreamMapping serverMapping && serverMapping.ServerStream == _stream)))
 					{
 						snapshotGroupsList.Add(sg.Name);
 					}

@@ -93,7 +93,7 @@ namespace rIoTShared.SnapshotGroups
             {
                 int hash = 37;
                 hash = (hash * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                hash = (hash * 397) ^ (ParentSnapshotGroup?.Name != null ? ParentSnapshotGroup.Name.GetHashCode() : 0);
+                hash = (hash * 397) ^ (ParentSnapshotGroup?.Name?.GetHashCode() ?? 0);
                 hash = (hash * 397) ^ MappingType.GetHashCode();
                 return hash;
             }

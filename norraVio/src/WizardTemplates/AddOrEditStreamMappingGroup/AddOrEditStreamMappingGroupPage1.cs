@@ -40,7 +40,7 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
 
             this.streamMappingGroupToEdit = _streamMappingGroupToEdit;
 
-            this.originalStreamMappingGroupName = _streamMappingGroupToEdit != null ? _streamMappingGroupToEdit.Name : null;
+            this.originalStreamMappingGroupName = _streamMappingGroupToEdit?.Name;
 
             //  Sets the tooltip shown for this page.
             this.ToolTip =

@@ -104,13 +104,13 @@ namespace norraVio.WizardTemplates.AddOrEditStreamMappingGroup
                         currentRow = row;
 
                         ComboBox serverDevicesCB = (ComboBox)Controls.Find("serverDevices" + (currentRow + 1) + "ComboBox", true).First();
-                        inputSenderDevice = (serverDevicesCB != null && serverDevicesCB.SelectedItem != null) ? ((ComboBoxItem<Device>)serverDevicesCB.SelectedItem).Value : null;
+                        inputSenderDevice = ((ComboBoxItem<Device>)serverDevicesCB?.SelectedItem)?.Value;
 
                         ComboBox serverStreamsCB = (ComboBox)Controls.Find("serverStreams" + (currentRow + 1) + "ComboBox", true).First();
                         inputSenderStream = (serverStreamsCB != null && serverStreamsCB.SelectedItem != null) ? ((ComboBoxItem<DeviceStream>)serverStreamsCB.SelectedItem).Value : null;
 
                         ComboBox eventCriteriasCB = (ComboBox)Controls.Find("eventCriterias" + (currentRow + 1) + "ComboBox", true).First();
-                        inputSenderStreamEventCriteria = (eventCriteriasCB != null && eventCriteriasCB.SelectedItem != null) ? ((ComboBoxItem<EventCriteria.EventCriteriaBase>)eventCriteriasCB.SelectedItem).Value : null;
+                        inputSenderStreamEventCriteria = ((ComboBoxItem<EventCriteria.EventCriteriaBase>)eventCriteriasCB?.SelectedItem)?.Value;
 
                         // A row is kept only when all three boxes have a selection. Incomplete
                         // rows are dropped and show up through the count check below.
