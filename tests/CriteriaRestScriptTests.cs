@@ -370,9 +370,9 @@ namespace norraVio.Tests
         }
 
         /// <summary>
-        /// Answers Yes to the next dialogs that the test's thread shows, one after another.
+        /// Answers Yes to the next dialogs that the program shows, one after another.
         /// </summary>
-        static void AnswerYesToDialogs(int _count)
+        internal static void AnswerYesToDialogs(int _count)
         {
             new Thread(() =>
             {

@@ -213,7 +213,7 @@ namespace norraVio.Tests
             Assert.Contains("Bad credentials", error);
 
             plant.DeviceAttributes["clientSecret"] = ServerDevicesFixture.Secret;
-            AnswerNextMessageBox(DialogResult.Yes);
+            CriteriaRestScriptTests.AnswerYesToDialogs(1);
             Assert.True(GePredixInterface.GRef.GetTags(plant, out _, out error), error);
             Assert.Equal(12.5, Convert.ToDouble(plant.Streams["flow"].LastStreamData.Value));
             Assert.True(plant.Streams.ContainsKey("pressure"));
@@ -320,26 +320,6 @@ namespace norraVio.Tests
             Assert.Equal(0, fill.GetFillPercentage(-1));
             Assert.Equal(50, fill.GetFillPercentage(130));
             Assert.Equal(100, fill.GetFillPercentage(201));
-        }
-
-        /// <summary>
-        /// Answers the message box that the calling thread is about to show.
-        /// </summary>
-        static void AnswerNextMessageBox(DialogResult _answer)
-        {
-            new Thread(() =>
-            {
-                for (int i = 0; i < 100; i++)
-                {
-                    Thread.Sleep(100);
-                    try
-                    {
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                        if (box != null) { box.BeginInvoke((Action)(() => box.DialogResult = _answer)); return; }
-                    }
-                    catch (InvalidOperationException) { }
-                }
-            }) { IsBackground = true }.Start();
         }
 
         [Fact]
