@@ -63,6 +63,18 @@ namespace norraVio.Tests
             Assert.Equal(new[] { "Name", "Host" }, loadedGateway.Category.UiColumnHeaders);
             Assert.True(loaded.GetRestEndpoint(powerBi, "plant", out RestEndpoint endpoint));
             Assert.IsType<PowerBiRestMap>(endpoint.RestMapTemplate);
+
+            // The older binary format reads the same config back; a type no config holds is refused in both.
+            Assert.True(Serializer.EncryptAndSerializeObjectOld(config, path, out error), error);
+            Assert.True(Serializer.DecryptAndDeserializeObjectOld(path, out loadedObject, out error), error);
+            Assert.Same(((rIoTConfig)loadedObject).ClientDeviceDictionaries[DeviceCategories.Simulation]["pump"], ((rIoTConfig)loadedObject).ClientDeviceList.First(d => d.Name == "pump"));
+            device.DeviceAttributes["version"] = new Version(1, 2, 3, 4);
+            Assert.True(Serializer.EncryptAndSerializeObjectOld(config, path, out error), error);
+            Assert.False(Serializer.DecryptAndDeserializeObjectOld(path, out loadedObject, out error));
+            Assert.Contains("System.Version is not allowed", error);
+            Assert.True(Serializer.EncryptAndSerializeObject(config, path, out error), error);
+            Assert.False(Serializer.DecryptAndDeserializeObject(path, out loadedObject, out error));
+            Assert.Contains("System.Version is not allowed", error);
         }
 
         [Fact]

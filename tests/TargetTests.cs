@@ -201,6 +201,13 @@ namespace norraVio.Tests
             Func<TreeNodeCollection, bool> has = null;
             has = nodes => nodes.Cast<TreeNode>().Any(n => n.Text == "uploaded" || has(n.Nodes));
             TargetFixture.WaitFor(() => fixture.Ui(() => has(RootUiDriver.RootNode.Nodes)), "The tree does not show the uploaded device.");
+
+            // A config naming a type that no config holds is refused, and the project keeps its own.
+            rIoTConfig kept = rIoTConfig.GRef;
+            config.ClientDeviceDictionaries[DeviceCategories.Simulation]["uploaded"].DeviceAttributes["version"] = new Version(1, 2, 3, 4);
+            SessionHandler.SendMessageToConnectedTarget("/putconfig", "PUT", null, Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(config))).Dispose();
+            NetworkingDriver.UploadrIoTConfigFromTarget().Wait();
+            Assert.Same(kept, rIoTConfig.GRef);
         }
 
         [Fact]

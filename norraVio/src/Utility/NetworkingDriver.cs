@@ -34,7 +34,8 @@ namespace norraVio.Utility {
                 ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
                 PreserveReferencesHandling = PreserveReferencesHandling.Objects,
                 TypeNameHandling = TypeNameHandling.Auto,
-                TypeNameAssemblyFormatHandling = TypeNameAssemblyFormatHandling.Simple
+                TypeNameAssemblyFormatHandling = TypeNameAssemblyFormatHandling.Simple,
+                SerializationBinder = new rIoTShared.Config.ConfigTypesBinder()
             };
 
             JsonConvert.DefaultSettings = () => { return defaultSettings; };

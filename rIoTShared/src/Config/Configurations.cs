@@ -5,6 +5,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
@@ -342,7 +343,7 @@ namespace rIoTShared.Config
                         using (var memory = new MemoryStream())
                         {
                             memory.Write(bytes, 0, bytes.Length);
-                            IFormatter formatter = new BinaryFormatter();
+                            IFormatter formatter = new BinaryFormatter { Binder = new ConfigTypesBinder() };
                             memory.Seek(0, SeekOrigin.Begin);
                             _decryptedObject = formatter.Deserialize(memory); ;
 
@@ -356,6 +357,38 @@ namespace rIoTShared.Config
                 _errorMessage = e.ToString();
                 return false;
             }
+        }
+    }
+
+    /// <summary>
+    /// Resolves only the types a config can hold: the program's own (from rIoTCommon, rIoTShared
+    /// and the assemblies that reference rIoTShared), and the framework's primitives, enums and
+    /// generic collections of those. Any other type named in the data is refused, so a file or a
+    /// target cannot have it created.
+    /// </summary>
+    public class ConfigTypesBinder : Newtonsoft.Json.Serialization.DefaultSerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = base.BindToType(assemblyName, typeName);
+            if (!IsAllowed(type))
+                throw new SerializationException("The type " + type.FullName + " is not allowed in a config.");
+            return type;
+        }
+
+        private static bool IsAllowed(Type _type)
+        {
+            if (_type.IsArray)
+                return IsAllowed(_type.GetElementType());
+            if (_type.IsGenericType && !_type.IsGenericTypeDefinition)
+                return IsAllowed(_type.GetGenericTypeDefinition()) && _type.GetGenericArguments().All(IsAllowed);
+
+            string ownAssembly = typeof(ConfigTypesBinder).Assembly.GetName().Name;
+            return _type.IsPrimitive || _type.IsEnum || _type == typeof(object) || _type == typeof(string) || _type == typeof(decimal)
+                || _type == typeof(DateTime) || _type == typeof(TimeSpan) || _type == typeof(Guid) || _type == typeof(System.Drawing.Color) || _type == typeof(Nullable<>)
+                || _type.Namespace == "System.Collections.Generic" || _type.Namespace == "System.Collections.Concurrent"
+                || _type.Assembly == typeof(EnvironmentType).Assembly || _type.Assembly.GetName().Name == ownAssembly
+                || _type.Assembly.GetReferencedAssemblies().Any(a => a.Name == ownAssembly);
         }
     }
 
@@ -420,7 +453,8 @@ namespace rIoTShared.Config
             PreserveReferencesHandling = Newtonsoft.Json.PreserveReferencesHandling.Objects,
             ReferenceLoopHandling = Newtonsoft.Json.ReferenceLoopHandling.Serialize,
             TypeNameHandling = Newtonsoft.Json.TypeNameHandling.Objects,
-            TypeNameAssemblyFormatHandling = Newtonsoft.Json.TypeNameAssemblyFormatHandling.Full
+            TypeNameAssemblyFormatHandling = Newtonsoft.Json.TypeNameAssemblyFormatHandling.Full,
+            SerializationBinder = new ConfigTypesBinder()
         };
 
         /// <summary>
