@@ -291,6 +291,16 @@ namespace norraVio.Tests
         }
 
         [Fact]
+        public void RequestsSentAtOnceEachGetTheirOwnResponse()
+        {
+            string[] answers = Task.WhenAll(Enumerable.Range(0, 16).Select(i => Task.Run(() => TargetFixture.Get(i % 2 == 0 ? "/getinfo" : "/getscripts")))).Result;
+
+            Assert.All(answers.Where((a, i) => i % 2 == 0), a => Assert.Contains("ConfigSha256Hash", a));
+            Assert.All(answers.Where((a, i) => i % 2 == 1), a => Assert.StartsWith("[", a));
+            Assert.Single(ServicePointManager.ServerCertificateValidationCallback.GetInvocationList());
+        }
+
+        [Fact]
         public void ScanKeepsOnlyAddressesAnsweringTheTargetWord()
         {
             rIoTConfig.GRef.MiscProperties.NumberOfBroadcasts = 1;

@@ -51,12 +51,13 @@ namespace norraVio.Utility
         {
             try
             {
-                currentRequest = BuildRequest(_ipAddress, _endPoint, _method, _parameters, _bodyParameters, _timeout);
-                currentRequestEndpoint = _endPoint;
+                HttpWebRequest request = BuildRequest(_ipAddress, _endPoint, _method, _parameters, _bodyParameters, _timeout);
 
                 lock (sendMessageLockObj)
                 {
-                    HttpWebResponse response = (HttpWebResponse) currentRequest.GetResponse();
+                    currentRequest = request;
+                    currentRequestEndpoint = _endPoint;
+                    HttpWebResponse response = (HttpWebResponse) request.GetResponse();
 
                     if (response != null)
                     {
@@ -86,7 +87,7 @@ namespace norraVio.Utility
 
         public static HttpWebRequest BuildRequest(string _ipAddress, string _endPoint, string _method, Dictionary<string, string> _parameters = null, byte[] _bodyParameters = null, int _timeout = 15000)
         {
-            ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) => true; // allow for me to see my request
+            ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => true; // allow for me to see my request
 
             string requestString = string.Format("https://{0}:{1}", _ipAddress, rIoTShared.Config.WebProperties.WebServerPort) + _endPoint;
 
