@@ -234,6 +234,27 @@ namespace norraVio.Tests
         }
 
         [Fact]
+        public void TickedStreamRowsOfAnEditedOpcDeviceAreDeleted()
+        {
+            Device opc = AddDevice(DeviceCategories.Opc, "opc", () => Step(new AddOrEditOpcDevicePage1(), "opcServerNameTextBox", "Srv"));
+            opc.Streams["a"] = new DeviceStream("a", opc, StreamType.Numeric);
+            opc.Streams["b"] = new DeviceStream("b", opc, StreamType.Numeric);
+            Step(new AddOrEditDeviceMainPage(DeviceCategories.Opc, opc));
+            var page2 = Fill(new AddOrEditOpcDevicePage2(opc));
+            string ticked = page2.Controls.Find("streamName1TextBox", true).Single().Text;
+            ((CheckBox)page2.Controls.Find("delete1CheckBox", true).Single()).Checked = true;
+            Control delete = page2.Controls.Find("deleteSelectedButton", true).Single();
+            Assert.True(delete.Enabled);
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(delete, new object[] { EventArgs.Empty });
+            Assert.True(page2.ControlsCompleted() && page2.Save());
+            Assert.True(DeviceUiDriver.GRef.UpdateExistingDevice(DeviceProps.Device, DeviceProps.NameBeforeEdit, out string error), error);
+
+            SaveAndReopen();
+            // Finish ensures the comm status stream again.
+            Assert.Equal(new[] { "__commStatus", "a", "b" }.Where(n => n == "__commStatus" || n != ticked), Find("OPC", "opc").Streams.Keys.OrderBy(k => k, StringComparer.Ordinal));
+        }
+
+        [Fact]
         public void DeleteAndDeleteAllSpareADeviceAMappingGroupUses()
         {
             var empty = Fill(new AddOrEditDeviceMainPage(DeviceCategories.Scripting));

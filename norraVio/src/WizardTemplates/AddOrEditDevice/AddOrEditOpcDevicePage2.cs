@@ -32,7 +32,7 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
         /// </summary>
         int previousNumDefs;
         int rowIndex;
-        List<CheckBox> deleteRowCheckBoxes;
+        List<CheckBox> deleteRowCheckBoxes = new List<CheckBox>();
         
         public AddOrEditOpcDevicePage2(Device _deviceToEdit = null)
         {
@@ -146,7 +146,6 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
             }
 
             TextBox firstStreamNameTextBox = new TextBox();
-            deleteRowCheckBoxes = new List<CheckBox>();
 
             rIoTUi.UtilityMethods.BeginInvokeIfRequired(this, (MethodInvoker)delegate
             {
@@ -161,7 +160,10 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
                     // Removes rows from the bottom up. For example, going from 5 to 3 removes row
                     // indices 4, then 3.
                     for (int i = previousNumDefs; i > numDefs; i--)
+                    {
                         rIoTUi.UtilityMethods.RemoveTableLayoutRow(createStreamTableLayoutPanel, i-1);
+                        deleteRowCheckBoxes.RemoveAt(i - 1);
+                    }
                 }
                 else
                 {
@@ -267,9 +269,15 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
                     removeCount++;
                 }
             }
+            // The rows are built again from the remaining streams, as the kept rows would otherwise
+            // show the texts of the rows that were in their places.
+            for (; previousNumDefs > 0; previousNumDefs--)
+                rIoTUi.UtilityMethods.RemoveTableLayoutRow(createStreamTableLayoutPanel, previousNumDefs - 1);
+            deleteRowCheckBoxes.Clear();
             // The streams are already gone, so the new value equals Streams.Count and the decrease
             // prompt in UpdateStreamDefPanel does not appear.
             numberOfOpcStreamsNumericUpDown.Value = deviceToEdit.Streams.Count == 0 ? 1 : deviceToEdit.Streams.Count;
+            UpdateStreamDefPanel((int)numberOfOpcStreamsNumericUpDown.Value);
         }
 
         // Allows mouse scrolling to change number up/down values
