@@ -184,6 +184,19 @@ namespace norraVio.Tests
             return _parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
+        static void Click(Control _button)
+        {
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_button, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The name box of the OPC stream page's row that an edit fills with the stream.
+        /// </summary>
+        static string StreamRow(Device _device, string _stream)
+        {
+            return "streamName" + (_device.Streams.Keys.ToList().IndexOf(_stream) + 1) + "TextBox";
+        }
+
         [Fact]
         public void ADeviceOfEachCategoryIsInTheReopenedProject()
         {
@@ -215,10 +228,21 @@ namespace norraVio.Tests
         {
             Device device = AddDevice(DeviceCategories.ModbusTcp, "mb", () => ModbusPages("2", "0"));
             Device opc = AddDevice(DeviceCategories.Opc, "opc", () => Step(new AddOrEditOpcDevicePage1(), "opcServerNameTextBox", "Srv"));
+            opc.Streams["a"] = new DeviceStream("a", opc, StreamType.Numeric, "K");
+            opc.Streams["b"] = new DeviceStream("b", opc, StreamType.Numeric);
             Step(new AddOrEditDeviceMainPage(DeviceCategories.Opc, opc), "deviceDescriptionTextBox", "edited");
             Step(new AddOrEditOpcDevicePage1(opc), "opcServerNameTextBox", "Srv2");
-            Step(new AddOrEditOpcDevicePage2(opc));
+            Step(new AddOrEditOpcDevicePage2(opc), StreamRow(opc, "b"), "b2");
             Assert.True(DeviceUiDriver.GRef.UpdateExistingDevice(DeviceProps.Device, DeviceProps.NameBeforeEdit, out string error), error);
+            // A stream that a mapping group uses is not renamed away: as on the Modbus page, the
+            // error is shown and the wizard closes.
+            rIoTConfig.GRef.StreamMappingGroups["grp"] = new StreamMappingGroup("grp", opc, opc.Streams["a"], null, new ConcurrentDictionary<string, StreamMappingBase>());
+            ExplorerForm.Wizard = new WizardForm();
+            ExplorerForm.Wizard.WizardPages.Add(1, new AddOrEditOpcDevicePage2(opc));
+            ExplorerForm.Wizard.LoadWizard();
+            ExplorerForm.Wizard.Controls.Find(StreamRow(opc, "a"), true).Single().Text = "a2";
+            CriteriaRestScriptTests.AnswerYesToDialogs(1);
+            Click(ExplorerForm.Wizard.Controls.Find("nextButton", true).Single());
 
             var main = new AddOrEditDeviceMainPage(DeviceCategories.ModbusTcp, device);
             Step(main, "deviceNameTextBox", "mb2");
@@ -230,7 +254,7 @@ namespace norraVio.Tests
             SaveAndReopen();
             Assert.False(rIoTConfig.GRef.ClientDeviceDictionaries[DeviceCategories.ModbusTcp].ContainsKey("mb"));
             Assert.Equal("HoldingRegister00000:Numeric,HoldingRegister00001:Numeric,__commStatus:System", Streams(Find("Modbus TCP", "mb2")));
-            Assert.Equal(("edited", "Srv2", "__commStatus:System"), (Find("OPC", "opc").Description, Find("OPC", "opc").GetDeviceAttribute("opcServerName"), Streams(Find("OPC", "opc"))));
+            Assert.Equal(("edited", "Srv2", "__commStatus:System,a:Numeric,b2:Numeric", "K"), (Find("OPC", "opc").Description, Find("OPC", "opc").GetDeviceAttribute("opcServerName"), Streams(Find("OPC", "opc")), Find("OPC", "opc").Streams["a"].Unit));
         }
 
         [Fact]
@@ -245,7 +269,7 @@ namespace norraVio.Tests
             ((CheckBox)page2.Controls.Find("delete1CheckBox", true).Single()).Checked = true;
             Control delete = page2.Controls.Find("deleteSelectedButton", true).Single();
             Assert.True(delete.Enabled);
-            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(delete, new object[] { EventArgs.Empty });
+            Click(delete);
             Assert.True(page2.ControlsCompleted() && page2.Save());
             Assert.True(DeviceUiDriver.GRef.UpdateExistingDevice(DeviceProps.Device, DeviceProps.NameBeforeEdit, out string error), error);
 

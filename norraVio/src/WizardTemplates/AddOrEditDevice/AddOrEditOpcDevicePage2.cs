@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using norraVio.Utility;
 using rIoTShared;
+using rIoTUi;
 
 namespace norraVio.WizardTemplates.AddOrEditDevice
 {
@@ -120,12 +122,29 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
         {
             if (forceSave) return true;
 
-            foreach (string streamName in opcStreamNames)
-                DeviceProps.Device.Streams[streamName] = new DeviceStream(streamName, DeviceProps.Device, StreamType.Numeric, "", null); 
+            // Streams whose rows are gone or renamed leave the device, unless a mapping uses one.
+            // The comm status stream stays whatever the rows say.
+            List<string> removedStreamNames = DeviceProps.Device.Streams.Keys.Except(opcStreamNames.Append("__commStatus")).ToList();
+            foreach (string streamName in removedStreamNames)
+            {
+                if (DependencyChecker.StreamDependencyExists(DeviceProps.Device.Streams[streamName], out string newName))
+                {
+                    ExtendedErrorForm eef = new ExtendedErrorForm(string.Concat("There was an error with editing the device: ", newName), true);
+                    eef.ShowDialog(this);
 
-            // The indexer replaces entries with the same key, so saving again does not duplicate
-            // this stream or the named ones. Set last, as an edit lists it among the named ones.
-            DeviceProps.Device.Streams["__commStatus"] = new DeviceStream("__commStatus", DeviceProps.Device, StreamType.System, "", null);
+                    ExplorerForm.Wizard.NotifyWizardCompleted();
+                    return false;
+                }
+            }
+            foreach (string streamName in removedStreamNames)
+                DeviceProps.Device.Streams.TryRemove(streamName, out DeviceStream removedValue);
+
+            // GetOrAdd keeps an existing entry, with its settings and the mappings that refer to
+            // it, so saving again neither duplicates nor replaces this stream or the named ones.
+            // Set first, so a row that names it does not make it a Numeric stream.
+            DeviceProps.Device.Streams.GetOrAdd("__commStatus", new DeviceStream("__commStatus", DeviceProps.Device, StreamType.System, "", null));
+            foreach (string streamName in opcStreamNames)
+                DeviceProps.Device.Streams.GetOrAdd(streamName, new DeviceStream(streamName, DeviceProps.Device, StreamType.Numeric, "", null));
             
             return true;
         }
