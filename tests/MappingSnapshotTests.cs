@@ -348,6 +348,36 @@ namespace norraVio.Tests
         }
 
         [Fact]
+        public void TickedMappingRowsOfAnEditedServerStreamSnapshotAreDeleted()
+        {
+            rIoTConfig c = rIoTConfig.GRef;
+            Device pump = c.ClientDeviceList.Single(d => d.Name == "pump"), historian = c.ServerDeviceList.Single();
+            var group = new SnapshotGroup("S1", pump, pump.Streams["flow"], c.EventCriteriaList.Single(), new ConcurrentDictionary<string, Snapshot>());
+            var snapshot = group.Snapshots["Server Stream 000"] = new Snapshot("Server Stream 000", group, SnapshotWindowType.Before, 10, MappingType.ServerStream, new ConcurrentDictionary<string, SnapshotMappingBase>());
+            foreach (Device client in c.ClientDeviceList)
+            {
+                DeviceStream stream = client.Streams.Values.Single();
+                string name = SnapshotServerStreamMapping.CreateName(snapshot, client, stream, historian, historian.Streams["flowOut"]);
+                snapshot.Mappings[name] = new SnapshotServerStreamMapping(name, snapshot, client, stream, historian, historian.Streams["flowOut"]);
+            }
+            Assert.True(SnapshotGroupHeaderUiDriver.GRef.AddSnapshotGroup(group, out string error), error);
+
+            WizardForm wizard = Wizard(new AddOrEditSnapshotGroupPage1(group), new AddOrEditSnapshotGroupPage2(group));
+            Control page = Next(wizard, 2);
+            string ticked = page.Controls.Find("clientDevices1ComboBox", true).Single().Text;
+            Set(page, "delete1CheckBox", "");
+            Control delete = page.Controls.Find("deleteSelectedButton", true).Single();
+            Assert.True(delete.Enabled);
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(delete, new object[] { EventArgs.Empty });
+            Next(wizard);
+            Assert.Equal(DialogResult.OK, wizard.DialogResult);
+            Assert.True(SnapshotGroupUiDriver.GRef.UpdateExistingSnapshotGroup(SnapshotGroupProps.SnapshotGroup, SnapshotGroupProps.NameBeforeEdit, out error), error);
+            Reopen();
+            Assert.Equal(new[] { "Simulation - pump", "Simulation - tank" }.Where(d => d != ticked),
+                rIoTConfig.GRef.SnapshotGroups["S1"].Snapshots["Server Stream 000"].Mappings.Values.Select(m => m.InputClientDevice.GetNameWithCategory()));
+        }
+
+        [Fact]
         public void OutboundEmailSettingsPageChecksTheAddressAndSavesTheSettings()
         {
             rIoTConfig.GRef.WebProperties.OutboundEmailAddress = null;

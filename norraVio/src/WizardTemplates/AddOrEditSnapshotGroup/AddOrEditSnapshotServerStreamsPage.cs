@@ -59,7 +59,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
         /// <summary>
         /// Private <see cref="List{T}"/> of type <see cref="CheckBox"/> deleteRowCheckBoxes
         /// </summary>
-        private List<CheckBox> deleteRowCheckBoxes;
+        private List<CheckBox> deleteRowCheckBoxes = new List<CheckBox>();
 
         /// <summary>
         /// Private const string of window seconds placeholder
@@ -146,7 +146,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
 
             // Setting Value above may already have rebuilt the panel through ValueChanged. Rows
             // are only added or removed against previousNumMappings, so a repeat call with the
-            // same count changes nothing.
+            // same count changes neither the rows nor the list of their check boxes.
             UpdateServerStreamMappingsPanel((int)numberOfServerStreamMappingsNumericUpDown.Value);
         }
 
@@ -354,7 +354,6 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
             // A detached placeholder gives ScrollControlIntoView an argument when this call
             // creates no row 0.
             var firstClientDevicesComboBox = new ComboBox();
-            deleteRowCheckBoxes = new List<CheckBox>();
             this.BeginInvokeIfRequired(() =>
             {
                 // Layout is suspended so adding or removing many controls triggers a single
@@ -369,6 +368,7 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
                         // Rows are 0-based, so going from 5 to 3 removes rows 4 and then 3, last
                         // first.
                         mappingsTableLayoutPanel.RemoveTableLayoutRow(i - 1);
+                        deleteRowCheckBoxes.RemoveAt(i - 1);
                     }
                 }
                 else
@@ -704,6 +704,14 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
                     offset++;
                 }
             }
+
+            // The rows are built again from the remaining mappings, as the kept rows would otherwise
+            // show the selections of the rows that were in their places.
+            for (; previousNumMappings > 0; previousNumMappings--)
+            {
+                mappingsTableLayoutPanel.RemoveTableLayoutRow(previousNumMappings - 1);
+            }
+            deleteRowCheckBoxes.Clear();
 
             // Set the number of mappings to a new value
             numberOfServerStreamMappingsNumericUpDown.Value =
