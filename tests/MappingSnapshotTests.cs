@@ -306,11 +306,19 @@ namespace norraVio.Tests
         [Fact]
         public void SnapshotGroupWizardAddsEditsAndDeletesAGroupWithAllThreeKinds()
         {
+            Device pump = rIoTConfig.GRef.ClientDeviceList.Single(d => d.Name == "pump"), historian = rIoTConfig.GRef.ServerDeviceList.Single();
+            pump.Streams["text"] = new DeviceStream("text", pump, StreamType.String);
+            historian.Streams["note"] = new DeviceStream("note", historian, StreamType.String);
             WizardForm wizard = Wizard(new AddOrEditSnapshotGroupPage1(null), new AddOrEditSnapshotGroupPage2(null));
             Set(Page(wizard), "snapshotGroupNameTextBox", "S1", "clientDeviceComboBox", "Simulation - pump", "clientStreamComboBox", "flow", "eventCriteriaComboBox", "ChangeInValue - anyChange");
             Set(Next(wizard), "addServerStreamSnapshotsCheckBox", "", "numberOfServerStreamSnapshotsTextBox", "1", "addRestEndpointSnapshotsCheckBox", "",
                 "numberOfRestEndpointSnapshotsTextBox", "1", "addEmailSnapshotsCheckBox", "", "numberOfEmailSnapshotsTextBox", "1");
-            Set(Next(wizard), "windowSecondsTextBox", "10");
+            // A text client stream cannot feed a numeric server stream; a numeric one can feed a text one.
+            Control servers = Next(wizard);
+            Set(servers, "windowSecondsTextBox", "10", "clientStreams1ComboBox", "text");
+            Next(wizard);
+            Assert.Equal("Cannot map the alphanumeric client stream text to the numeric server stream flowOut.", Message(wizard));
+            Set(servers, "clientStreams1ComboBox", "flow", "serverStreams1ComboBox", "note");
             Set(Next(wizard), "windowSecondsTextBox", "0");
             Control emails = Next(wizard);
             Set(emails, "windowSecondsTextBox", "5", "clientDevices1ComboBox", "Simulation - tank", "emailAddress1TextBox", "snap.plant");
@@ -326,6 +334,7 @@ namespace norraVio.Tests
             Assert.Equal(new[] { "Email 000", "REST Endpoint 000", "Server Stream 000" }, group.Snapshots.Keys.OrderBy(k => k));
             SnapshotEmailMapping email = (SnapshotEmailMapping)group.Snapshots["Email 000"].Mappings.Values.Single();
             Assert.Equal(("Simulation - tank [level] -> snap@plant.example []", "level", MappingType.Email, 5), (email.Name, email.CustomMessage, email.Type, group.Snapshots["Email 000"].WindowSeconds));
+            Assert.Equal("Simulation - pump [flow] -> Wonderware InSights - historian [note]", group.Snapshots["Server Stream 000"].Mappings.Keys.Single());
 
             wizard = Wizard(new AddOrEditSnapshotGroupPage1(group), new AddOrEditSnapshotGroupPage2(group));
             Set(Page(wizard), "snapshotGroupNameTextBox", "S2");

@@ -260,8 +260,8 @@ namespace norraVio.WizardTemplates.AddOrEditSnapshotGroup
                         }
 
                         // Ensure the client device stream can map to that server device stream passed
-                        if ((clientStream.Type == StreamType.Numeric || clientStream.Type == StreamType.CriticalNumeric) &&
-                            (serverStream.Type == StreamType.String || serverStream.Type == StreamType.Packet))
+                        if ((serverStream.Type == StreamType.Numeric || serverStream.Type == StreamType.CriticalNumeric) &&
+                            (clientStream.Type == StreamType.String || clientStream.Type == StreamType.Packet))
                         {
                             ValidationMessage = $"Cannot map the alphanumeric client stream" +
                                                 $" {clientStream.Name} to the numeric server stream" +
