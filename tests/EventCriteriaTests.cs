@@ -56,5 +56,15 @@ namespace norraVio.Tests
             }
             Assert.Equal(expected, string.Join(" ", emitted));
         }
+
+        [Fact]
+        public void CriteriaEqualByNameAndTypeHashAlikeWhateverTheirSettings()
+        {
+            var rules = new HashSet<EventCriteriaBase>(Enum.GetValues(typeof(EventCriteriaType)).Cast<EventCriteriaType>().Select(t => Create(t, EventCriteriaBehavior.TriggerOnAny)));
+            var edited = new EventCriteriaBase[] { new DeadbandEventCriteria("c", EventCriteriaBehavior.EdgeCapture, 3), new EqualToValueEventCriteria("c", EventCriteriaBehavior.EdgeCapture, 6),
+                new GreaterThanEventCriteria("c", EventCriteriaBehavior.EdgeCapture, 90, 1), new LessThanEventCriteria("c", EventCriteriaBehavior.EdgeCapture, 20, 1), new PeriodicEventCriteria("c", EventCriteriaBehavior.EdgeCapture, 1000) };
+
+            Assert.All(edited, rule => Assert.Contains(rule, rules));
+        }
     }
 }

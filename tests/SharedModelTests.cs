@@ -3,6 +3,7 @@ using rIoTShared;
 using rIoTShared.Config;
 using rIoTShared.EventCriteria;
 using rIoTShared.RestApi;
+using rIoTShared.SnapshotGroups;
 using rIoTShared.StreamMappingGroups;
 using System;
 using System.Collections.Concurrent;
@@ -150,6 +151,20 @@ namespace norraVio.Tests
             Assert.Throws<FormatException>(() => group.ScaleData(new StreamData(DateTime.Now, "high")));
             group.InputClientStream = AddStream(device, "state", StreamType.String);
             Assert.Equal("high", group.ScaleData(new StreamData(DateTime.Now, "high")).Value);
+        }
+
+        [Fact]
+        public void GroupsAndMappingsEqualByNameStayOneKeyInAHashSet()
+        {
+            var device = new Device("pump", "", null, DeviceCategories.Simulation);
+            var group = new SnapshotGroup("g", device, AddStream(device, "flow", StreamType.Numeric), null, new ConcurrentDictionary<string, Snapshot>());
+            var groups = new HashSet<SnapshotGroup> { group };
+            group.Snapshots["s"] = new Snapshot("s", group, SnapshotWindowType.Before, 5, MappingType.ServerStream, new ConcurrentDictionary<string, SnapshotMappingBase>());
+            var mappings = new HashSet<StreamMappingBase> { new RestEndpointMapping("m", null, new ChangeInValueEventCriteria("c", EventCriteriaBehavior.TriggerOnAny), null) };
+
+            Assert.Contains(group, groups);
+            Assert.Contains(new SnapshotGroup("g", null, null, null, new ConcurrentDictionary<string, Snapshot>()), groups);
+            Assert.Contains(new RestEndpointMapping("m", null, null, null), mappings);
         }
 
         [Fact]

@@ -71,14 +71,14 @@ namespace rIoTShared.EventCriteria
         #region Methods
         /// <summary>
         /// Seed is 37 * 397 = 14689. Each field is mixed by multiplying by 397 and XOR-ing,
-        /// wrapping on overflow in the default unchecked context. Behavior is not included, so
-        /// criteria that differ only in Behavior hash alike.
+        /// wrapping on overflow in the default unchecked context. Only Type and Name are mixed in,
+        /// as Equals compares only those, so criteria that differ in Behavior or TriggerValue hash
+        /// alike.
         /// </summary>
         public override int GetCustomHashCode()
         {
-            return (((((37 * 397) ^ Type.GetHashCode())
-                 * 397) ^ (Name != null ? Name.GetHashCode() : 0))
-                * 397) ^ (TriggerValue != null ? TriggerValue.GetHashCode() : 0);
+            return ((((37 * 397) ^ Type.GetHashCode())
+                 * 397) ^ (Name != null ? Name.GetHashCode() : 0));
         }
 
         #endregion Methods

@@ -102,10 +102,8 @@ namespace rIoTShared.EventCriteria
         #region Methods
         public override int GetCustomHashCode()
         {
-            return (((((37 * 397) ^ Type.GetHashCode()) 
-                 * 397) ^ (Name != null ? Name.GetHashCode() : 0)) 
-                 * 397 ^ ThresholdValue.GetHashCode())
-                 * 397 ^ DeadbandValue.GetHashCode();
+            return ((((37 * 397) ^ Type.GetHashCode())
+                 * 397) ^ (Name != null ? Name.GetHashCode() : 0));
         }
 
         #endregion Methods

@@ -85,9 +85,8 @@ namespace rIoTShared.EventCriteria
 
         public override int GetCustomHashCode()
         {
-            return (((((37 * 397) ^ Type.GetHashCode()) 
-                 * 397) ^ (Name != null ? Name.GetHashCode() : 0))
-                 * 397) ^ PeriodMs.GetHashCode();
+            return ((((37 * 397) ^ Type.GetHashCode())
+                 * 397) ^ (Name != null ? Name.GetHashCode() : 0));
         }
 
         #endregion Methods

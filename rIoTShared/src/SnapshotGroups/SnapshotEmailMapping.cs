@@ -63,8 +63,8 @@ namespace rIoTShared.SnapshotGroups
         }
 
         /// <summary>
-        /// Content hash over every user-set field except the parent and DataQueueId. A null field
-        /// adds 0, and overflow wraps under unchecked.
+        /// Hash over the name alone, as mappings that match on Type and Name are equal. A null
+        /// name adds 0, and overflow wraps under unchecked.
         /// </summary>
         public override int GetCustomHashCode()
         {
@@ -72,12 +72,6 @@ namespace rIoTShared.SnapshotGroups
             {
                 int _result = 37;
                 _result = (_result * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                _result = (_result * 397) ^ (InputClientDevice != null ? InputClientDevice.GetHashCode() : 0);
-                _result = (_result * 397) ^ (InputClientStream != null ? InputClientStream.GetHashCode() : 0);
-                _result = (_result * 397) ^ (EmailAddress != null ? EmailAddress.GetHashCode() : 0);
-                _result = (_result * 397) ^ (Description != null ? Description.GetHashCode() : 0);
-                // CustomMessage is included, so editing only the message still changes the hash.
-                _result = (_result * 397) ^ (CustomMessage != null ? CustomMessage.GetHashCode() : 0);
                 return _result;
             }
         }

@@ -67,21 +67,12 @@ namespace rIoTShared.SnapshotGroups
 
         public override int GetHashCode()
         {
-            // Unchecked lets the multiply by 397 wrap on overflow instead of throwing. Each
-            // snapshot's hash is folded in, so the result changes as snapshots are added or
-            // removed.
+            // Unchecked lets the multiply by 397 wrap on overflow instead of throwing. Like Equals,
+            // the hash looks at Name alone, so it stays the same as snapshots are added or removed.
             unchecked
             {
                 int hash = 37;
                 hash = (hash * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                hash = (hash * 397) ^ (LeadClientDevice != null ? LeadClientDevice.GetHashCode() : 0);
-                hash = (hash * 397) ^ (LeadClientStream != null ? LeadClientStream.GetHashCode() : 0);
-                hash = (hash * 397) ^ (EventCriteria !=null ? EventCriteria.GetHashCode() : 0);
-                // If Snapshots is null, this loop throws.
-                foreach (var snap in Snapshots.Values)
-                {
-                    hash = (hash * 397) ^ (snap != null ? snap.GetHashCode() : 0);
-                }
                 return hash;
             }
         }

@@ -51,7 +51,8 @@ namespace rIoTShared.SnapshotGroups
         }
 
         /// <summary>
-        /// Content hash; nulls add 0, and unchecked lets the multiply by 397 wrap.
+        /// Hash over the name alone, as mappings that match on Type and Name are equal; a null name
+        /// adds 0, and unchecked lets the multiply by 397 wrap.
         /// </summary>
         public override int GetCustomHashCode()
         {
@@ -59,12 +60,6 @@ namespace rIoTShared.SnapshotGroups
             {
                 int _result = 37;
                 _result = (_result * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                _result = (_result * 397) ^ (InputClientDevice != null ? InputClientDevice.GetHashCode() : 0);
-                _result = (_result * 397) ^ (InputClientStream != null ? InputClientStream.GetHashCode() : 0);
-                // RestEndpoint is hashed by object identity, since the class shown does not
-                // override GetHashCode, so a different instance with equal values gives a
-                // different hash.
-                _result = (_result * 397) ^ (RestEndpoint != null ? RestEndpoint.GetHashCode() : 0);
                 return _result;
             }
         }

@@ -59,7 +59,7 @@ namespace rIoTShared.SnapshotGroups
         }
 
         /// <summary>
-        /// Content hash over the name and the client and server device and stream. A null member
+        /// Hash over the name alone, as mappings that match on Type and Name are equal. A null name
         /// adds 0, and wrapping is allowed under unchecked.
         /// </summary>
         public override int GetCustomHashCode()
@@ -67,13 +67,7 @@ namespace rIoTShared.SnapshotGroups
             unchecked
             {
                 int _result = 37;
-                // Field order is part of the hash: reordering these lines changes the result for
-                // the same data.
                 _result = (_result * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                _result = (_result * 397) ^ (InputClientDevice != null ? InputClientDevice.GetHashCode() : 0);
-                _result = (_result * 397) ^ (InputClientStream != null ? InputClientStream.GetHashCode() : 0);
-                _result = (_result * 397) ^ (ServerDevice != null ? ServerDevice.GetHashCode() : 0);
-                _result = (_result * 397) ^ (ServerStream != null ? ServerStream.GetHashCode() : 0);
                 return _result;
             }
         }

@@ -41,9 +41,9 @@ namespace rIoTShared.StreamMappingGroups
         }
 
         /// <summary>
-        /// Combines fields with multiply-and-xor under unchecked so overflow wraps instead of
-        /// throwing. ParentStreamMappingGroup is left out, which avoids recursing into the parent
-        /// group. String hash codes are not stable across processes, so this value should not be
+        /// Combines the name with multiply-and-xor under unchecked so overflow wraps instead of
+        /// throwing; mappings that match on Name and Type are equal, so nothing else is mixed in.
+        /// String hash codes are not stable across processes, so this value should not be
         /// persisted.
         /// </summary>
         public override int GetCustomHashCode()
@@ -52,12 +52,6 @@ namespace rIoTShared.StreamMappingGroups
             {
                 int result = 37;
                 result = result * 397 ^ (Name != null ? Name.GetHashCode() : 0);
-                // Uses the criteria's own GetHashCode, so unless that type overrides it, two equal
-                // but separate criteria objects hash differently.
-                result = result * 397 ^ (EventCriteria != null ? EventCriteria.GetHashCode() : 0);
-                result = result * 397 ^ (EmailAddress != null ? EmailAddress.GetHashCode() : 0);
-                result = result * 397 ^ (Description != null ? Description.GetHashCode() : 0);
-                result = result * 397 ^ (CustomMessage != null ? CustomMessage.GetHashCode() : 0);
                 return result;
             }
         }

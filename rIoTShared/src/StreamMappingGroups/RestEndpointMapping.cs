@@ -49,8 +49,8 @@ namespace rIoTShared.StreamMappingGroups
         }
 
         /// <summary>
-        /// Content hash over name, criteria and endpoint. A null field adds 0, and unchecked lets
-        /// the multiply wrap instead of throwing on overflow.
+        /// Hash over the name alone, as mappings that match on Name and Type are equal. A null
+        /// name adds 0, and unchecked lets the multiply wrap instead of throwing on overflow.
         /// </summary>
         public override int GetCustomHashCode()
         {
@@ -58,10 +58,6 @@ namespace rIoTShared.StreamMappingGroups
             {
                 int _result = 37;
                 _result = (_result * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                _result = (_result * 397) ^ (EventCriteria != null ? EventCriteria.GetHashCode() : 0);
-                // The endpoint is hashed by RestEndpoint.GetHashCode, which this class does not
-                // override, so a change to the endpoint's fields leaves this value as it was.
-                _result = (_result * 397) ^ (RestEndpoint != null ? RestEndpoint.GetHashCode() : 0);
                 return _result;
             }
         }

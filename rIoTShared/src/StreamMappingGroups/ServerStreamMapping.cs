@@ -49,19 +49,15 @@ namespace rIoTShared.StreamMappingGroups
         }
 
         /// <summary>
-        /// Content hash; each null member adds 0, and the multiply may wrap because of unchecked.
+        /// Hash over the name alone, as mappings that match on Name and Type are equal; a null name
+        /// adds 0, and the multiply may wrap because of unchecked.
         /// </summary>
         public override int GetCustomHashCode()
         {
             unchecked
             {
                 int _result = 37;
-                // The fields are folded in a fixed order: reordering these lines changes every
-                // stored hash even when no data changed.
                 _result = (_result * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                _result = (_result * 397) ^ (EventCriteria != null ? EventCriteria.GetHashCode() : 0);
-                _result = (_result * 397) ^ (ServerDevice != null ? ServerDevice.GetHashCode() : 0);
-                _result = (_result * 397) ^ (ServerStream != null ? ServerStream.GetHashCode() : 0);
                 return _result;
             }
         }

@@ -148,22 +148,12 @@ namespace rIoTShared.StreamMappingGroups
 
         public override int GetHashCode()
         {
-            // Unchecked lets the multiply by 397 wrap on overflow instead of throwing. The hash
-            // covers more fields than Equals does, and it changes whenever a mapping or scale
-            // changes.
+            // Unchecked lets the multiply by 397 wrap on overflow instead of throwing. Like Equals,
+            // the hash looks at Name alone, so it stays the same as mappings or scales change.
             unchecked
             {
                 int hash = 37;
                 hash = (hash * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-                hash = (hash * 397) ^ (InputClientDevice != null ? InputClientDevice.GetHashCode() : 0);
-                hash = (hash * 397) ^ (InputClientStream != null ? InputClientStream.GetHashCode() : 0);
-                // If Mappings is null, this loop throws.
-                foreach (StreamMappingBase map in Mappings.Values)
-                {
-                    hash = (hash * 397) ^ (map != null ? map.GetHashCode() : 0);
-                }
-                hash = (hash * 397) ^ ScaleMultiplier.GetHashCode();
-                hash = (hash * 397) ^ ScaleConstant.GetHashCode();
                 return hash;
             }
         }
