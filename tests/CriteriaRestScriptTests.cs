@@ -204,8 +204,10 @@ namespace norraVio.Tests
             Finish(new AddOrEditRestEndpointPage1(powerBi, endpoint), "endpointNameTextBox", "ep2");
             var page2 = new AddOrEditRestEndpointPage2(endpoint);
             page2.LoadPage();
-            page2.Controls.Find("numberOfTagsNumericUpDown", true).OfType<NumericUpDown>().Single().Value = 2;
-            Fill(page2, "tagValue1TextBox", "B", "tagKey2TextBox", "zone", "tagValue2TextBox", "north");
+            page2.Controls.Find("numberOfTagsNumericUpDown", true).OfType<NumericUpDown>().Single().Value = 3;
+            // The third row has a value but no key; going on with it incomplete keeps the other tags as they are.
+            Fill(page2, "tagValue1TextBox", "B", "tagKey2TextBox", "zone", "tagValue2TextBox", "north", "tagValue3TextBox", "south");
+            AnswerYesToDialogs(1);
             Assert.True(page2.ControlsCompleted() && page2.Save(), page2.ValidationMessage);
             Assert.True(RestEndpointUiDriver.GRef.UpdateExistingRestEndpoint(RestEndpointProps.RestEndpoint, RestEndpointProps.NameBeforeEdit, out error), error);
             foreach (RestMapTemplateBase template in RestGeneral.GetMapTemplates())

@@ -17,6 +17,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -350,6 +351,21 @@ namespace norraVio.Tests
         }
 
         [Fact]
+        public void ACloneWizardEndingWithoutClonesEndsTheWaitOfClone()
+        {
+            CloneAssetProps.ClonedDevices = null;
+            CloneAssetProps.ClonedStreamMappingGroups = null;
+            foreach (var (driver, handler) in new (object, string)[] { (DeviceUiDriver.GRef, "cloneDeviceWizard_WizardCompleted"), (StreamMappingGroupUiDriver.GRef, "cloneStreamMappingGroupWizard_WizardCompleted") })
+            {
+                var completed = new TaskCompletionSource<bool>();
+                driver.GetType().GetField("cloneWizardCompleted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(driver, completed);
+                driver.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(driver, null);
+                Assert.True(completed.Task.Wait(10000), handler + " leaves Clone waiting.");
+                Assert.False(completed.Task.Result);
+            }
+        }
+
+        [Fact]
         public void CopiedDeviceAndStreamRowsPasteIntoAnotherProject()
         {
             Device modbus = AddDevice(DeviceCategories.ModbusTcp, "mb", () => ModbusPages("1", "0"));
@@ -397,6 +413,10 @@ namespace norraVio.Tests
             // The edit is made on the category as a reopened project holds it, keyed apart from its value.
             SaveAndReopen();
             category = rIoTConfig.GRef.AllGenericDeviceCategories.Values.Single(g => g.Category.Display == "gc");
+            AddGenericCategory("taken", true);
+            var renamedToTaken = Fill(new AddOrEditGenericDeviceCategoryPage1(true, category), "genericDeviceCategoryNameTextBox", "taken");
+            Assert.False(renamedToTaken.ControlsCompleted());
+            Assert.Contains("already exists", renamedToTaken.ValidationMessage);
             GenericDeviceCategoryProps.CategoryBeforeEdit = category.Category;
             Step(new AddOrEditGenericDeviceCategoryPage1(true, category), "genericDeviceCategoryNameTextBox", "gc3");
             Assert.True(DeviceCategoryUiDriver.GRef.UpdateExistingGenericDeviceCategory(GenericDeviceCategoryProps.GenericDeviceCategory,
@@ -406,7 +426,7 @@ namespace norraVio.Tests
             SaveAndReopen();
             Assert.Equal(new[] { "gc3" }, rIoTConfig.GRef.GenericClientDeviceCategories.Keys.Select(k => k.Display).Where(k => k.StartsWith("gc")));
             Assert.DoesNotContain(rIoTConfig.GRef.ClientDeviceDictionaries.Keys, k => k.Display == "gc");
-            category = rIoTConfig.GRef.AllGenericDeviceCategories.Values.Single();
+            category = rIoTConfig.GRef.AllGenericDeviceCategories.Values.Single(g => g.Category.Display == "gc3");
             Assert.False(DeviceCategoryUiDriver.GRef.DeleteGenericDeviceCategory(category, out error));
             Assert.Contains("gc3 - g1", error);
             Assert.True(DeviceUiDriver.GRef.DeleteDevice(Find("gc3", "g1"), out error), error);

@@ -223,6 +223,12 @@ namespace norraVio.Tests
             Group("G1", MappingType.ServerStream);
             StreamMappingGroupHeaderUiDriver.GRef.FilterMenuItems(new StreamMappingGroupHeaderWrapper(), true);
             Assert.Equal((true, true), (items[(int)MenuOption.Add].Enabled, items[(int)MenuOption.DeleteAll].Enabled));
+
+            // A menu helper with no context menu also filters for the right-hand side.
+            using (var owner = new Form())
+            {
+                new MenuItemHelper(null, null, owner).FilterMenuItems(new System.Collections.Generic.List<MenuOption>(), new System.Collections.Generic.List<MenuOption>(), false);
+            }
         }
 
         /// <summary>

@@ -323,6 +323,22 @@ namespace norraVio.Tests
         }
 
         [Fact]
+        public void AGraphicWhoseDeviceIsGoneCanBeMovedToAnotherDevice()
+        {
+            Device tank = ServerDevicesFixture.M2xDevice("tank", 1, "on");
+            Assert.True(UiDrivers.DeviceCategoryUiDriver.GRef.AddDevice(tank, out string error, false, false), error);
+            tank.Streams["state"] = new DeviceStream("state", tank, StreamType.String);
+            var page = new WizardTemplates.ConfigureDynamicGraphics.ConfigureDynamicGraphicMainPage(GraphicType.Color,
+                new ColorGraphic("gone", "on", Color.Gray, Color.Lime, DeviceCategories.AttM2x, "removed", "state", "gone"));
+            CriteriaRestScriptTests.AnswerYesToDialogs(1);
+            page.LoadPage();
+
+            var devices = (ComboBox)page.Controls.Find("serverDeviceComboBox", true).Single();
+            devices.SelectedIndex = devices.Items.Cast<rIoTUi.ComboBoxItem<Device>>().ToList().FindIndex(item => item.Value == tank);
+            Assert.True(page.ControlsCompleted(), page.ValidationMessage);
+        }
+
+        [Fact]
         public void ViewAtAPastTimeDrawsTheValueOfThatTime()
         {
             Device lamp = ServerDevicesFixture.M2xDevice("lamp", 1, "off");

@@ -697,8 +697,8 @@ namespace norraVio.UiDrivers
 
                 ExplorerForm.Wizard.LoadWizard();
                 // Created before the wizard shows, because its completion handler may set it before
-                // ShowDialog returns. It completes when cloneDeviceWizard_WizardCompleted has added
-                // every cloned device and saved the project. Only true is ever set on it.
+                // ShowDialog returns. It completes with true when cloneDeviceWizard_WizardCompleted has
+                // added every cloned device and saved the project, and with false when it stops before.
                 this.cloneWizardCompleted = new TaskCompletionSource<Boolean>();
                 ExplorerForm.Wizard.ShowDialog(ExplorerForm.GRef);
                 // Only a confirmed wizard waits for completion. Cancel or any other result returns
@@ -804,6 +804,11 @@ namespace norraVio.UiDrivers
                 {
                     ExtendedErrorForm eef = new ExtendedErrorForm("There was an error with cloning the device: " + ex, true);
                     eef.ShowDialog(ExplorerForm.GRef);
+                }
+                finally
+                {
+                    // Any way out before the save ends the wait in Clone with false.
+                    this.cloneWizardCompleted.TrySetResult(false);
                 }
             });
         }

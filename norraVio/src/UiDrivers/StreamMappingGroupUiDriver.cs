@@ -210,8 +210,8 @@ namespace norraVio.UiDrivers
                     });
 
                     // Any result other than OK falls through and returns false. On OK, it waits
-                    // until the completion handler signals that the cloned groups were added and
-                    // saved.
+                    // for the completion handler: true once the cloned groups were added and saved,
+                    // false if it stopped before.
                     if (cloneDialogResult == DialogResult.OK)
                     {
                         return await cloneWizardCompleted.Task;
@@ -301,6 +301,11 @@ namespace norraVio.UiDrivers
                 {
                     var extendedErrorForm = new ExtendedErrorForm("There was an error with cloning the stream mapping group: " + e, true);
                     extendedErrorForm.ShowDialog(ExplorerForm.GRef);
+                }
+                finally
+                {
+                    // Any way out before the save releases the await in Clone with false.
+                    cloneWizardCompleted.TrySetResult(false);
                 }
             });
         }

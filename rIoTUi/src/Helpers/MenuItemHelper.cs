@@ -106,8 +106,9 @@ namespace rIoTUi.Helpers
                     }
                 }
 
-                // Copy and Paste are offered only when _isLeft is false.
-                if (!_isLeft)
+                // Copy and Paste are offered only when _isLeft is false, on the context menu if
+                // there is one.
+                if (!_isLeft && contextMenuStrip != null)
                 {
                     contextMenuStrip.Items[(int)MenuOption.CopyToClipboard].Visible = true;
                     contextMenuStrip.Items[(int)MenuOption.PasteFromClipboard].Visible = true;

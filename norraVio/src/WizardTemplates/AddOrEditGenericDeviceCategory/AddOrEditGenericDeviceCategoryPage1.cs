@@ -256,9 +256,9 @@ namespace norraVio.WizardTemplates.AddOrEditGenericDeviceCategory
 
             // Verify that the generic device category name doesn't already exist
             deviceCategoryDisplay = genericDeviceCategoryNameTextBox.Text;
-            // The duplicate-name check runs only when adding. When editing, the name starts as the
-            // category's own name, which would otherwise match itself.
-            if (   genericDeviceCategoryToEdit == null 
+            // When editing, the check runs only for a new name, as the category's own name would
+            // otherwise match itself.
+            if (   (genericDeviceCategoryToEdit == null || deviceCategoryDisplay != genericDeviceCategoryToEdit.Category.Display)
                 && rIoTConfig.GRef.GetDeviceCategory(deviceCategoryDisplay, isClient, out DeviceCategory _))
             {
                 ValidationMessage = $"A device category already exists which has this name \"{deviceCategoryDisplay}\" please use a different name.";

@@ -94,6 +94,7 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
                     {
                         // Placeholder or empty keys are not stored, and they still use up a key
                         // slot in the alternation.
+                        tagKey = value;
                         if (value != c_tagKeyPlaceholder)
                         {
                             if (endpointTagDefs.ContainsKey(value))
@@ -105,15 +106,14 @@ namespace norraVio.WizardTemplates.AddOrEditRestEndpoint
                             if (!string.IsNullOrEmpty(value))
                             {
                                 endpointTagDefs.TryAdd(value, string.Empty);
-                                tagKey = value;
                             }
                         }
                         isParsingKeys = true;
                     }
                     else
                     {
-                        // A value is kept only against a key already stored. Placeholder text
-                        // leaves it as an empty string.
+                        // A value is kept only against its own row's key, when that key was
+                        // stored. Placeholder text leaves it as an empty string.
                         if (endpointTagDefs.ContainsKey(tagKey) && value != c_tagValuePlaceholder)
                             endpointTagDefs[tagKey] = value;
                         isParsingKeys = false;

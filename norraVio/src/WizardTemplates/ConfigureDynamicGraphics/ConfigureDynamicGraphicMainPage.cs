@@ -77,13 +77,12 @@ namespace norraVio.WizardTemplates.ConfigureDynamicGraphics
 
                     //Get the server device selected to edit
                     Device serverDeviceSelected = null;
-                    // Returning here leaves firstLoad true, so the next LoadPage call repeats this
-                    // lookup and the device combo stays unfilled until it succeeds.
+                    // The page still goes on to fill the device combo, so another device can be
+                    // chosen, and the error is not shown again on a later load.
                     if (!rIoTConfig.GRef.GetDevice(this.dynamicGraphicToEdit.ServerDeviceCategory, this.dynamicGraphicToEdit.ServerDeviceName, out serverDeviceSelected))
                     {
                         ExtendedErrorForm eef = new ExtendedErrorForm("The dynamic graphic to edit's server device was not found.", true);
                         eef.ShowDialog(this);
-                        return;
                     }
                 }
 
