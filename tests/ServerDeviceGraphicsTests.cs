@@ -5,6 +5,7 @@ using norraVio.Utility;
 using rIoTShared;
 using rIoTShared.Config;
 using rIoTShared.DataQuerySources;
+using rIoTShared.DataQuerySources.GePredix;
 using rIoTShared.DynamicGraphics;
 using System;
 using System.Collections.Concurrent;
@@ -231,9 +232,18 @@ namespace norraVio.Tests
             ServerDevicesFixture.PredixIngest("speed", 900);
             Device line = ServerDevicesFixture.PredixDevice("line", ServerDevicesFixture.Secret);
             var speed = line.Streams["speed"] = new DeviceStream("speed", line, StreamType.Numeric);
+            Device belt = ServerDevicesFixture.PredixDevice("belt", ServerDevicesFixture.Secret);
+            var beltSpeed = belt.Streams["speed"] = new DeviceStream("speed", belt, StreamType.Numeric);
             for (int i = 0; i < 2; i++)
             {
-                // The stand-in's tokens last 2 s, so the second read needs a new one.
+                // The stand-in's tokens last 2 s, so the second reads need a new one. The first read
+                // renews the shared token, so the other history query goes through another device.
+                SingleStreamData history = await ((GePredixDataSource)line.DataQuerySource).GetSingleStreamHistoryAsync(speed, DateTime.Now.AddHours(-1), DateTime.Now);
+                Assert.True(history.HasData, history.ErrorMessage);
+                Assert.Equal(900.0, history.Data.Value);
+                StreamDataList period = await ((GePredixDataSource)belt.DataQuerySource).QueryHistoricTagValues(beltSpeed, DateTime.Now.AddHours(-1), DateTime.Now);
+                Assert.True(period.Success, period.ErrorMessage);
+                Assert.Equal(900.0, period.DataList.First().Value);
                 SingleStreamData predixValue = await line.DataQuerySource.GetStreamLatestValue(speed);
                 Assert.True(predixValue.Success, predixValue.ErrorMessage);
                 Assert.Equal(900.0, predixValue.Data.Value);

@@ -25,7 +25,8 @@ namespace rIoTShared.DataQuerySources.GePredix {
 
       try {
         HttpClient httpClient;
-        if (!predixDeviceToHttpClient.ContainsKey(device)) {
+        if (!predixDeviceToHttpClient.ContainsKey(device) || DateTime.Now > uaaBearerTokenExpirationTime ||
+          predixDeviceToHttpClient[device].DefaultRequestHeaders.Authorization.Parameter != uaaBearerToken) {
           if (!CreateTimeSeriesHttpClient(device, out httpClient, out string errorMessage)) {
             returnValues.ErrorMessage = "There was an issue creating the time series " +
               "HTTP client for the GE Predix device named " + device.Name + ": " +
@@ -34,10 +35,10 @@ namespace rIoTShared.DataQuerySources.GePredix {
             return returnValues;
           }
 
-          predixDeviceToHttpClient.TryAdd(device, httpClient);
+          predixDeviceToHttpClient[device] = httpClient;
         }
         // Read back from the map rather than using the local client, so the client stored for the
-        // device is the one used if another call added one first.
+        // device is the one used if another call stored one since.
         httpClient = predixDeviceToHttpClient[device];
 
         // Construct the Histroric Data Points POST request.

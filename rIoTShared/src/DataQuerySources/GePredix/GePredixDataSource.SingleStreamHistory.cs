@@ -33,12 +33,13 @@ namespace rIoTShared.DataQuerySources.GePredix
 
             try
             {
-                // The check and the TryAdd are separate steps, so two concurrent first calls for
-                // one device may both create a client; TryAdd keeps the first and the extra one is
+                // The check and the store are separate steps, so two concurrent calls for one
+                // device may both create a client; the last one stored is kept and the other is
                 // discarded without being disposed.
-                if (!predixDeviceToHttpClient.ContainsKey(device))
+                if (!predixDeviceToHttpClient.ContainsKey(device) || DateTime.Now > uaaBearerTokenExpirationTime
+                    || predixDeviceToHttpClient[device].DefaultRequestHeaders.Authorization.Parameter != uaaBearerToken)
                 {
-                    // This is the first time we've needed a client to GE Predix server for this device, so create it.
+                    // There is no client to GE Predix server for this device yet, or its token has expired or been renewed, so create it.
                     string httpClientErrorInfo;
                     if (!CreateTimeSeriesHttpClient(device, out HttpClient httpClientCreated, out httpClientErrorInfo))
                     {
@@ -47,8 +48,8 @@ namespace rIoTShared.DataQuerySources.GePredix
                         return returnValue;
                     }
 
-                    // Now add the created device to our dictionary.
-                    predixDeviceToHttpClient.TryAdd(device, httpClientCreated);
+                    // Now add the created client to our dictionary, replacing any old one.
+                    predixDeviceToHttpClient[device] = httpClientCreated;
                 }
 
                 // Get the HttpClient associated to the device named device.
