@@ -249,6 +249,14 @@ namespace norraVio.Tests
                 Assert.Equal(900.0, predixValue.Data.Value);
                 Thread.Sleep(2500);
             }
+
+            // A device with a wrong secret gets no token, rather than the line's, and the line still reads after it.
+            Device rogue = ServerDevicesFixture.PredixDevice("rogue", "wrong-secret");
+            var rogueSpeed = rogue.Streams["speed"] = new DeviceStream("speed", rogue, StreamType.Numeric);
+            Assert.True((await line.DataQuerySource.GetStreamLatestValue(speed)).Success);
+            Assert.False((await rogue.DataQuerySource.GetStreamLatestValue(rogueSpeed)).Success, "rogue read with the line's token");
+            SingleStreamData again = await line.DataQuerySource.GetStreamLatestValue(speed);
+            Assert.True(again.Success, again.ErrorMessage);
         }
 
         [Fact]

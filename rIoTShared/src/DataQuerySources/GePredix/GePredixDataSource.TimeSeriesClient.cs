@@ -15,6 +15,8 @@ namespace rIoTShared.DataQuerySources.GePredix
         // Keys are Predix devices. Values are HttpClient objects with a Predix bearer authorization header, and a Predix Zone Id header.
         private static ConcurrentDictionary<Device, HttpClient> predixDeviceToHttpClient = new ConcurrentDictionary<Device, HttpClient>();
         private static string uaaBearerToken = string.Empty;
+        // The UAA URI and base64 client credentials the shared token was issued for.
+        private static string uaaBearerTokenIssuedFor = string.Empty;
 
         #endregion
 
@@ -85,8 +87,8 @@ namespace rIoTShared.DataQuerySources.GePredix
                 // Add "https://" to the uaa url if it names no scheme.
                 uaaUri = uaaUri.Contains("://") ? uaaUri : "https://" + uaaUri;
 
-                // Regenerate bearer token if needed.
-                if (string.IsNullOrEmpty(uaaBearerToken) || DateTime.Now > uaaBearerTokenExpirationTime)
+                // Regenerate bearer token if needed, or if it was issued for another UAA server or client.
+                if (string.IsNullOrEmpty(uaaBearerToken) || DateTime.Now > uaaBearerTokenExpirationTime || uaaBearerTokenIssuedFor != uaaUri + " " + base64ClientCredential)
                 {
                     // Both statics are passed straight in as out targets, so they are overwritten
                     // even on failure: the token may end up null or partly set and the expiry set
@@ -96,6 +98,8 @@ namespace rIoTShared.DataQuerySources.GePredix
                         _errorMessage = "There was an issue getting the GE Predix UAA bearer token: " + _errorMessage;
                         return false;
                     }
+
+                    uaaBearerTokenIssuedFor = uaaUri + " " + base64ClientCredential;
                 }
 
                 return true;
