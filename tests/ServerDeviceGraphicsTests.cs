@@ -5,6 +5,7 @@ using norraVio.Utility;
 using rIoTShared;
 using rIoTShared.Config;
 using rIoTShared.DataQuerySources;
+using rIoTShared.DataQuerySources.GePredix;
 using rIoTShared.DynamicGraphics;
 using System;
 using System.Collections.Concurrent;
@@ -231,14 +232,31 @@ namespace norraVio.Tests
             ServerDevicesFixture.PredixIngest("speed", 900);
             Device line = ServerDevicesFixture.PredixDevice("line", ServerDevicesFixture.Secret);
             var speed = line.Streams["speed"] = new DeviceStream("speed", line, StreamType.Numeric);
+            Device belt = ServerDevicesFixture.PredixDevice("belt", ServerDevicesFixture.Secret);
+            var beltSpeed = belt.Streams["speed"] = new DeviceStream("speed", belt, StreamType.Numeric);
             for (int i = 0; i < 2; i++)
             {
-                // The stand-in's tokens last 2 s, so the second read needs a new one.
+                // The stand-in's tokens last 2 s, so the second reads need a new one. The first read
+                // renews the shared token, so the other history query goes through another device.
+                SingleStreamData history = await ((GePredixDataSource)line.DataQuerySource).GetSingleStreamHistoryAsync(speed, DateTime.Now.AddHours(-1), DateTime.Now);
+                Assert.True(history.HasData, history.ErrorMessage);
+                Assert.Equal(900.0, history.Data.Value);
+                StreamDataList period = await ((GePredixDataSource)belt.DataQuerySource).QueryHistoricTagValues(beltSpeed, DateTime.Now.AddHours(-1), DateTime.Now);
+                Assert.True(period.Success, period.ErrorMessage);
+                Assert.Equal(900.0, period.DataList.First().Value);
                 SingleStreamData predixValue = await line.DataQuerySource.GetStreamLatestValue(speed);
                 Assert.True(predixValue.Success, predixValue.ErrorMessage);
                 Assert.Equal(900.0, predixValue.Data.Value);
                 Thread.Sleep(2500);
             }
+
+            // A device with a wrong secret gets no token, rather than the line's, and the line still reads after it.
+            Device rogue = ServerDevicesFixture.PredixDevice("rogue", "wrong-secret");
+            var rogueSpeed = rogue.Streams["speed"] = new DeviceStream("speed", rogue, StreamType.Numeric);
+            Assert.True((await line.DataQuerySource.GetStreamLatestValue(speed)).Success);
+            Assert.False((await rogue.DataQuerySource.GetStreamLatestValue(rogueSpeed)).Success, "rogue read with the line's token");
+            SingleStreamData again = await line.DataQuerySource.GetStreamLatestValue(speed);
+            Assert.True(again.Success, again.ErrorMessage);
         }
 
         [Fact]
