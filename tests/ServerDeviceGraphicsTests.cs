@@ -239,7 +239,7 @@ namespace norraVio.Tests
                 // The stand-in's tokens last 2 s, so the second reads need a new one. The first read
                 // renews the shared token, so the other history query goes through another device.
                 SingleStreamData history = await ((GePredixDataSource)line.DataQuerySource).GetSingleStreamHistoryAsync(speed, DateTime.Now.AddHours(-1), DateTime.Now);
-                Assert.True(history.HasData, history.ErrorMessage);
+                Assert.True(history.Success, history.ErrorMessage);
                 Assert.Equal(900.0, history.Data.Value);
                 StreamDataList period = await ((GePredixDataSource)belt.DataQuerySource).QueryHistoricTagValues(beltSpeed, DateTime.Now.AddHours(-1), DateTime.Now);
                 Assert.True(period.Success, period.ErrorMessage);
@@ -351,7 +351,7 @@ namespace norraVio.Tests
             CriteriaRestScriptTests.AnswerYesToDialogs(1);
             page.LoadPage();
 
-            var devices = (ComboBox)page.Controls.Find("serverDeviceComboBox", true).Single();
+            var devices = (ComboBox)page.Controls.Find("mappedDeviceComboBox", true).Single();
             devices.SelectedIndex = devices.Items.Cast<rIoTUi.ComboBoxItem<Device>>().ToList().FindIndex(item => item.Value == tank);
             Assert.True(page.ControlsCompleted(), page.ValidationMessage);
         }

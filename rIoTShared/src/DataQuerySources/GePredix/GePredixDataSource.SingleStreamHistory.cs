@@ -146,6 +146,8 @@ namespace rIoTShared.DataQuerySources.GePredix
                         returnValue.Data = new StreamData(utcDateTime, sampleValue, Quality.Ok, false);
                     }
                 }
+
+                returnValue.Success = true;
             }
             catch (Exception e)
             {
