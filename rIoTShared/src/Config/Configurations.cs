@@ -387,7 +387,7 @@ namespace rIoTShared.Config
             return _type.IsPrimitive || _type.IsEnum || _type == typeof(object) || _type == typeof(string) || _type == typeof(decimal)
                 || _type == typeof(DateTime) || _type == typeof(TimeSpan) || _type == typeof(Guid) || _type == typeof(System.Drawing.Color) || _type == typeof(Nullable<>)
                 || _type.Namespace == "System.Collections.Generic" || _type.Namespace == "System.Collections.Concurrent"
-                || _type.Assembly == typeof(EnvironmentType).Assembly || _type.Assembly.GetName().Name == ownAssembly
+                || _type.Assembly == typeof(EnvironmentType).Assembly || _type.Assembly == typeof(ConfigTypesBinder).Assembly
                 || _type.Assembly.GetReferencedAssemblies().Any(a => a.Name == ownAssembly);
         }
     }
