@@ -270,6 +270,12 @@ namespace norraVio.Tests
             ((CheckBox)page2.Controls.Find("delete1CheckBox", true).Single()).Checked = true;
             Control delete = page2.Controls.Find("deleteSelectedButton", true).Single();
             Assert.True(delete.Enabled);
+            // A stream that a mapping group uses is refused, as at Finish, and stays on the device.
+            rIoTConfig.GRef.StreamMappingGroups["grp"] = new StreamMappingGroup("grp", opc, opc.Streams[ticked], null, new ConcurrentDictionary<string, StreamMappingBase>());
+            CriteriaRestScriptTests.AnswerYesToDialogs(1);
+            Click(delete);
+            Assert.True(opc.Streams.ContainsKey(ticked));
+            rIoTConfig.GRef.StreamMappingGroups.TryRemove("grp", out _);
             Click(delete);
             Assert.True(page2.ControlsCompleted() && page2.Save());
             Assert.True(DeviceUiDriver.GRef.UpdateExistingDevice(DeviceProps.Device, DeviceProps.NameBeforeEdit, out string error), error);

@@ -275,6 +275,18 @@ namespace norraVio.WizardTemplates.AddOrEditDevice
                 return;
             }
 
+            // As in Save, a stream that a mapping or snapshot group uses is refused and nothing is
+            // removed.
+            for (int i = 0; i < deleteRowCheckBoxes.Count; i++)
+            {
+                if (deleteRowCheckBoxes[i].Checked && deviceToEdit.Streams.Count > i && DependencyChecker.StreamDependencyExists(deviceToEdit.Streams.ElementAt(i).Value, out string dependencyMessage))
+                {
+                    ExtendedErrorForm eef = new ExtendedErrorForm(string.Concat("There was an error with editing the device: ", dependencyMessage), true);
+                    eef.ShowDialog(this);
+                    return;
+                }
+            }
+
             int removeCount = 0;
             // Each removal shifts later streams down one place, so the index is offset by
             // removeCount. For example, with streams a,b,c,d and rows 1 and 2 checked, i=1 removes
